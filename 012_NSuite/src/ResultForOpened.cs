@@ -1,0 +1,15 @@
+using NSuite;
+
+namespace NSuite
+{
+    public class ResultForOpened : ResultBase
+    {
+      
+
+
+        public ResultForOpened()
+        { 
+        
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using System.Windows.Forms;
+using System.Data.SqlServerCe;
+using ElraTra.NSuite.Common.Global;
+using ElraTra.NSuite.ImportAndExport;
+using ElraTra.NSuite.Tools;
+using ElraTra.NSuite.Report.Factory;
+using System.IO.Compression;
+
+namespace NSuite
+{
+    /// <summary>
+    /// Static holder for settings shared across the client; being a struct changes nothing since
+    /// every member is static.
+    /// </summary>
+    public struct pmSys
+    {
+        public static string Connectstring;
+
+        public static bool bTreeModelType = false;
+    };
+}

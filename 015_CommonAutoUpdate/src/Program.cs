@@ -1,0 +1,30 @@
+using System;
+using System.Windows.Forms;
+
+namespace CommonAutoUpdate
+{
+    static class Program
+    {
+        /// <summary>
+        /// 应用程序的主入口点。
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            //单实例运行
+            ProcessHelper.ExclusiveProcess();
+            //加载共用配置文件
+            if (!ConfigurationHelper.Instance.LoadGobalConfig())
+                Application.Exit();
+            Console.WriteLine("{0},{1},{2}", ProxyConfiguration.Instance.IsProxyEnabled, ProxyConfiguration.Instance.ProxyIP, ProxyConfiguration.Instance.ProxyPort);
+            Console.WriteLine("{0},{1},{2}", LocalConfiguration.Instance.GobalProxyCFGFullPath, LocalConfiguration.Instance.GobalProxyCFGPath, LocalConfiguration.Instance.GobalProxyCFGFileName);
+            // Visual styles and the text-rendering default have to be set before any window is
+            // created, so these lines stay ahead of new MainForm().
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            // Blocks until MainForm closes. It runs only after the single-instance check and the
+            // shared config load above.
+            Application.Run(new MainForm());
+        }
+    }
+}

@@ -76,7 +76,21 @@ namespace ElraTra.NSuite.Common.Global
 		OPNOTESFAIL,//NOTES
 		OPNOTESSUCCESS,
 		OPRELATIONFAIL,//RELATION
-		OPRELATIONSUCCESS
+		OPRELATIONSUCCESS,
+		// Codes of the import's row check (HelperForImport)
+		Invalid,
+		NullKey,
+		InvalidUniqKey,
+		InvalidLastName,
+		InvalidPhone,
+		InvalidDataForNameAndPhoneAreBothNull,
+		ContactInfoInvalid,
+		AddressInfoInvalid,
+		PhoneInfoInvalid,
+		EmailInfoInvalid,
+		NoteInfoInvalid,
+		Sucess = SUCCESS,
+		Failed = FAIL
 	}
 
 }

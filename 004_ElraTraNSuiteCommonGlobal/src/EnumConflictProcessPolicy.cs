@@ -10,6 +10,7 @@ namespace ElraTra.NSuite.Common.Global
 		/// </summary>
 		PrimaryTarget,
 		PrimarySource,
-		Merge
+		Merge,
+		Override = PrimarySource
 	}
 }

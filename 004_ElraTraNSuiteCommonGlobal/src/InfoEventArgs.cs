@@ -28,12 +28,16 @@ namespace ElraTra.NSuite.Common.Global
 	{	
 		NeverSync,
 		Syncing,
-		HadSync
+		HadSync,
+		UNSYNCED = NeverSync,
+		SYNCING = Syncing,
+		SYNCED = HadSync
 	}
 
 	public enum EnumIsDeleted
 	{
 		Normal,
-		Deleted
+		Deleted,
+		NotDeleted = Normal
 	}
 }

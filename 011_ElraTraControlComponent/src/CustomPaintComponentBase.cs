@@ -8,20 +8,6 @@ using System.Collections;
 namespace ElraTra.Control.Component
 {
     /// <summary>
-    /// 自定义绘图控件的接口， 用来分派消息
-    /// </summary>
-    public interface IDispatch
-    {
-        /// <summary>
-        /// 消息数据对应的ICollection的对象， 方便进行递归遍历
-        /// </summary>
-        ICollection<CustomPaintComponentBase> ToDispatchColection
-        {
-            get;
-        }
-    }
-    
-    /// <summary>
     /// 所以自定义绘图控件的基类
     /// </summary>
     public abstract class CustomPaintComponentBase : IDisposable, IDispatch

@@ -757,7 +757,34 @@ namespace ElraTra.PushClient
 
         private void DealSetupRequest(SetupRequestMessage msg)
         {
+            // The server's notice that a call was set up (e.g. the dial sent by StartDial, now
+            // with its callId): acknowledged and handed to SetupReqEvent like the other requests.
+            if (msg == null)
+            {
+                CommonLogger.Logger.WARN(this.GetType().ToString(), "DealMsg", "SetupRequestMessage is null", "");
+                return;
+            }
 
+            MessageDefine message = new MessageDefine();
+            message.version = ConnectionVersion;
+            message.type = MessageType.SetupResponse;
+            message.sequence = GetMsgSequence();
+            message.setupResponseMessage = new SetupResponseMessage { result = 0, phoneNumber = msg.phoneNumber };
+            SafeAsyncSend(message);
+
+            NoArgsHandler n = delegate()
+            {
+                try
+                {
+                    if (SetupReqEvent != null)
+                        SetupReqEvent(msg);
+                }
+                catch (Exception ex)
+                {
+                    LogError("DealSetupRequest.SetupReqEvent", ex);
+                }
+            };
+            notifier.Notify(n);
         }
 
         private void DealRealeaseCallRequest(ReleaseRequestMessage msg)
@@ -1007,13 +1034,22 @@ namespace ElraTra.PushClient
     /// </summary>
     public class Sample
     {
-        static void Main()
+        /// <summary>
+        /// Set by a forced logout; Main ends then.
+        /// </summary>
+        static ManualResetEvent m_LoggedOut = new ManualResetEvent(false);
+
+        /// <summary>
+        /// args[0]: the PushServer as "ip:port" (default 127.0.0.1:9090); args[1]: a number to dial.
+        /// </summary>
+        static void Main(string[] args)
         {
             string dir = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
             CommonLogger.Logger.Instance.IniLogger(Level.ALL, Path.Combine(dir, "LOG"), "NSuite");
 
             //注意PushServer的IP和端口
-            PushClient.Instance.Init("127.0.0.1", 9090, "444", 123ul, "33333");
+            string[] server = (args.Length > 0 ? args[0] : "127.0.0.1:9090").Split(':');
+            PushClient.Instance.Init(server[0], int.Parse(server[1]), "444", 123ul, "33333");
 
             if (0 != PushClient.Instance.RegisterToServer())
             {
@@ -1026,15 +1062,23 @@ namespace ElraTra.PushClient
             // failures and forced logouts that come later.
             PushClient.Instance.AuthenticateFailed_AutoConnectionEvent += new NotifyHandler<string>(Instance_AuthenticateFailed_AutoConnectionEvent);
             PushClient.Instance.ForceLogoutEvent += new NotifyHandler<ForceLogoutRequestMessage>(Instance_ForceLogoutEvent);
+            PushClient.Instance.SetupReqEvent += msg => Console.WriteLine("呼叫建立 " + msg.callId + " " + msg.callingNumber + " -> " + msg.calledNumber);
+            PushClient.Instance.RingingEvent += msg => Console.WriteLine("振铃 " + msg.callId + " " + msg.callingNumber + " -> " + msg.calledNumber);
+            PushClient.Instance.AnswerCallEvent += msg => Console.WriteLine("应答 " + msg.callId);
+            PushClient.Instance.FinishCallEvent += msg => Console.WriteLine("释放 " + msg.callId + " cause=" + msg.cause);
+            Console.WriteLine("注册成功");
             Thread.Sleep(3000);
-            // Keeps the process running. The receive and notify threads are background threads and
-            // would not keep it alive.
-            Console.In.Read();
+            if (args.Length > 1)
+                PushClient.Instance.StartDial(args[1], "33333", "33333", null);
+            // Keeps the process running until a forced logout. The receive and notify threads are
+            // background threads and would not keep it alive.
+            m_LoggedOut.WaitOne();
         }
 
         static void Instance_ForceLogoutEvent(ForceLogoutRequestMessage msg)
         {
             Console.WriteLine("强制退出");
+            m_LoggedOut.Set();
         }
 
         static void Instance_AuthenticateFailed_AutoConnectionEvent(string msg)

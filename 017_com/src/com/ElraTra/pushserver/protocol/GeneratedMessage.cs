@@ -138,6 +138,15 @@ namespace com.ElraTra.pushserver.protocol {
 
     [global::System.Serializable, global::ProtoBuf.ProtoContractAttribute(Name = @"RingRequestMessage")]
     public class RingRequestMessage : global::ProtoBuf.IExtensible {
+        /// <summary>
+        /// Values of callType. 1 is an incoming call (as SimulateACallIn raises) and 2 an outbound
+        /// one (as StartDial sends); an external call also rings in, an old-style internal call is
+        /// not shown.
+        /// </summary>
+        public const int CallType_In = 1;
+        public const int CallType_Out = 2;
+        public const int CallType_External = 3;
+        public const int CallType_OldInternal = 4;
         private string _callingNumber;
         [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, Name = @"callingNumber", DataFormat = global::ProtoBuf.DataFormat.Default)]
         public string callingNumber {

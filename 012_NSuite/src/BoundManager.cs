@@ -2,10 +2,7 @@ using System;
 using System.Web.Services;
 using System.Windows.Forms;
 
-using Garvetix.Web.Service;
-using OutlookGrid;
 using ElraTra.Common.UI;
-using pelreRo;
 using CommonLogger;
 using ElraTra.NSuite.Common.Global;
 

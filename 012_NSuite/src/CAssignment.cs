@@ -1,11 +1,9 @@
-using ElraTra.CustomDataGridView;
 using System;
 using System.Windows.Forms;
 using NSuite.Sms;
 using ElraTra.NSuite.Common.Global;
 using ElraTra.Common.Tools;
 using System.Security.Cryptography;
-using ElraTra.Common.NativeMethods;
 namespace NSuite
 {
     /// <summary>

@@ -1,4 +1,5 @@
 using NSuite.ContactEdit;
+using ElraTra.NSuite.Common.Global;
 
 namespace NSuite
 {

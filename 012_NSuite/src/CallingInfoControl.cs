@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using NSuite.Agent;
 using RalreRio;
 using System.Threading;
 using NSuite.Properties;

@@ -1,6 +1,5 @@
 using System;
 using ElraTra.NSuite.Common.Global;
-using ElraTra.Common.NativeMethods;
 namespace NSuite
 {
     /// <summary>

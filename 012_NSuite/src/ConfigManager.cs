@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Collections;
 
-using NSuite.Log;
-using NSuite.DAO;
 
 using NSuite.DataSync;
 using NSuite.Login;
@@ -849,6 +847,14 @@ namespace NSuite
                 m_ProxyPassword = value;
                 ModifyValue("ProxyPassword", m_ProxyPassword, ConfigType.Prox);
             }
+        }
+
+        /// <summary>
+        /// 本地数据库连接串: System.config 的 ConnectionString, [#BasePath#] 换成程序所在目录
+        /// </summary>
+        public string ConnectionString
+        {
+            get { return GetValueByKey("ConnectionString", ConfigType.System).Replace("[#BasePath#]", Application.StartupPath); }
         }
 
         // 登陆客服系统，应用服务器IP

@@ -9,7 +9,6 @@ using System.Security.Principal;
 using System.Security.AccessControl;
 using NJFLib.Controls;
 using System.Security.Permissions;
-using OutlookGrid;
 using NSuite.ConsumeHistoryControl;
 
 namespace NSuite

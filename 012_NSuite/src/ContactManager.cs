@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Windows;
 using System.Reflection;
-using ElraTra.NSuite.Common.Global.Enumeration;
 
 namespace NSuite
 {

@@ -4,9 +4,7 @@ using System.Resources;
 using System.Drawing.Drawing2D;
 using AdvTree;
 using TemplateForm;
-using CustomPaintComponent;
 using CommonPopup;
-using ListBoxExForAM;
 
 namespace NSuite
 {

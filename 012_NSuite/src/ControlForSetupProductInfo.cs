@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using ElraTra.JsonUtility;
-using ElraTra.NSuite.Common.ModuleGlobal;
 using ElraTra.Control.Component;
 using NSuite.ProductManage;
 

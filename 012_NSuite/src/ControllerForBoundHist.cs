@@ -5,16 +5,9 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 
-using ElraTra.NSuite.CommonUI;
-using ElraTra.Common.NativeMethods;
 using ElraTra.NSuite.Common.Global;
-using ElraTra.Common.NativeMethods.ExternalApp;
-using NSuite.Contaction.Global;
-using NSuite.Contaction.Study;
 using NSuite.User;
 using ElraTra.Common.Tools;
-using ElraTra.NSuite.Common.Global.Resources;
-using NSuite.CallCenter;
 using ElraTra.NSuite.ImportAndExport;
 using ElraTra.NSuite.ImportAndExport.Excel;
 using ElraTra.Common.UI;

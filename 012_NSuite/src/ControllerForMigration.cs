@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.Collections.Specialized;
 using System.Web;
 using ElraTra.Common.JSON;
-using ElraTra.NSuite.WebSvc.JSON;
 using CommonLogger;
 
 namespace NSuite

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using OutlookGrid;
 using System.Windows.Forms;
 using ElraTra.Control.Component;
 

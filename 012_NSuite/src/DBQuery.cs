@@ -5,10 +5,8 @@ using ElraTra.NSuite.Common.Global;
 using NSuite.LinkmanManage;
 using System.Data;
 using NSuite.ContactEdit;
-using ElraTra.NSuite.Tools.Global;
 using ElraTra.NSuite.Tools;
 using SMSApplication.SmsManager;
-using NSuite.SMSMain;
 using CommonLogger;
 
 

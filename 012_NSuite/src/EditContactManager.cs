@@ -6,6 +6,7 @@ using ElraTra.Common.Tools;
 using System.Collections.Generic;
 using System.Drawing.Imaging;
 using System.Drawing;
+using ElraTra.NSuite.Common.Global;
 
 namespace NSuite
 {

@@ -12,15 +12,9 @@ using System.Data.Odbc;
 using System.Xml.Serialization;
 using System.Resources;
 using ElraTra.Common.UI;
-using Aga.Controls;
 using Aga.Controls.Tree;
 using Aga.Controls.Tree.NodeControls;
-using PlugIn;
 using CommonLogger;
-using JsonUtility;
-using ElraTra.NSuite.AdvancedWindow;
-using ElraTra.NSuite.System;
-using ElraTra.NSuite.System.Sound;
 namespace NSuite
 {
     /// <summary>

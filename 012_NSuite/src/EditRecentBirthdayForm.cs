@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using MT.WindowsUI.WinFormLibrary;
 using ElraTra.WindowsUI;
 using NSuite.LinkmanManage;
-using NSuite.LinkmanGroupManage;
-using NSuite.Tools;
-using NSuite.TranslationMessage;
 using NSuite.User;
 
 namespace NSuite

@@ -5,10 +5,8 @@ using System.Drawing;
 using System.ComponentModel;
 
 using ElraTra.NSuite.Common.Global;
-using Model;
 using NSuite.Properties;
 using NSuite.Dialer;
-using NSuite.Message;
 
 namespace NSuite
 {

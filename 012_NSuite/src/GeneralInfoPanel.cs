@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using ElraTra.Common.UI;
-using ElraTra.Common.NativeMethods;
 using CommonLogger;
 using ElraTra.NSuite.Common.Global;
 using ElraTra.NSuite.Tools;

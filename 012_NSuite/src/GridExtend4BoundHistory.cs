@@ -4,8 +4,8 @@ using System.Windows.Forms;
 using OutlookStyleControls;
 using System.Collections;
 using System.ComponentModel;
-using ElraTra.FormsUI;
 using ElraTra.NSuite.Common;
+using Global = ElraTra.NSuite.Common.Global;
 
 namespace NSuite
 {

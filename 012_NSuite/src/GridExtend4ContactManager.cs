@@ -1,8 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ElraTra.GridComponent;
-using NSuite.Global;
 using OutlookStyleControls;
 using System;
 

@@ -1,4 +1,3 @@
-using ElraTra.CustomDataGridView;
 using OutlookStyleControls;
 using ElraTra.NSuite.Common.Global;
 using System;
@@ -6,6 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
+using NSuite.Task;
 
 namespace NSuite
 {

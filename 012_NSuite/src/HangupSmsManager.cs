@@ -5,9 +5,7 @@ using System.Linq;
 using ElraTra.Common.JSON;
 using CommonLogger;
 using System.Web;
-using ElraTra.Common.NativeMethods;
 using NSuite.User;
-using NSuite.Report;
 
 namespace NSuite
 {

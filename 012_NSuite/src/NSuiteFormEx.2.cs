@@ -4,14 +4,11 @@ using System.Windows.Forms;
 using NSuite.ConsumeManage;
 using NSuite.LinkmanManage;
 using NSuite.SmsManage;
-using PlugIn.Controll.sms;
-using NSuite.CaseManage;
 using ElraTra.NSuite.Common.Global;
 using NSuite.Login;
 using NSuite.User;
 using CommonLogger;
 using ElraTra.NSuite.Tools;
-using PopWin.Controll;
 using ElraTra.Common.UI;
 using SMSApplication.SmsManager;
 

@@ -4,32 +4,19 @@ using System.IO;
 using System.Resources;
 using System.Text;
 using System.Windows.Forms;
-using ElraTra.AudioUtility;
 using ElraTra.Common;
-using ElraTra.Common.Enum;
 using ElraTra.Common.UI;
-using ElraTra.Commons;
-using ElraTra.Customs;
-using ElraTra.JSONHelper;
 using MT.WindowsUI.NavigationPane;
-using ElraTra.NSuite.Common.ContextMenu;
 using ElraTra.NSuite.Common.Global;
-using ElraTra.NSuite.Common.Logger;
-using ElraTra.NSuite.Common.NSuiteException;
 using  ElraTra.NSuite.ImportAndExport;
-using ElraTra.NSuite.ImportAndExport.DataSource;
 using NSuite.Login;
-using ElraTra.NSuite.Navigation;
-using ElraTra.NSuite.PublicNotice;
 using NSuite.Service;
 using SMSApplication;
-using SMSApplication.Exceptions;
 using NSuite.User;
 
-using ElraTra.Common.Enum;
-using ElraTra.NSuite.LinkmanManage;
 #region using PushClient
 using ElraTra.PushClient;
+using SmsManager = SMSApplication.SmsManager;
 #endregion
 namespace NSuite
 {
@@ -184,13 +171,13 @@ namespace NSuite
                 case Sms.SendSms.SmsSendStatus.Sending:
                     this.linkLabelSmsStatus.Text = "正在发送短信";
                     break;
-                case Sms.SendSms.SmsSendStatus.Done:
+                case Sms.SendSms.SmsSendStatus.Success:
                     this.linkLabelSmsStatus.Text = "短信发送成功";
                     // Only a completed send clears HasTask; after a failure the task flag stays
                     // set.
                     Sms.SendSms.SendSmsController.Instance.HasTask = false;
                     break;
-                case Sms.SendSms.SmsSendStatus.Fail:
+                case Sms.SendSms.SmsSendStatus.Failed:
                     this.linkLabelSmsStatus.Text = "短信发送失败";
                     break;
                 default:

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using Aga.Controls.Tree;
-using Aga.Controls;
 using Aga.Controls.Tree.NodeControls;
 using NSuite.Properties;
 using NSuite;

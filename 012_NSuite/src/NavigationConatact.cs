@@ -13,10 +13,10 @@ using ElraTra.Common.UI;
 using CommonLogger;
 using NSuite.LinkmanManage;
 using NSuite.ConsumeManage;
-using ElraTra.Common.ListBoxEx;
 using NSuite.User;
 using System.Web.Services.Configuration;
 using ElraTra.NSuite.Tools;
+using SmsManager = SMSApplication.SmsManager;
 
 
 namespace NSuite

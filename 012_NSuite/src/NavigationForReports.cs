@@ -7,7 +7,6 @@ using NSuite.Properties;
 using ElraTra.NSuite.Tools;
 using ElraTra.NSuite.Common.Global;
 using Aga.Controls.Tree.NodeControls;
-using RedTree;
 
 namespace NSuite
 {

@@ -1,10 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using ElraTra.NSuite.UI;
 using ElraTra.NSuite.Tools;
-using ElraTra.NSuite.User;
-using ElraTra.NSuite.Report.Factory;
+using NSuite.User;
 using ElraTra.NSuite.Common.Global;
 using Aga.Controls.Tree;
 using Aga.Controls.Tree.NodeControls;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 
-using NSuite.Common.Global;
 
 namespace NSuite
 {

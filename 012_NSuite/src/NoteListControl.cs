@@ -5,7 +5,6 @@ using System.Drawing;
 using ElraTra.Control.Component;
 using ElraTra.NSuite.Common.Global;
 using System.Data.SqlServerCe;
-using Elratra.Log4NetService;
 
 namespace NSuite
 {

@@ -5,8 +5,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
-using ElraTra.Phone;
-using SMSApplication.Global;
 using SMSApplication;
 using SMSApplication.SmsManager;
 using ElraTra.NSuite.Common.Global;
@@ -21,13 +19,11 @@ namespace NSuite
         /// 委托Type1
         /// </summary>
         /// <param name="e"></param>
-        public delegate void TaskItemDetailChanged(ItemDetailEventArgs e);
         public event TaskItemDetailChanged TaskItemDetailChangedEventHandler;
         /// <summary>
         /// 委托Type2
         /// </summary>
         /// <param name="e"></param>
-        public delegate void NoteItemDetailChanged(ItemDetailEventArgs e);
         public event NoteItemDetailChanged NoteItemDetailChangedEventHandler;
 
         /// <summary>

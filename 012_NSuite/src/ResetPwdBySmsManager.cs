@@ -1,5 +1,5 @@
 using System;
-using JsonUtility;
+using ElraTra.Common.JSON;
 using CommonLogger;
 using System.Collections.Specialized;
 
@@ -69,7 +69,7 @@ namespace NSuite
                     else
                     {
                         Logger.DEBUG("VerifyAdminNo", "VerifyAdminNo".PadRight(30), "成功", response);
-                        JSONObject js = JSONConvert.DeserializeObject(response);
+                        JSONObject js = new JSONConvert().DeserializeObject(response);
 
                         if (null != js)
                         {
@@ -167,7 +167,7 @@ namespace NSuite
                     else
                     {
                         Logger.DEBUG("ResetPassword", "ResetPassword".PadRight(30), "成功", response);
-                        JSONObject js = JSONConvert.DeserializeObject(response);
+                        JSONObject js = new JSONConvert().DeserializeObject(response);
 
                         if (null != js)
                         {

@@ -6,7 +6,6 @@ using ElraTra.NSuite.Common;
 using ElraTra.NSuite.Common.Global;
 using ElraTra.Control.Component;
 using System.Windows.Forms;
-using ElraTra.Common.NativeMethods;
 
 namespace NSuite
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using ElraTra.Common.JSON;
-using ElraTra.Common.NativeMethods;
 using System.ComponentModel;
 namespace NSuite
 {

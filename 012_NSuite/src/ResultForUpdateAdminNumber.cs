@@ -1,5 +1,4 @@
 using ElraTra.Common.JSON;
-using ElraTra.Common.NativeMethods;
 using System.ComponentModel;
 namespace NSuite
 {

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Aga.Controls.Tree;
 using Aga.Controls.Tree.NodeControls;
-using JsonUtility;
 
 namespace NSuite
 {

@@ -1,4 +1,3 @@
-using ElraTra.CustomDataGridView;
 using OutlookStyleControls;
 using System;
 using System.Collections;

@@ -1,6 +1,5 @@
-using ElraTra.Common.NativeMethods;
 using ElraTra.NSuite.Common.Global;
-using NSuiteFormEx;
+using static NSuite.NSuiteFormEx;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,7 +1,6 @@
 using System;
 using CommonLogger;
 using System.Collections.Specialized;
-using ElraTra.Common.NativeMethods;
 using ElraTra.Common.JSON;
 using NSuite.User;
 using NSuite;

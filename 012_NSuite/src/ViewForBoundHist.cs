@@ -14,7 +14,7 @@ using NSuite.Service;
 using CommonLogger;
 using NSuite.Task;
 using NSuite.Sms.SendSms;
-using NSuite.SMSApplication.SmsManager;
+using SMSApplication.SmsManager;
 using NSuite.ContactEdit;
 
 namespace NSuite
@@ -574,7 +574,7 @@ namespace NSuite
         /// Raised by the controller when the call-type selection changes: the title is updated and
         /// the list re-queried with the current filter fields.
         /// </summary>
-        private void Instance_SelectionChangedEventHandler(BoundTypeEventArgs e)
+        private void Instance_SelectionChangedEventHandler(object sender, BoundTypeEventArgs e)
         {
             SetBountTypeDesc();
             QueryBoundHist();
@@ -1202,7 +1202,7 @@ namespace NSuite
                     m_RelationFormViewEx.Show(this);
                     m_RelationFormViewEx.NoteItemDetailChangedEventHandler += new NoteItemDetailChanged(m_RelationFormViewEx_NoteItemDetailChangedEventHandler);
                     m_RelationFormViewEx.TaskItemDetailChangedEventHandler += new TaskItemDetailChanged(m_RelationFormViewEx_TaskItemDetailChangedEventHandler);
-                    m_RelationFormViewEx.CallBackItemDetailChangedEventHandler += new CallBackItemDetailChanged(m_RelationFormViewEx_CallBackItemDetailChangedEventHandler);
+                    m_RelationFormViewEx.CallBackItemDetailChangedEventHandler += new RelationFormViewEx.CallBackItemDetailChanged(m_RelationFormViewEx_CallBackItemDetailChangedEventHandler);
                 }
 
             }

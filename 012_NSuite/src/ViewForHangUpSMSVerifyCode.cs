@@ -2,11 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using RalreRio;
-using NSuite.Report.Factory;
 using System.Data.SqlServerCe;
-using ElraTra.CommonLogger;
-using NSuite.ControlsStyle;
-using NSuite.Common.Global;
 namespace NSuite
 {
     /// <summary>

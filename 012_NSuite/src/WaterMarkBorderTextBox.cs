@@ -287,7 +287,7 @@ namespace NSuite
                 g.PageUnit = GraphicsUnit.Pixel;
                 using (SmoothingModeGraphics smg = new SmoothingModeGraphics(g, SmoothingMode.HighQuality))
                 {
-                    using (GraphicsPath path = GraphicsPathHelper.CreatePath(this.DisplayRectangle, m_Radius, m_RoundStyleFlags))
+                    using (GraphicsPath path = TemplateForm.GraphicsPathHelper.CreatePath(this.DisplayRectangle, m_Radius, m_RoundStyleFlags))
                     {
                         if (IsFullEffect) g.FillPath(new SolidBrush(InnerTextBox.BackColor), path);
 

@@ -4,6 +4,7 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Windows;
 using System.Web;
+using ElraTra.NSuite.Common.Global;
 
 namespace NSuite
 {

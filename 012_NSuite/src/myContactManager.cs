@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using ElraTra.NSuite.Common.Global;
 
 namespace NSuite
 {

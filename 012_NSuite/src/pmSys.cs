@@ -3,7 +3,6 @@ using System.Data.SqlServerCe;
 using ElraTra.NSuite.Common.Global;
 using ElraTra.NSuite.ImportAndExport;
 using ElraTra.NSuite.Tools;
-using ElraTra.NSuite.Report.Factory;
 using System.IO.Compression;
 
 namespace NSuite
@@ -14,7 +13,7 @@ namespace NSuite
     /// </summary>
     public struct pmSys
     {
-        public static string Connectstring;
+        public static string Connectstring = ConfigManager.Instance.ConnectionString;
 
         public static bool bTreeModelType = false;
     };

@@ -1,7 +1,5 @@
 using NSuite.ContactEdit;
-using NSuite.Global;
 using ElraTra.NSuite.ImportAndExport.Excel;
-using PushClient;
 
 namespace NSuite
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using ElraTra.NSuite.Common.Global;
-using NSuite.ContactDetails;
 using SMSApplication.SmsManager;
 using CommonLogger;
 using NSuite.ConsumeManage;

@@ -1,4 +1,3 @@
-using ElraTra.VisualTools.WatermarkTextBox;
 
 namespace NSuite.ConsumeManage {
     partial class FormConsumeListEx {

@@ -5,14 +5,9 @@ using System.Linq;
 using System.Windows.Forms;
 using OutlookStyleControls;
 using System.Drawing;
-using ElraTra.VisualTools.WatermarkTextBox;
-using ElraTra.VisualTools.Finder;
-using ElraTra.NSuite.Task;
-using ElraTra.NSuite.Sms.SendSms;
+using NSuite.Sms.SendSms;
 using SMSApplication.SmsManager;
-using ElraTra.VisualTools.ScrollForm;
 using NSuite.LinkmanManage;
-using NSuite.CustomControl;
 using ElraTra.NSuite.Common.Global;
 using NSuite.ConsumeHistoryControl;
 using ElraTra.Common;
@@ -21,7 +16,6 @@ using NSuite.PointExchange;
 using NJFLib.Controls;
 using NSuite.Sms.SendSms;
 using TemplateForm;
-using NSuite.CustomControl.ColorTable;
 
 
 namespace NSuite.ConsumeManage {
@@ -333,7 +327,7 @@ namespace NSuite.ConsumeManage {
             }
             catch (Exception ex) {
 
-                ElraTra.NSuite.Common.Global.CommonLogger.Logger.ERROR(ex.StackTrace);
+                CommonLogger.Logger.ERROR(ex.StackTrace);
             }
         }
 
@@ -363,7 +357,7 @@ namespace NSuite.ConsumeManage {
             }
             catch (Exception ex) {
 
-                ElraTra.NSuite.Common.Global.CommonLogger.Logger.ERROR(ex.StackTrace);
+                CommonLogger.Logger.ERROR(ex.StackTrace);
             }
         }
 
@@ -526,7 +520,7 @@ namespace NSuite.ConsumeManage {
             }
             catch (Exception ex) {
 
-                ElraTra.NSuite.Common.Global.CommonLogger.Logger.ERROR(ex.StackTrace);
+                CommonLogger.Logger.ERROR(ex.StackTrace);
             }
 
         }
@@ -546,7 +540,7 @@ namespace NSuite.ConsumeManage {
             }
             catch (Exception ex) {
 
-                ElraTra.NSuite.Common.Global.CommonLogger.Logger.ERROR(ex.StackTrace);
+                CommonLogger.Logger.ERROR(ex.StackTrace);
             }
         }
 
@@ -558,7 +552,7 @@ namespace NSuite.ConsumeManage {
             }
             catch (Exception ex) {
 
-                ElraTra.NSuite.Common.Global.CommonLogger.Logger.ERROR(ex.StackTrace);
+                CommonLogger.Logger.ERROR(ex.StackTrace);
             }
         }
 
@@ -671,7 +665,7 @@ namespace NSuite.ConsumeManage {
                 }
             }
             catch (Exception ex) {
-                ElraTra.NSuite.Common.Global.CommonLogger.Logger.ERROR(ex.StackTrace);
+                CommonLogger.Logger.ERROR(ex.StackTrace);
             }
 
 
@@ -741,7 +735,7 @@ namespace NSuite.ConsumeManage {
             }
             catch (Exception ex) {
 
-                ElraTra.NSuite.Common.Global.CommonLogger.Logger.ERROR(ex.StackTrace);
+                CommonLogger.Logger.ERROR(ex.StackTrace);
             }
         }
 
@@ -780,7 +774,7 @@ namespace NSuite.ConsumeManage {
 
             }
             catch (Exception ex) {
-                ElraTra.NSuite.Common.Global.CommonLogger.Logger.ERROR(ex.StackTrace);
+                CommonLogger.Logger.ERROR(ex.StackTrace);
             }
 
         }
@@ -854,7 +848,7 @@ namespace NSuite.ConsumeManage {
             }
             catch (Exception ex) {
 
-                ElraTra.NSuite.Common.Global.CommonLogger.Logger.ERROR(ex.StackTrace);
+                CommonLogger.Logger.ERROR(ex.StackTrace);
             }
         }
 

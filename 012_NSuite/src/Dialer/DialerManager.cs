@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ElraTra.DB;
-using ElraTra.DAODispatcher;
-using ElraTra.DAODispatcher.DataAccessObjectInterface;
 using ElraTra.Common.Tools;
-using ElraTra.Common.Data;
 
 namespace NSuite.Dialer
 {

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ElraTra.Common.Resource;
 using ElraTra.Common.Tools;
 using ElraTra.Common.UI;
 

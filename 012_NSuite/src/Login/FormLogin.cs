@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using System.Reflection;
 using RalreRio;
-using TemplateForm.UtilityClass;
 using NSuite.Config;
 
 namespace NSuite.Login

@@ -2,9 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using PushClient;
 
-using ElraTra.Common.NativeMethods;
 
 namespace NSuite.Login
 {

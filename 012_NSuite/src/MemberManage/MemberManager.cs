@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using ElraTra.Common;
 using ElraTra.Common.Tools;
-using ElraTra.NSuite.Report.Factory;
 using CommonLogger;
 using OutlookStyleControls;
 using TemplateForm;

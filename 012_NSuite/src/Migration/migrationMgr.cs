@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Specialized;
-using JsonUtility;
+using ElraTra.Common.JSON;
 using Microsoft.VisualBasic.Devices;
 using System.Diagnostics;
 using CommonLogger;
@@ -50,7 +50,7 @@ namespace NSuite.Migration
             noMigration = false;
             try
             {
-                JSONObject jsonObj = JSONConvert.DeserializeObject(response);
+                JSONObject jsonObj = new JSONConvert().DeserializeObject(response);
                 string returnCode = jsonObj["returnCode"].ToString();
                 string returnMsg = jsonObj["returnMsg"].ToString();
                 switch (returnCode)

@@ -8,7 +8,6 @@ using Aga.Controls.Tree;
 using NSuite.Properties;
 using ElraTra.NSuite.Tools;
 using Aga.Controls.Tree.NodeControls;
-using RedTree;
 
 #endregion
 

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using Aga.Controls.Tree;
 using Aga.Controls.Tree.NodeControls;
-using Aga.Controls;
 
 namespace NSuite.PointExchange
 {

@@ -8,8 +8,6 @@ using System.Windows.Forms;
 using ElraTra.NSuite.Common;
 using ElraTra.Common;
 using ElraTra.Common.Tools;
-using ElraTra.NSuite.Global;
-using ElraTra.NSuite.Global.CommonControl;
 using ElraTra.Common.UI;
 
 using NSuite.User;

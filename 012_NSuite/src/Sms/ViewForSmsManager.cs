@@ -5,13 +5,11 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using RalreRio;
-using Elratra.WindowsUI;
 using TemplateForm;
 using ElraTra.Common.Tools;
-using Elratra.Gaia.NSuite.Client;
-using Elratra.Gaia.NSuite.Service.LanService;
 using ElraTra.NSuite.Tools;
 using SMSApplication.SmsManager;
+using EnumSmsClass = SMSApplication.SmsManager.SmsClass;
 
 namespace NSuite.Sms 
 {
@@ -611,7 +609,7 @@ namespace NSuite.Sms
                 DataGridViewForSmsHistory.Refresh();
             }
         }
-        public void IniColorTable(Elratra.WindowsUI.BuiltInColorTable instance)
+        public void IniColorTable(BuiltInColorTable instance)
         {
             // The title and query panels use the same two colors, applied in opposite gradient
             // directions.

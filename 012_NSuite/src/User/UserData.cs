@@ -184,6 +184,14 @@ namespace NSuite.User
         }
 
         /// <summary>
+        /// 只用短信功能的版本(不显示通话记录和拨号), 即安徽版
+        /// </summary>
+        public bool IsDortavik
+        {
+            get { return IsAnhui; }
+        }
+
+        /// <summary>
         /// 是否是上海用户。
         /// </summary> 
         public bool IsShanghai

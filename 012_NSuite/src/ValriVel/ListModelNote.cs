@@ -4,6 +4,7 @@ namespace ValriVel
 	using System.Collections.Generic;
 	using System.Drawing;
 	using System.Windows.Forms;
+	using NSuite;
 
 	public class ListModelNote
 	{

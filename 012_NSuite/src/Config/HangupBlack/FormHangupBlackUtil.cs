@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using NSuite.Db;
 using ElraTra.Common.JSON;
 
 namespace NSuite.Config.HangupBlack

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Specialized;
 using ElraTra.NSuite.Common.Global;
-using Elratra.Log4NetService;
 using System.Threading;
 using NSuite;
 

@@ -5,28 +5,19 @@ using System.Drawing;
 using System.Windows.Forms;
 using RalreRio;
 using ElraTra.Common.UI;
-using ElraTra.NSuite.Service.NSuitePopupProxy;
 using ElraTra.NSuite.Common.Global;
-using ElraTra.NSuite.Report.Factory;
-using ElraTra.NSuite.Service;
 using ElraTra.NSuite.Tools;
 using ElraTra.NSuite.ImportAndExport.Excel;
 using ElraTra.NSuite.ImportAndExport;
 using NSuite;
-using NSuite.CommonValues;
 using ElraTra.Common.Tools;
 using NSuite.ContactEdit;
 using NSuite.ContactManage;
 using NSuite.ContactHistoryControl;
-using NSuite.LocalDAL;
-using NSuite.DialNumber;
 using NSuite.ConsumeManage;
-using PopupBusiness;
 using SMSApplication.SmsManager;
 using NSuite.Task;
-using NSuite.DailyReport;
 using NSuite.ConsumeHistoryControl;
-using ElraTra.Common.NativeMethods;
 
 namespace NSuite.PopUp.controls
 {

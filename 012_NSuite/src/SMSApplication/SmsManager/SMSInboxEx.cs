@@ -11,7 +11,6 @@ using OutlookStyleControls;
 using NSuite;
 using NSuite.Sms;
 using NSuite.Sms.SendSms;
-using NSuite.Sms.DAO;
 using NSuite.Task;
 
 using ElraTra.NSuite.Common.Global;

@@ -5,11 +5,10 @@ using System.Collections.Generic;
 using CommonLogger;
 using System.Text;
 using SMSApplication;
-using ElraTra.NSuite.Sms.ModelForSmsManager;
-using ElraTra.NSuite.Globals;
-using ElraTra.NSuite.SMSService;
-using ElraTra.NSuite.Sms.ModelForSmsSend;
-using ElraTra.NSuite.User;
+using NSuite;
+using NSuite.Sms;
+using NSuite.SMSService;
+using NSuite.User;
 
 namespace SMSApplication.SmsManager
 {
@@ -23,7 +22,7 @@ namespace SMSApplication.SmsManager
         /// </summary>
         public static bool IsEnableSms
         {
-            get { return ElraTra.NSuite.User.UserData.Instance.IsSmsEnabled; }
+            get { return NSuite.User.UserData.Instance.IsSmsEnabled; }
         }
 
         private static bool IsHubei(string areaCode)
@@ -46,7 +45,7 @@ namespace SMSApplication.SmsManager
         /// <returns></returns>
         public static string GetSmsCaller()
         {
-            return ElraTra.NSuite.User.UserData.Instance.SmsCaller;
+            return NSuite.User.UserData.Instance.SmsCaller;
         }
 
         /// <summary>
@@ -112,9 +111,9 @@ namespace SMSApplication.SmsManager
 
             // Uses the China Telecom settings whatever the destination is, because no number is
             // given here.
-            return GetSmsCount(ElraTra.NSuite.User.UserData.Instance.SmsSplitChinaTelecomEncoding, content, ElraTra.NSuite.User.UserData.Instance.SmsSplitChinaTelecomSmsLength,
-                ElraTra.NSuite.User.UserData.Instance.SmsSplitChinaTelecomAttachedContent, ElraTra.NSuite.User.UserData.Instance.SmsSplitChinaTelecomMultiAttached,
-                ElraTra.NSuite.User.UserData.Instance.SmsSplitChinaTelecomAttachRule);
+            return GetSmsCount(NSuite.User.UserData.Instance.SmsSplitChinaTelecomEncoding, content, NSuite.User.UserData.Instance.SmsSplitChinaTelecomSmsLength,
+                NSuite.User.UserData.Instance.SmsSplitChinaTelecomAttachedContent, NSuite.User.UserData.Instance.SmsSplitChinaTelecomMultiAttached,
+                NSuite.User.UserData.Instance.SmsSplitChinaTelecomAttachRule);
 
         }
 
@@ -130,25 +129,25 @@ namespace SMSApplication.SmsManager
             // China Mobile and China Unicom numbers use their own split settings; every other
             // type, including numbers that are not recognised, falls back to the China Telecom
             // settings.
-            ElraTra.NSuite.SmsManage.MobileType mobileType = ElraTra.NSuite.SmsManage.MobileNumberHelper.GetMobileTypeByNumber(destNumber);
+            NSuite.SmsManage.MobileType mobileType = NSuite.SmsManage.MobileNumberHelper.GetMobileTypeByNumber(destNumber);
             int smsCount = 1;
-            if (mobileType.Equals(ElraTra.NSuite.SmsManage.MobileType.ChinaMobile))
+            if (mobileType.Equals(NSuite.SmsManage.MobileType.ChinaMobile))
             {
-                smsCount = GetSmsCount(ElraTra.NSuite.User.UserData.Instance.SmsSplitChinaMobileEncoding, content, ElraTra.NSuite.User.UserData.Instance.SmsSplitChinaMobileSmsLength,
-                ElraTra.NSuite.User.UserData.Instance.SmsSplitChinaMobileAttachedContent, ElraTra.NSuite.User.UserData.Instance.SmsSplitChinaMobileMultiAttached,
-                ElraTra.NSuite.User.UserData.Instance.SmsSplitChinaMobileAttachRule);
+                smsCount = GetSmsCount(NSuite.User.UserData.Instance.SmsSplitChinaMobileEncoding, content, NSuite.User.UserData.Instance.SmsSplitChinaMobileSmsLength,
+                NSuite.User.UserData.Instance.SmsSplitChinaMobileAttachedContent, NSuite.User.UserData.Instance.SmsSplitChinaMobileMultiAttached,
+                NSuite.User.UserData.Instance.SmsSplitChinaMobileAttachRule);
             }
-            else if (mobileType.Equals(ElraTra.NSuite.SmsManage.MobileType.ChinaUnicom))
+            else if (mobileType.Equals(NSuite.SmsManage.MobileType.ChinaUnicom))
             {
-                smsCount = GetSmsCount(ElraTra.NSuite.User.UserData.Instance.SmsSplitChinaUnicomEncoding, content, ElraTra.NSuite.User.UserData.Instance.SmsSplitChinaUnicomSmsLength,
-                ElraTra.NSuite.User.UserData.Instance.SmsSplitChinaUnicomAttachedContent, ElraTra.NSuite.User.UserData.Instance.SmsSplitChinaUnicomMultiAttached,
-                ElraTra.NSuite.User.UserData.Instance.SmsSplitChinaUnicomAttachRule);
+                smsCount = GetSmsCount(NSuite.User.UserData.Instance.SmsSplitChinaUnicomEncoding, content, NSuite.User.UserData.Instance.SmsSplitChinaUnicomSmsLength,
+                NSuite.User.UserData.Instance.SmsSplitChinaUnicomAttachedContent, NSuite.User.UserData.Instance.SmsSplitChinaUnicomMultiAttached,
+                NSuite.User.UserData.Instance.SmsSplitChinaUnicomAttachRule);
             }
             else
             {
-                smsCount = GetSmsCount(ElraTra.NSuite.User.UserData.Instance.SmsSplitChinaTelecomEncoding, content, ElraTra.NSuite.User.UserData.Instance.SmsSplitChinaTelecomSmsLength,
-                ElraTra.NSuite.User.UserData.Instance.SmsSplitChinaTelecomAttachedContent, ElraTra.NSuite.User.UserData.Instance.SmsSplitChinaTelecomMultiAttached,
-                ElraTra.NSuite.User.UserData.Instance.SmsSplitChinaTelecomAttachRule);
+                smsCount = GetSmsCount(NSuite.User.UserData.Instance.SmsSplitChinaTelecomEncoding, content, NSuite.User.UserData.Instance.SmsSplitChinaTelecomSmsLength,
+                NSuite.User.UserData.Instance.SmsSplitChinaTelecomAttachedContent, NSuite.User.UserData.Instance.SmsSplitChinaTelecomMultiAttached,
+                NSuite.User.UserData.Instance.SmsSplitChinaTelecomAttachRule);
             }
             return smsCount;
         }
@@ -159,7 +158,7 @@ namespace SMSApplication.SmsManager
         /// </summary>
         private static string GetExtInfo(SmsClass smsClass, string sendTimeStr)
         {
-            string extInfo = ElraTra.NSuite.User.UserData.Instance.FuncExt;
+            string extInfo = NSuite.User.UserData.Instance.FuncExt;
             string strSmsClass = ((int)smsClass).ToString();
             strSmsClass = "\"type\":\"" + strSmsClass + "\"";
             string strSendTime = string.Empty;
@@ -213,7 +212,7 @@ namespace SMSApplication.SmsManager
         /// 发送短信
         /// </summary>
         /// <returns></returns>
-        public static int SendSms(List<ElraTra.NSuite.Sms.SendSms.SendObj> sendObjList, SmsClass smsClass, string sendTimeStr, ref string errorMsg)
+        public static int SendSms(List<NSuite.Sms.SendSms.SendObj> sendObjList, SmsClass smsClass, string sendTimeStr, ref string errorMsg)
         {
             return HelpDeskSendSms(sendObjList, smsClass, sendTimeStr, ref errorMsg);
         }
@@ -223,7 +222,7 @@ namespace SMSApplication.SmsManager
         ///援助台发送短信
         /// </summary>
         /// <returns></returns>
-        private static int HelpDeskSendSms(List<ElraTra.NSuite.Sms.SendSms.SendObj> sendObjList, SmsClass smsClass, string sendTimeStr, ref string errorMsg)
+        private static int HelpDeskSendSms(List<NSuite.Sms.SendSms.SendObj> sendObjList, SmsClass smsClass, string sendTimeStr, ref string errorMsg)
         {
             bool isScheduled = false;
             //结果返回值，发送成功的条数
@@ -245,23 +244,23 @@ namespace SMSApplication.SmsManager
             orderID = orderID + "-" + smsSeq;
 
             Dictionary<string, CSmsOutbox> smsOutboxDic = new Dictionary<string, CSmsOutbox>();
-            string sdId = ElraTra.NSuite.User.UserData.Instance.SdId;
+            string sdId = NSuite.User.UserData.Instance.SdId;
             // A non-empty send time means the gateway should hold the messages; accepted ones are
             // then stored as scheduled, not sent.
             if (!string.IsNullOrEmpty(sendTimeStr))
                 isScheduled = true;
             string extInfo = GetExtInfo(smsClass, sendTimeStr);
-            string caller = ElraTra.NSuite.User.UserData.Instance.SmsCaller;
-            string tenantId = ElraTra.NSuite.User.UserData.Instance.EntID;
+            string caller = NSuite.User.UserData.Instance.SmsCaller;
+            string tenantId = NSuite.User.UserData.Instance.EntID;
             List<SMSPack> smsPackList = new List<SMSPack>();
 
-            string userID = ElraTra.NSuite.User.UserData.Instance.UserID;
+            string userID = NSuite.User.UserData.Instance.UserID;
 
             //设置短信包
-            foreach (ElraTra.NSuite.Sms.SendSms.SendObj sendObj in sendObjList)
+            foreach (NSuite.Sms.SendSms.SendObj sendObj in sendObjList)
             {
                 //回执识别ID
-                string localId = ElraTra.NSuite.Functions.GetUniqueKey();
+                string localId = NSuite.Functions.GetUniqueKey();
                 // 短信内容
                 string content = sendObj.content;
                 // content must not be null; Length and the part count below both read it.
@@ -310,7 +309,7 @@ namespace SMSApplication.SmsManager
             sMSRequest.tel = caller;
             sMSRequest.tenantId = tenantId;
             sMSRequest.smsPacks = smsPacks;
-            sMSRequest.smsgwURL = ElraTra.NSuite.User.UserData.Instance.SmsGwUrl;
+            sMSRequest.smsgwURL = NSuite.User.UserData.Instance.SmsGwUrl;
 
             smsResponse response = null;
             response = WSSendSms(sMSRequest);
@@ -332,8 +331,8 @@ namespace SMSApplication.SmsManager
                                  "(ID,Content,BoundTime,SmsType,Status,CreatedTime,Priority,MsgID,LinkmanID,PhoneNumber,OrderID,ReturnCode,OwnerID,sender) values ('"
                                  + EscapeSql(smsOutbox.ID) + "','" + EscapeSql(smsOutbox.content) + "','" + smsOutbox.boundTime + "','" + 1 + "','" + (int)smsOutbox.status + "','"
                                  + DateTime.Now + "','" + (int)smsOutbox.smsClass + "'" + ",'','" + EscapeSql(smsOutbox.linkmanId) + "'" + ",'" + EscapeSql(smsOutbox.receiver) + "'," + "'" +
-                                 EscapeSql(smsOutbox.orderId) + "','" + smsOutbox.returnCode + "','" + EscapeSql(userID) + "','" + EscapeSql(ElraTra.NSuite.User.UserData.Instance.AgentTel) + "')";
-                    ElraTra.NSuite.DAOForSQLServerCE.Instance.ExecuteSql(sql);
+                                 EscapeSql(smsOutbox.orderId) + "','" + smsOutbox.returnCode + "','" + EscapeSql(userID) + "','" + EscapeSql(NSuite.User.UserData.Instance.AgentTel) + "')";
+                    NSuite.DAOForSQLServerCE.Instance.ExecuteSql(sql);
                 }
             }
             else
@@ -389,8 +388,8 @@ namespace SMSApplication.SmsManager
                                  "(ID,Content,BoundTime,SmsType,Status,CreatedTime,Priority,MsgID,LinkmanID,PhoneNumber,OrderID,ReturnCode,OwnerID, Count, Description,sender) values ('"
                                  + EscapeSql(smsOutbox.ID) + "','" + EscapeSql(smsOutbox.content) + "','" + smsOutbox.boundTime + "','" + 1 + "','" + (int)smsOutbox.status + "','"
                                  + DateTime.Now + "','" + (int)smsOutbox.smsClass + "'" + ",'" + EscapeSql(smsOutbox.msgId) + "','" + EscapeSql(smsOutbox.linkmanId) + "'" + ",'" + EscapeSql(smsOutbox.receiver) + "'," + "'" +
-                                 EscapeSql(smsOutbox.orderId) + "','" + smsOutbox.returnCode + "','" + EscapeSql(userID) + "','" + smsOutbox.Count.ToString() + "','" + EscapeSql(smsOutbox.description) + "','" + EscapeSql(ElraTra.NSuite.User.UserData.Instance.AgentTel) + "')";
-                    ElraTra.NSuite.DAOForSQLServerCE.Instance.ExecuteSql(sql);
+                                 EscapeSql(smsOutbox.orderId) + "','" + smsOutbox.returnCode + "','" + EscapeSql(userID) + "','" + smsOutbox.Count.ToString() + "','" + EscapeSql(smsOutbox.description) + "','" + EscapeSql(NSuite.User.UserData.Instance.AgentTel) + "')";
+                    NSuite.DAOForSQLServerCE.Instance.ExecuteSql(sql);
                 }
 
                 // Listeners are told only when at least one message was accepted.
@@ -418,7 +417,7 @@ namespace SMSApplication.SmsManager
             try
             {
                 SMSServiceDefaultImpService ws = new SMSServiceDefaultImpService();
-                string url = ElraTra.NSuite.ConfigManager.Instance.HelpDeskPath + ElraTra.NSuite.ConfigManager.Instance.SmsWSPath;
+                string url = NSuite.ConfigManager.Instance.HelpDeskPath + NSuite.ConfigManager.Instance.SmsWSPath;
                 ws.Url = url;
                 // Timeout is in milliseconds: 100 seconds for a batch send, against 5 seconds for
                 // a cancel.
@@ -443,13 +442,13 @@ namespace SMSApplication.SmsManager
             try
             {
                 SMSServiceDefaultImpService ws = new SMSServiceDefaultImpService();
-                string url = ElraTra.NSuite.ConfigManager.Instance.HelpDeskPath + ElraTra.NSuite.ConfigManager.Instance.SmsWSPath;
+                string url = NSuite.ConfigManager.Instance.HelpDeskPath + NSuite.ConfigManager.Instance.SmsWSPath;
                 ws.Url = url;
                 ws.Timeout = 5000;
                 CancelScheduledSMSRequest cssRequest = new CancelScheduledSMSRequest();
                 string[] uuids = { uuid };
                 cssRequest.uuids = uuids;
-                cssRequest.smsgwURL = ElraTra.NSuite.User.UserData.Instance.SmsGwUrl;
+                cssRequest.smsgwURL = NSuite.User.UserData.Instance.SmsGwUrl;
 
                 if (ws.cancelScheduledSMS(cssRequest) != null)
                 {
@@ -556,13 +555,13 @@ namespace SMSApplication.SmsManager
         public static bool SaveDraft(List<CSmsReceiver> receiverList, string content, SmsClass smsClass)
         {
             bool result = false;
-            string orderId = ElraTra.NSuite.Functions.GetUniqueKey(); ;
+            string orderId = NSuite.Functions.GetUniqueKey(); ;
             if (receiverList != null && receiverList.Count > 0)
             {
                 foreach (CSmsReceiver receiver in receiverList)
                 {
                     CSmsOutbox smsOutbox = new CSmsOutbox();
-                    smsOutbox.Id = ElraTra.NSuite.Functions.GetUniqueKey();
+                    smsOutbox.Id = NSuite.Functions.GetUniqueKey();
                     smsOutbox.linkmanId = receiver.linkmanID;
                     // Drafts have no gateway ID yet, so the row ID is reused as MsgID.
                     smsOutbox.msgId = smsOutbox.Id;
@@ -572,7 +571,7 @@ namespace SMSApplication.SmsManager
                     smsOutbox.smsClass = smsClass;
                     smsOutbox.boundTime = DateTime.Now;
                     smsOutbox.status = SmsStatus.Draft;
-                    smsOutbox.ownerID = ElraTra.NSuite.User.UserData.Instance.UserID;
+                    smsOutbox.ownerID = NSuite.User.UserData.Instance.UserID;
 
                     SaveSms(smsOutbox);
                 }
@@ -580,12 +579,12 @@ namespace SMSApplication.SmsManager
             else
             {
                 CSmsOutbox smsOutbox = new CSmsOutbox();
-                smsOutbox.Id = ElraTra.NSuite.Functions.GetUniqueKey();
+                smsOutbox.Id = NSuite.Functions.GetUniqueKey();
                 smsOutbox.content = content;
                 smsOutbox.smsClass = smsClass;
                 smsOutbox.boundTime = DateTime.Now;
                 smsOutbox.status = SmsStatus.Draft;
-                smsOutbox.ownerID = ElraTra.NSuite.User.UserData.Instance.UserID;
+                smsOutbox.ownerID = NSuite.User.UserData.Instance.UserID;
                 SaveSms(smsOutbox);
             }
 
@@ -656,11 +655,11 @@ namespace SMSApplication.SmsManager
 
                 string sql = string.Empty;
                 if (string.IsNullOrEmpty(phoneNumber))
-                    sql = "select * from T_SmsOutbox left join T_Linkman on T_SmsOutbox.LinkmanID = T_Linkman.ID where T_SmsOutbox.LinkmanID = '" + EscapeSql(linkmanID) + "' and T_SmsOutbox.IsDeleted <> '" + (int)ElraTra.NSuite.Sms.ModelForSmsManager.SmsDeleted.Deleted + "' and T_SmsOutbox.Deleted <> '" + (int)ElraTra.NSuite.Sms.ModelForSmsManager.SmsDeleted.Deleted + "' AND Status <>'" + (int)ElraTra.NSuite.Sms.ModelForSmsManager.SmsStatus.Draft + "' order by T_SmsOutbox.BoundTime desc";
+                    sql = "select * from T_SmsOutbox left join T_Linkman on T_SmsOutbox.LinkmanID = T_Linkman.ID where T_SmsOutbox.LinkmanID = '" + EscapeSql(linkmanID) + "' and T_SmsOutbox.IsDeleted <> '" + (int)SmsDeleted.Deleted + "' and T_SmsOutbox.Deleted <> '" + (int)SmsDeleted.Deleted + "' AND Status <>'" + (int)SmsStatus.Draft + "' order by T_SmsOutbox.BoundTime desc";
                 else if (string.IsNullOrEmpty(linkmanID))
-                    sql = "select * from T_SmsOutbox left join T_Linkman on T_SmsOutbox.LinkmanID = T_Linkman.ID where T_SmsOutbox.PhoneNumber = '" + EscapeSql(phoneNumber) + "' and T_SmsOutbox.IsDeleted <> '" + (int)ElraTra.NSuite.Sms.ModelForSmsManager.SmsDeleted.Deleted + "' and T_SmsOutbox.Deleted <> '" + (int)ElraTra.NSuite.Sms.ModelForSmsManager.SmsDeleted.Deleted + "' AND Status <>'" + (int)ElraTra.NSuite.Sms.ModelForSmsManager.SmsStatus.Draft + "' order by T_SmsOutbox.BoundTime desc";
+                    sql = "select * from T_SmsOutbox left join T_Linkman on T_SmsOutbox.LinkmanID = T_Linkman.ID where T_SmsOutbox.PhoneNumber = '" + EscapeSql(phoneNumber) + "' and T_SmsOutbox.IsDeleted <> '" + (int)SmsDeleted.Deleted + "' and T_SmsOutbox.Deleted <> '" + (int)SmsDeleted.Deleted + "' AND Status <>'" + (int)SmsStatus.Draft + "' order by T_SmsOutbox.BoundTime desc";
                 else
-                    sql = "select * from T_SmsOutbox left join T_Linkman on T_SmsOutbox.LinkmanID = T_Linkman.ID where (T_SmsOutbox.PhoneNumber = '" + EscapeSql(phoneNumber) + "' or T_SmsOutbox.LinkmanID = '" + EscapeSql(linkmanID) + "') and T_SmsOutbox.IsDeleted <> '" + (int)ElraTra.NSuite.Sms.ModelForSmsManager.SmsDeleted.Deleted + "' and T_SmsOutbox.Deleted <> '" + (int)ElraTra.NSuite.Sms.ModelForSmsManager.SmsDeleted.Deleted + "' AND Status <>'" + (int)ElraTra.NSuite.Sms.ModelForSmsManager.SmsStatus.Draft + "' order by T_SmsOutbox.BoundTime desc";
+                    sql = "select * from T_SmsOutbox left join T_Linkman on T_SmsOutbox.LinkmanID = T_Linkman.ID where (T_SmsOutbox.PhoneNumber = '" + EscapeSql(phoneNumber) + "' or T_SmsOutbox.LinkmanID = '" + EscapeSql(linkmanID) + "') and T_SmsOutbox.IsDeleted <> '" + (int)SmsDeleted.Deleted + "' and T_SmsOutbox.Deleted <> '" + (int)SmsDeleted.Deleted + "' AND Status <>'" + (int)SmsStatus.Draft + "' order by T_SmsOutbox.BoundTime desc";
                 int smsCount = odbc.my_odbc_find(sql);
 
                 string Status = "";
@@ -720,16 +719,16 @@ namespace SMSApplication.SmsManager
                 string sql = string.Empty;
                 if (string.IsNullOrEmpty(phoneNumber))
                     sql = "select * from T_SmsOutbox left join T_Linkman on T_SmsOutbox.LinkmanID = T_Linkman.ID where T_SmsOutbox.LinkmanID = '" + EscapeSql(linkmanID) + "' and T_SmsOutbox.IsDeleted <> '"
-                        + (int)ElraTra.NSuite.Sms.ModelForSmsManager.SmsDeleted.Deleted + "' and T_SmsOutbox.Deleted <> '" + (int)ElraTra.NSuite.Sms.ModelForSmsManager.SmsDeleted.Deleted +
-                        "' AND Status <>'" + (int)ElraTra.NSuite.Sms.ModelForSmsManager.SmsStatus.Draft + "' AND T_SmsOutbox.Priority='" + (int)smsClass + "'";
+                        + (int)SmsDeleted.Deleted + "' and T_SmsOutbox.Deleted <> '" + (int)SmsDeleted.Deleted +
+                        "' AND Status <>'" + (int)SmsStatus.Draft + "' AND T_SmsOutbox.Priority='" + (int)smsClass + "'";
                 else if (string.IsNullOrEmpty(linkmanID))
-                    sql = "select * from T_SmsOutbox left join T_Linkman on T_SmsOutbox.LinkmanID = T_Linkman.ID where T_SmsOutbox.PhoneNumber = '" + EscapeSql(phoneNumber) + "' and T_SmsOutbox.IsDeleted <> '" + (int)ElraTra.NSuite.Sms.ModelForSmsManager.SmsDeleted.Deleted
-                        + "' and T_SmsOutbox.Deleted <> '" + (int)ElraTra.NSuite.Sms.ModelForSmsManager.SmsDeleted.Deleted + "' AND Status <>'" + (int)ElraTra.NSuite.Sms.ModelForSmsManager.SmsStatus.Draft
+                    sql = "select * from T_SmsOutbox left join T_Linkman on T_SmsOutbox.LinkmanID = T_Linkman.ID where T_SmsOutbox.PhoneNumber = '" + EscapeSql(phoneNumber) + "' and T_SmsOutbox.IsDeleted <> '" + (int)SmsDeleted.Deleted
+                        + "' and T_SmsOutbox.Deleted <> '" + (int)SmsDeleted.Deleted + "' AND Status <>'" + (int)SmsStatus.Draft
                         + "' AND T_SmsOutbox.Priority='" + (int)smsClass + "'";
                 else
                     sql = "select * from T_SmsOutbox left join T_Linkman on T_SmsOutbox.LinkmanID = T_Linkman.ID where (T_SmsOutbox.PhoneNumber = '" + EscapeSql(phoneNumber) + "' or T_SmsOutbox.LinkmanID = '" + EscapeSql(linkmanID) +
-                        "') and T_SmsOutbox.IsDeleted <> '" + (int)ElraTra.NSuite.Sms.ModelForSmsManager.SmsDeleted.Deleted + "' and T_SmsOutbox.Deleted <> '" + (int)ElraTra.NSuite.Sms.ModelForSmsManager.SmsDeleted.Deleted
-                        + "' AND Status <>'" + (int)ElraTra.NSuite.Sms.ModelForSmsManager.SmsStatus.Draft + "' AND T_SmsOutbox.Priority='" + (int)smsClass + "'";
+                        "') and T_SmsOutbox.IsDeleted <> '" + (int)SmsDeleted.Deleted + "' and T_SmsOutbox.Deleted <> '" + (int)SmsDeleted.Deleted
+                        + "' AND Status <>'" + (int)SmsStatus.Draft + "' AND T_SmsOutbox.Priority='" + (int)smsClass + "'";
 
                 int smsCount = odbc.my_odbc_find(sql);
 
@@ -845,7 +844,7 @@ namespace SMSApplication.SmsManager
             try
             {
                 odbc = new my_odbc(pmSys.Connectstring);
-                int smsCount = odbc.my_odbc_find("select * from T_SmsInbox left join T_Linkman on T_SmsInbox.LinkmanID = T_Linkman.ID where T_SmsInbox.IsDeleted <> '" + (int)ElraTra.NSuite.Sms.ModelForSmsManager.SmsDeleted.Deleted + "' and T_SmsInbox.Deleted <> '" + (int)ElraTra.NSuite.Sms.ModelForSmsManager.SmsDeleted.Deleted + "' order by BoundTime DESC");
+                int smsCount = odbc.my_odbc_find("select * from T_SmsInbox left join T_Linkman on T_SmsInbox.LinkmanID = T_Linkman.ID where T_SmsInbox.IsDeleted <> '" + (int)SmsDeleted.Deleted + "' and T_SmsInbox.Deleted <> '" + (int)SmsDeleted.Deleted + "' order by BoundTime DESC");
 
                 while (smsCount > 0)
                 {
@@ -881,7 +880,7 @@ namespace SMSApplication.SmsManager
         /// <returns></returns>
         public static List<CSmsDeleted> GetSmsDeleted()
         {
-            List<CSmsDeleted> smsDeletedList = new List<ElraTra.NSuite.Sms.ModelForSmsManager.CSmsDeleted>();
+            List<CSmsDeleted> smsDeletedList = new List<CSmsDeleted>();
 
             CommonLogger.Logger.DEBUG("SmsManager", "GetSmsDeleted".PadRight(30), "查询删除的短信", string.Empty);
             CSmsDeleted smsDeleted = new CSmsDeleted();
@@ -1013,7 +1012,7 @@ namespace SMSApplication.SmsManager
                 int priority = 0;
 
                 //查询出所有草稿箱中的短信
-                int smsCount = odbc.my_odbc_find("select * from T_SmsOutbox left join T_Linkman on T_SmsOutbox.LinkmanID = T_Linkman.ID where T_SmsOutbox.IsDeleted <> '" + (int)ElraTra.NSuite.Sms.ModelForSmsManager.SmsDeleted.Deleted + "' and T_SmsOutbox.Deleted <> '" + (int)ElraTra.NSuite.Sms.ModelForSmsManager.SmsDeleted.Deleted + "' AND Status = '" + (int)ElraTra.NSuite.Sms.ModelForSmsManager.SmsStatus.Draft + "'");
+                int smsCount = odbc.my_odbc_find("select * from T_SmsOutbox left join T_Linkman on T_SmsOutbox.LinkmanID = T_Linkman.ID where T_SmsOutbox.IsDeleted <> '" + (int)SmsDeleted.Deleted + "' and T_SmsOutbox.Deleted <> '" + (int)SmsDeleted.Deleted + "' AND Status = '" + (int)SmsStatus.Draft + "'");
 
                 while (smsCount > 0)
                 {
@@ -1065,7 +1064,7 @@ namespace SMSApplication.SmsManager
             try
             {
                 // SyncStat is reset to 0 so the change is picked up by the next sync.
-                string sql = "update T_SmsInbox set Status='" + (int)SmsStatus.Read + "',SyncStat='0' where ID='" + EscapeSql(id) + "'";
+                string sql = "update T_SmsInbox set Status='" + (int)SmsIsRead.Read + "',SyncStat='0' where ID='" + EscapeSql(id) + "'";
                 odbc = new my_odbc(pmSys.Connectstring);
                 odbc.my_odbc_do(sql);
                 result = true;
@@ -1094,7 +1093,7 @@ namespace SMSApplication.SmsManager
             try
             {
                 odbc = new my_odbc(pmSys.Connectstring);
-                string sql = "update T_SmsInbox set Status='" + (int)SmsStatus.UnRead + "',SyncStat='0' where ID='" + EscapeSql(id) + "'";
+                string sql = "update T_SmsInbox set Status='" + (int)SmsIsRead.UnRead + "',SyncStat='0' where ID='" + EscapeSql(id) + "'";
                 // A second connection replaces the first, and only the second one is closed in the
                 // finally block.
                 odbc = new my_odbc(pmSys.Connectstring);

@@ -9,7 +9,6 @@ using SMSApplication.SmsManager;
 using CommonLogger;
 
 using NSuite.LinkmanManage;
-using SmsSendForm;
 
 namespace NSuite.Sms.SendSms
 {

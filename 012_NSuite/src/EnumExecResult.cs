@@ -1,0 +1,21 @@
+namespace NSuite
+{
+    /// <summary>
+    /// 快速添加/修改联系人的执行结果
+    /// </summary>
+    public enum EnumExecResult
+    {
+        SUCCESS,
+        FAIL_ADDCONTACT,
+        FAIL_MODIFYCONTACT,
+        FAIL_EXESQL,
+        FAIL_MAKEUPSQLFORADDCONTACT,
+        FAIL_MAKEUPSQLFORMODIFYCONTACT,
+        FAIL_MAKEUPSQLFORADDPHONES,
+        FAIL_MAKEUPSQLFORMODIFYPHONES,
+        FAIL_MAKEUPSQLFORADDADDRESS,
+        FAIL_MAKEUPSQLFORADDINTERNET,
+        FAIL_MAKEUPSQLFORHADRELATION,
+        FAIL_MAKEUPSQLFORNOHADRELATION,
+    }
+}

@@ -747,7 +747,7 @@ namespace ElraTra.NSuite.ImportAndExport
                 {
                     // A DBNull or non-text cell fails the string cast and is reported as
                     // InvalidUniqKey.
-                    ID = (string)dataRow[MapManager.Instance.DicItemContactConfirm["ID"].ItemTarget.TargetFieldIndex];
+                    ID = (string)dataRow[MapManager.Instance.DicItemContactConfirm["ID"].ItemSource.SourceFieldIndex];
                     // A blank ID cell gets a freshly generated key instead of stopping the row.
                     if (string.IsNullOrEmpty(ID))
                         ID = HelperForID.CreateUniqKey();

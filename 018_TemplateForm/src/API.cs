@@ -1,5 +1,7 @@
 using System;
+using System.Drawing;
 using System.Runtime.InteropServices;
+using System.Windows.Forms;
 
 namespace TemplateForm
 {
@@ -19,5 +21,31 @@ namespace TemplateForm
 		/// </summary>
 		[DllImport("user32.dll", CharSet = CharSet.Auto)]
 		public static extern IntPtr SetWindowLong(HandleRef hWnd, int nIndex, int dwNewLong);
+
+		/// <summary>
+		/// Moves the form with the mouse until the left button is released. It stands in for the
+		/// WM_SYSCOMMAND move where user32 is missing (Mono on Linux: the P/Invoke above throws
+		/// DllNotFoundException). The cursor is polled, so it works whichever control holds the
+		/// mouse capture.
+		/// </summary>
+		public static void DragFormWithMouse(Form form)
+		{
+			Point start = Cursor.Position;
+			Point origin = form.Location;
+			Timer timer = new Timer();
+			timer.Interval = 15;
+			timer.Tick += delegate
+			{
+				if (form.IsDisposed || (Control.MouseButtons & MouseButtons.Left) == 0)
+				{
+					timer.Stop();
+					timer.Dispose();
+					return;
+				}
+				Point now = Cursor.Position;
+				form.Location = new Point(origin.X + now.X - start.X, origin.Y + now.Y - start.Y);
+			};
+			timer.Start();
+		}
 	}
 }

@@ -111,10 +111,18 @@ namespace TemplateForm
 
 
             // Reading Handle forces the window handle to be created here in the constructor.
-            int iStyle = API.GetWindowLong(new HandleRef(this, this.Handle), (int)-16);
-            // Index -16 is GWL_STYLE. OR-ing in WS_SYSMENU (0x00080000) keeps the existing style
-            // bits and gives the borderless window a system menu.
-            API.SetWindowLong(new HandleRef(this, this.Handle), (int)-16, iStyle | 0x00080000);
+            try
+            {
+                int iStyle = API.GetWindowLong(new HandleRef(this, this.Handle), (int)-16);
+                // Index -16 is GWL_STYLE. OR-ing in WS_SYSMENU (0x00080000) keeps the existing style
+                // bits and gives the borderless window a system menu.
+                API.SetWindowLong(new HandleRef(this, this.Handle), (int)-16, iStyle | 0x00080000);
+            }
+            catch (TypeLoadException)
+            {
+                // No user32 window styles (Mono: DllNotFound/EntryPointNotFound); the window
+                // opens without the system menu.
+            }
 
         }
 
@@ -423,7 +431,11 @@ namespace TemplateForm
 
 
             }
-            catch { }
+            catch
+            {
+                // No user32 (Mono): a single press drags the form by hand.
+                if (e.Clicks == 1) API.DragFormWithMouse(this);
+            }
         }
 
         protected override void OnResize(EventArgs e)

@@ -117,7 +117,8 @@ namespace TemplateForm
             }
             catch
             {
-
+                // No user32 (Mono): the form is dragged by hand.
+                API.DragFormWithMouse(this);
             }
 
         }

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
-using ElraTra.Common.NativeMethods;
+using TemplateForm;
 namespace ElraTra.Common.UI
 {
     /// <summary>

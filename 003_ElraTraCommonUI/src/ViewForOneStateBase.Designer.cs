@@ -1,6 +1,6 @@
 namespace ElraTra.Common.UI
 {
-    public class ViewForOneStateBase : ViewForBase
+    public partial class ViewForOneStateBase : ViewForBase
     {
         /// <summary> 
         /// 必需的设计器变量。

@@ -88,17 +88,6 @@ namespace NSuite
         Other = 2,
     }
 
-    public enum RoundStyle
-    {
-        None = 0,
-        All = 1,
-        Left = 2,
-        Right = 3,
-        Top = 4,
-        Bottom = 5,
-        BottomLeft = 6,
-        BottomRight = 7,
-    }
 
     public enum TaskFlag
     {

@@ -5,6 +5,7 @@ using ElraTra.NSuite.Common.Global;
 using ElraTra.NSuite.ImportAndExport;
 using CommonLogger;
 using Microsoft.VisualBasic;
+using RalreRio;
 using NSuite.Properties;
 using System;
 using System.Collections.Generic;

@@ -24,7 +24,7 @@ namespace NSuite.Login
         public FormLogin()
         {
             InitializeComponent();
-            this.IniColorTable(RalreRio.BuiltInColorTable.Instance);
+            this.IniColorTable(BuiltInColorTable.Instance);
             this.DoubleBuffered = true;
 
             this.Load += new EventHandler(FormLogin_Load);

@@ -31,7 +31,7 @@ namespace NSuite.SmsTemplateManage
             this.ColumnEdit = new System.Windows.Forms.DataGridViewImageColumn();
             this.ColumnDelete = new System.Windows.Forms.DataGridViewImageColumn();
             this.panelMenu = new System.Windows.Forms.Panel();
-            this.listBoxCategorys = new RalreRioForAM.ListBoxEx();
+            this.listBoxCategorys = new RalreRio.ListBoxEx();
             this.pictureButton3 = new TemplateForm.PictureButton(this.components);
             this.pictureButton2 = new TemplateForm.PictureButton(this.components);
             this.pictureButton1 = new TemplateForm.PictureButton(this.components);
@@ -497,7 +497,7 @@ namespace NSuite.SmsTemplateManage
         private TemplateForm.PictureButton pictureButton3;
         private TemplateForm.PictureButton pictureButton2;
         private TemplateForm.PictureButton pictureButton1;
-        private RalreRioForAM.ListBoxEx listBoxCategorys;
+        private RalreRio.ListBoxEx listBoxCategorys;
         private RalreRio.ButtonEx ButtonExAdd;
         private System.Windows.Forms.Label lblTitle;
         private System.Windows.Forms.PictureBox PictureBoxTitle;

@@ -5,7 +5,7 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using NSuite.Login;
 using TemplateForm;
-using RalreRioForAM;
+using RalreRio;
 using NSuite.Sms.SendSms;
 
 namespace NSuite.SmsTemplateManage

@@ -746,7 +746,7 @@ namespace NSuite
             // controlForSetupManagementSMS1
             // 
             this.controlForSetupManagementSMS1.BackColor = System.Drawing.Color.Transparent;
-            this.controlForSetupManagementSMS1.BossSmsItem = ((NSuite.ProductManage.BossSmsItem)(resources.GetObject("controlForSetupManagementSMS1.BossSmsItem")));
+            this.controlForSetupManagementSMS1.BossSmsItem = ((NSuite.BossSmsItem)(resources.GetObject("controlForSetupManagementSMS1.BossSmsItem")));
             this.controlForSetupManagementSMS1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.controlForSetupManagementSMS1.Location = new System.Drawing.Point(0, 0);
             this.controlForSetupManagementSMS1.ManagementSMSEnabled = false;

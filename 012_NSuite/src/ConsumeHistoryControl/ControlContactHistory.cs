@@ -20,7 +20,7 @@ namespace NSuite.ConsumeHistoryControl
         private ShowType m_LastShowType = ShowType.BoundHist;
         private ContactHistControl contactHist = null;
         private ControlConsumeHistory consumeListControl = null;
-        private SMSInbox m_SmsForm = null;
+        private SMSInboxEx m_SmsForm = null;
 
         public ControlContactHistory(ShowType showType)
         {
@@ -96,7 +96,7 @@ namespace NSuite.ConsumeHistoryControl
                         tabControlAdvHistory.SelectTab(2);
                     if (m_SmsForm == null)
                     {
-                        m_SmsForm = new SMSInbox();
+                        m_SmsForm = new SMSInboxEx();
                         // A Form can be added to another control's Controls only when it is not
                         // top-level. Without this line, Controls.Add throws.
                         m_SmsForm.TopLevel = false;

@@ -304,6 +304,7 @@ namespace NSuite.ProductManage
     /// A product entity. The string getters turn null into an empty string, so callers never
     /// receive null from them.
     /// </summary>
+    [Serializable]
     public class Product
     {
         private string id;

@@ -934,7 +934,7 @@ namespace NSuite.PopUp.controls
 
 		private bool isShowTip = true;
 		private List<Control> needTipsControls = new List<Control>();
-		private SMSApplication.SmsManager.SMSInbox formSms;
+		private SMSApplication.SmsManager.SMSInboxEx formSms;
 		private CallPopUpType popupType = CallPopUpType.ImmediatelyShowDetail;
 		private ListItemData currentShowCallItem = null;
 		/// <summary>
@@ -2601,7 +2601,7 @@ namespace NSuite.PopUp.controls
 		{
 			if (formSms == null)
 			{
-				formSms = new SMSApplication.SmsManager.SMSInbox();
+				formSms = new SMSApplication.SmsManager.SMSInboxEx();
 				formSms.TopLevel = false;
 				this.panelSmsHistory.Controls.Clear();
 				this.panelSmsHistory.Controls.Add(formSms);

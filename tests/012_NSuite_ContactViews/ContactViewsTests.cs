@@ -1,0 +1,63 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using ElraTra.NSuite.Common.Global;
+using NSuite;
+using NSuite.ConsumeManage;
+using NSuite.LinkmanManage;
+using Xunit;
+
+namespace Tests.NSuiteContactViews
+{
+    public class ContactViewsTests
+    {
+        // job 16: the card list shows one card per contact; the birthday-range link only for the recent-birthday group ("6")
+        [Fact]
+        public void CardListShowsOneCardPerContactAndBirthdayLinkOnlyForBirthdayGroup()
+        {
+            List<Linkman> list = new List<Linkman> { new Linkman { ID = "a1", Name = "张三" }, new Linkman { ID = "a2", Name = "" } };
+            ContactCardListEx cards = new ContactCardListEx(list, "6", "最近生日");
+            cards.Show();
+            Control flow = cards.Controls["flowLayoutPanelCards"];
+            Control link = cards.Controls["panelTop"].Controls["linkLabelBirthRange"];
+            Assert.Equal(2, flow.Controls.Count);
+            Assert.True(link.Visible);
+            cards.LoadData(new List<Linkman> { list[0] }, "0", "全部联系人");
+            Assert.Single(flow.Controls);
+            Assert.Equal("a1", flow.Controls[0].Tag);
+            Assert.False(link.Visible);
+            cards.Close();
+        }
+
+        // the day-group row toggles its group only through the sign, and only when it has children
+        [Fact]
+        public void DayGroupViewSignClickTogglesExpandOnlyWithChildren()
+        {
+            DayGroup day = new DayGroup("d0", (EnumDayGroup)0);
+            DayGroupView empty = new DayGroupView(day, new Rectangle(0, 0, 400, 21));
+            bool before = day.IsExpand;
+            Assert.Equal(ClickType.BoundClick, empty.MouseClickDetece(new MouseEventArgs(MouseButtons.Left, 1, 8, 10, 0)));
+            Assert.Equal(before, day.IsExpand);
+
+            day.LoadCommunicationItem(new CommunicationItem("c1", "张三", "p1", "138", DateTime.Now.AddMinutes(-1), DateTime.Now, EnumBoundType.Inbox, ""));
+            DayGroupView view = new DayGroupView(day, new Rectangle(0, 0, 400, 21));
+            before = day.IsExpand;
+            Assert.Equal(ClickType.SignClick, view.MouseClickDetece(new MouseEventArgs(MouseButtons.Left, 1, 8, 10, 0)));
+            Assert.NotEqual(before, day.IsExpand);
+            Assert.Equal(ClickType.NoneClick, view.MouseClickDetece(new MouseEventArgs(MouseButtons.Left, 1, 8, 50, 0)));
+        }
+
+        // job 17: a contact's consumption records are listed under the contact's name (the number when nameless)
+        [Fact]
+        public void ConsumeHistoryListsRecordsUnderNameOrNumber()
+        {
+            NSuite.ConsumeHistoryControl.ControlConsumeHistory control = new NSuite.ConsumeHistoryControl.ControlConsumeHistory();
+            List<ConsumeRecord> records = new List<ConsumeRecord> { new ConsumeRecord { ID = "r1", ConsumeTime = DateTime.Now, PayAmount = 10m, Products = "茶", Count = 2 } };
+            control.LoadData(records, "", "", "13800000001");
+            DataGridView grid = (DataGridView)control.Controls["dataGridViewConsume"];
+            Assert.Equal(1, ((System.Data.DataTable)grid.DataSource).Rows.Count);
+            Assert.StartsWith("13800000001 的消费记录", control.Controls["labelTitle"].Text);
+        }
+    }
+}

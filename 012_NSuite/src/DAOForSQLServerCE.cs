@@ -2276,7 +2276,7 @@ namespace NSuite
             try
             {
                 // 准备一个需要的ID
-                string strContactID = IDHelper.CreateUniqKey();
+                string strContactID = ElraTra.NSuite.ImportAndExport.HelperForID.CreateUniqKey();
                 // 组装生成联系人的SQL
                 isSuccess = this.MakeupSQLForAddContact(strContactID, strContactName, out strQuery);
                 if (!isSuccess || string.IsNullOrEmpty(strQuery))

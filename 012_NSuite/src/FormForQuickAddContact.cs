@@ -244,7 +244,7 @@ namespace NSuite
         private void DirectAddContact()
         {
             int addCount = 0;
-            m_ID = IDHelper.CreateUniqKey();
+            m_ID = ElraTra.NSuite.ImportAndExport.HelperForID.CreateUniqKey();
             bool isContactSave = DAOForSQLServerCE.Instance.AddLinkMan(m_ID, WMTextBoxFilter.Text, string.Empty, string.Empty, string.Empty, 0.ToString(), string.Empty, DateTime.Parse("1900-1-1 0:00:00"), DateTime.Now, out addCount);
 
             if (isContactSave)
@@ -290,7 +290,7 @@ namespace NSuite
         {
             int addCount = 0;
             bool isPhoneAdd = false;
-            m_ID = IDHelper.CreateUniqKey();
+            m_ID = ElraTra.NSuite.ImportAndExport.HelperForID.CreateUniqKey();
             bool isContactSave = DAOForSQLServerCE.Instance.AddLinkMan(m_ID, WMTextBoxFilter.Text, string.Empty, string.Empty, string.Empty, 0.ToString(), string.Empty, DateTime.Parse("1900-1-1 0:00:00"), DateTime.Now, out addCount);
 
             if (isContactSave && addCount == 1)

@@ -18,15 +18,6 @@ namespace NSuite
         /// </summary>
         private const byte PWD_KEY = 0x5A;
 
-        /// <summary>
-        /// GB2312 codes (high byte * 256 + low byte) where each initial letter of the level-1
-        /// characters starts; level-1 characters are ordered by pinyin. I, U and V start no
-        /// syllable and are left out.
-        /// </summary>
-        private static readonly int[] PY_CODES = { 45217, 45253, 45761, 46318, 46826, 47010, 47297, 47614, 48119, 49062, 49324, 49896, 50371, 50614, 50622, 50906, 51387, 51446, 52218, 52698, 52980, 53689, 54481 };
-        private static readonly char[] PY_LETTERS = { 'A', 'B', 'C', 'D', 'E', 'F', 'G', 'H', 'J', 'K', 'L', 'M', 'N', 'O', 'P', 'Q', 'R', 'S', 'T', 'W', 'X', 'Y', 'Z' };
-        private const int PY_END = 55290;
-
         #endregion
 
         #region 提示框
@@ -68,57 +59,15 @@ namespace NSuite
         /// </summary>
         public static string atoPYM(string text)
         {
-            StringBuilder result = new StringBuilder();
-            if (string.IsNullOrEmpty(text))
-                return string.Empty;
-
-            foreach (char c in text)
-            {
-                char letter = GetInitial(c);
-                if (letter != '\0')
-                    result.Append(letter);
-            }
-            return result.ToString();
+            return ElraTra.Common.PINYIN.ConvertEngineForPinYin.Instance.ConvertToFirstPinYinCap(text);
         }
 
         /// <summary>
-        /// 全拼字段的取值: 与拼音码同样逐字转换, 小写, 保留原文中的字母数字
+        /// 全拼字段的取值(小写, 不分隔)
         /// </summary>
         public static string Convert(string text)
         {
-            return atoPYM(text).ToLowerInvariant();
-        }
-
-        /// <summary>
-        /// 单个字符的拼音首字母; 字母数字原样(字母转大写), 不能识别的返回 '\0'
-        /// </summary>
-        private static char GetInitial(char c)
-        {
-            if (c < 128)
-                return char.IsLetterOrDigit(c) ? char.ToUpperInvariant(c) : '\0';
-
-            byte[] bytes;
-            try
-            {
-                bytes = Encoding.GetEncoding("GB2312").GetBytes(c.ToString());
-            }
-            catch
-            {
-                return '\0';
-            }
-            if (bytes.Length < 2)
-                return '\0';
-
-            int code = bytes[0] * 256 + bytes[1];
-            if (code < PY_CODES[0] || code >= PY_END)
-                return '\0';
-
-            for (int i = PY_CODES.Length - 1; i >= 0; i--)
-            {
-                if (code >= PY_CODES[i])
-                    return PY_LETTERS[i];
-            }
-            return '\0';
+            return ElraTra.Common.PINYIN.ConvertEngineForPinYin.Instance.ConvertToFullPinYin(text);
         }
 
         #endregion

@@ -84,7 +84,7 @@ namespace NSuite
                 case "OrderID": return "批次";
                 case "BoundNumber": return "号码";
                 case "PhoneNumber": return "号码";
-                case "LinkmanID": return "联系人编号";
+                case "LinkmanID": return "联系人";
                 case "LinkmanName": return "联系人";
                 case "Sender": return "发件人";
                 case "Receiver": return "收件人";

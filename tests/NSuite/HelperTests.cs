@@ -31,7 +31,7 @@ namespace Tests.NSuiteCore
         public void PinyinCodeTakesInitialsAndKeepsLettersAndDigits()
         {
             Assert.Equal("ZS1A", Functions.atoPYM("张三1a"));
-            Assert.Equal("zs1a", Functions.Convert("张三1a"));
+            Assert.Equal("zhangsan1a", Functions.Convert("张三1a"));
         }
 
         [Fact]

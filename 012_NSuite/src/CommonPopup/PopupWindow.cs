@@ -30,6 +30,7 @@ namespace CommonPopup
         private Control m_Content;
         private ToolStripControlHost m_Host;
         private bool m_Resizable;
+        private bool m_Resizing;
 
         #endregion
 
@@ -61,6 +62,10 @@ namespace CommonPopup
             content.Location = Point.Empty;
             this.Items.Add(m_Host);
             content.Disposed += new EventHandler(Content_Disposed);
+            content.SizeChanged += new EventHandler(Content_SizeChanged);
+            // Mono's host disposes the content when finalized, on the finalizer thread, which
+            // crashes X11; the host holds nothing unmanaged, and this window disposes it.
+            GC.SuppressFinalize(m_Host);
         }
 
         #endregion
@@ -127,12 +132,29 @@ namespace CommonPopup
         protected override void OnSizeChanged(EventArgs e)
         {
             base.OnSizeChanged(e);
-            if (m_Host != null)
-            {
-                m_Host.Size = this.ClientSize;
-                if (m_Content != null && !m_Content.IsDisposed)
-                    m_Content.Size = this.ClientSize;
-            }
+            if (m_Host == null || m_Resizing)
+                return;
+            m_Resizing = true;
+            m_Host.Size = this.ClientSize;
+            if (m_Content != null && !m_Content.IsDisposed)
+                m_Content.Size = this.ClientSize;
+            m_Resizing = false;
+        }
+
+        /// <summary>
+        /// Keeps the window the size of the content when the content changes its own size (for
+        /// example when it scales to the screen font).
+        /// </summary>
+        private void Content_SizeChanged(object sender, EventArgs e)
+        {
+            if (m_Resizing || m_Content == null)
+                return;
+            m_Resizing = true;
+            this.MinimumSize = m_Content.MinimumSize;
+            this.MaximumSize = m_Content.MaximumSize;
+            this.Size = m_Content.Size;
+            m_Host.Size = this.ClientSize;
+            m_Resizing = false;
         }
 
         private void Content_Disposed(object sender, EventArgs e)

@@ -15,7 +15,10 @@ namespace CommonAutoUpdate
             ProcessHelper.ExclusiveProcess();
             //加载共用配置文件
             if (!ConfigurationHelper.Instance.LoadGobalConfig())
+            {
                 Application.Exit();
+                return;
+            }
             Console.WriteLine("{0},{1},{2}", ProxyConfiguration.Instance.IsProxyEnabled, ProxyConfiguration.Instance.ProxyIP, ProxyConfiguration.Instance.ProxyPort);
             Console.WriteLine("{0},{1},{2}", LocalConfiguration.Instance.GobalProxyCFGFullPath, LocalConfiguration.Instance.GobalProxyCFGPath, LocalConfiguration.Instance.GobalProxyCFGFileName);
             // Visual styles and the text-rendering default have to be set before any window is

@@ -857,6 +857,12 @@ namespace NSuite
             get { return GetValueByKey("ConnectionString", ConfigType.System).Replace("[#BasePath#]", Application.StartupPath); }
         }
 
+        // 统一认证(UDB)登录页; 空时用内置地址
+        public string udbPage
+        {
+            get { return GetValueByKey("UDBPage", ConfigType.System); }
+        }
+
         // 登陆客服系统，应用服务器IP
         public string loginIp
         {

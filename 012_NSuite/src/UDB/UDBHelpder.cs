@@ -44,7 +44,8 @@ namespace NSuite.UDB
         public static string GetRequestUrl()
         {
             string param = GenerateRequestParam();
-            return UDB_PAGE_S + UDB_PARAM + param;
+            string page = ConfigManager.Instance.udbPage;
+            return (string.IsNullOrEmpty(page) ? UDB_PAGE_S : page) + UDB_PARAM + param;
         }
     }
 }

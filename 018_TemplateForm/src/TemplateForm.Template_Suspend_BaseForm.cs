@@ -98,6 +98,12 @@ namespace TemplateForm
         {
             InitializeComponent();
 
+            // Mono scales the controls of a base form again at every derived form that sets
+            // AutoScaleDimensions, which pushes the right-anchored title buttons out of the
+            // window. There scaling is held off here and done once in OnLoad.
+            if (Type.GetType("Mono.Runtime") != null)
+                this.AutoScaleMode = AutoScaleMode.None;
+
             this.SetStyle(ControlStyles.UserPaint, true);
             this.SetStyle(ControlStyles.AllPaintingInWmPaint, true);
             this.SetStyle(ControlStyles.DoubleBuffer, true);
@@ -128,6 +134,21 @@ namespace TemplateForm
 
 
 
+
+        /// <summary>
+        /// Under Mono, scales the finished form once from the most derived designer's
+        /// AutoScaleDimensions to the current font (see the constructor).
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            if (Type.GetType("Mono.Runtime") != null && this.AutoScaleMode == AutoScaleMode.None)
+            {
+                SizeF designed = this.AutoScaleDimensions;
+                this.AutoScaleMode = AutoScaleMode.Font;
+                this.AutoScaleDimensions = designed;
+            }
+            base.OnLoad(e);
+        }
 
         /// <summary>
         /// 拉伸

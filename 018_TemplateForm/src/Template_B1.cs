@@ -93,11 +93,32 @@ namespace TemplateForm
         {
             InitializeComponent();
 
+            // Mono scales the controls of a base form again at every derived form that sets
+            // AutoScaleDimensions, which pushes the right-anchored title buttons out of the
+            // window. There scaling is held off here and done once in OnLoad.
+            if (Type.GetType("Mono.Runtime") != null)
+                this.AutoScaleMode = AutoScaleMode.None;
+
             // User painting, painting only in WM_PAINT and double buffering together reduce
             // flicker when the border is redrawn on every resize.
             this.SetStyle(ControlStyles.UserPaint  ,true);
             this.SetStyle(ControlStyles.AllPaintingInWmPaint  ,true);
             this.SetStyle(ControlStyles.DoubleBuffer   ,true);
+        }
+
+        /// <summary>
+        /// Under Mono, scales the finished form once from the most derived designer's
+        /// AutoScaleDimensions to the current font (see the constructor).
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            if (Type.GetType("Mono.Runtime") != null && this.AutoScaleMode == AutoScaleMode.None)
+            {
+                SizeF designed = this.AutoScaleDimensions;
+                this.AutoScaleMode = AutoScaleMode.Font;
+                this.AutoScaleDimensions = designed;
+            }
+            base.OnLoad(e);
         }
 
         /// <summary>

@@ -151,12 +151,15 @@ namespace NSuite
                 db.my_odbc_set("TimeSpan", timeSpan);
                 db.my_odbc_set("Status", (int)status);
                 db.my_odbc_set("BoundType", (int)boundType);
-                // Uses the same inverted IsRead encoding as the insert.
-                db.my_odbc_set("IsRead", isRead ? 0:1);
                 db.my_odbc_set("SyncStat", 0);
                 // Matches on the id column with the callID argument, and skips rows where
                 // IsDeleted is 0 is false, meaning deleted rows.
                 db.my_odbc_update("T_BoundLog", "id='" + EscapeSql(callID) + "' And IsDeleted = 0");
+                // IsRead is a column of T_BoundInfo, the record's other half; same inverted encoding as the insert.
+                db.my_odbc_set_new();
+                db.my_odbc_set("IsRead", isRead ? 0:1);
+                db.my_odbc_set("SyncStat", 0);
+                db.my_odbc_update("T_BoundInfo", "id='" + EscapeSql(callID) + "' And IsDeleted = 0");
                 isSucceed = true;
             }
             catch (Exception ex)

@@ -174,6 +174,9 @@ namespace NSuite
                 m_ViewForPolicy.HostControl = this;
                 m_ViewForPolicy.HangupSMSConfigChangeHandler += new EventHandler(ViewForPolicy_HangupSMSConfigChangeHandler);
             }
+            // 编辑窗口的标题显示 BindingTel；服务器返回的策略只有 AgentTel。
+            if (string.IsNullOrEmpty(config.BindingTel))
+                config.BindingTel = config.AgentTel;
             // 先显示再赋值：窗体第一次 Load 时才绑定下拉框的选项。
             if (!m_ViewForPolicy.Visible)
                 m_ViewForPolicy.Show(this);
@@ -276,6 +279,8 @@ namespace NSuite
         {
             if (m_HangUpSmsPeriod == null || !Verify())
                 return;
+            if (string.IsNullOrEmpty(m_HangUpSmsPeriod.BindingTel))
+                m_HangUpSmsPeriod.BindingTel = m_HangUpSmsPeriod.AgentTel;
             if (m_ViewForLimit == null || m_ViewForLimit.IsDisposed)
             {
                 m_ViewForLimit = new ViewForEditHangupSMSForLimit();

@@ -91,13 +91,13 @@ namespace NSuite
         }
 
         /// <summary>
-        /// This overload selects the "NBButtonConsumeRecord" button, not "NBButtonConsume", and
-        /// loads the records for the given date instead of by search type.
+        /// This overload selects the same "NBButtonConsume" button and loads the records for the
+        /// given date instead of by search type.
         /// </summary>
         private void OpenConsume(DateTime curr, String pageName)
         {
 
-            SetSelectedButton(NavigateBarLeft, NBButtonDic["NBButtonConsumeRecord"]);
+            SetSelectedButton(NavigateBarLeft, NBButtonDic["NBButtonConsume"]);
             if (pageName != null)
                 SetSelectedNode((INavigation)NavigateBarLeft.SelectedButton.RelatedControl, pageName);
             m_ConsumeRecordList.LoadData(curr);

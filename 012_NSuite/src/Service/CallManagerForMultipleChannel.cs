@@ -245,6 +245,8 @@ namespace NSuite.Service
                 return; //内部来电此处不予显示
 
             OneChanelCallList call = FindCallByChannel(channel);
+            if (null != call.currCallingInfo && !string.IsNullOrEmpty(msg.callId) && call.currCallingInfo.OriginCallID == msg.callId)
+                return; //已建立的外呼的振铃，通话照旧
             if(null!=call.currCallingInfo)
                 //当前通道正在通话中
                 FinishCallEvent(channel, null);
@@ -363,11 +365,29 @@ namespace NSuite.Service
 
             CallInfo info = call.CurrCallingInfo;
             info.CallEndTime = DateTime.Now;
+            LogCallEnd(info);
 
             call.RemoveCallInfo(info.CallID);
             call.currCallingInfo = null;
             if (FinishCall != null)
                 FinishCall(info.CallID, channel);
+        }
+
+        /// <summary>
+        /// 通话结束时写入通话记录：接通的记下接听时间与时长，未接通的来电记为未接、外呼记为未接通
+        /// </summary>
+        private void LogCallEnd(CallInfo info)
+        {
+            bool answered = info.CallStatus == MultipleCallStatus.Calling;
+            EnumBoundType boundType;
+            if (info.CallDirection == CallDireciton.In)
+                boundType = answered ? EnumBoundType.InBoundAnswer : EnumBoundType.InBoundNoAnswer;
+            else
+                boundType = answered ? EnumBoundType.OutBoundAnswer : EnumBoundType.OutBoundNoAnswer;
+            DateTime answerTime = answered ? info.CallStartTime : info.AlertingTime;
+            string timeSpan = answered ? ((int)(info.CallEndTime - info.CallStartTime).TotalSeconds).ToString() : "0";
+            BoundManager.UpdateBoundLog(info.CallID, answerTime.ToString(), info.CallEndTime.ToString(), timeSpan, boundType,
+                BoundHistoryStatus.Answered, info.CallDirection == CallDireciton.Out);
         }
 
         public void DoStartDail(string phoneNumber, string myNumber,string displayNumber, string linkManID)

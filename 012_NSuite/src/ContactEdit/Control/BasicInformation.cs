@@ -40,7 +40,7 @@ namespace NSuite.ContactEdit.Control
         private bool m_IsFilling = false;
 
         /// <summary>
-        /// 会员等级列表，下拉框第 0 项为“无”
+        /// 会员等级列表(第一次填入联系人时读取)，下拉框第 0 项为“无”
         /// </summary>
         private List<MemberLevel> m_MemberLevels;
 
@@ -55,10 +55,6 @@ namespace NSuite.ContactEdit.Control
         {
             InitializeComponent();
             ComboBoxGender.Items.AddRange(new object[] { "未知", "女", "男" });
-            ComboBoxMemberLevel.Items.Add("无");
-            m_MemberLevels = MemberManager.GetAllMemberLevel() ?? new List<MemberLevel>();
-            foreach (MemberLevel level in m_MemberLevels)
-                ComboBoxMemberLevel.Items.Add(level.LevelName);
         }
 
         #endregion
@@ -163,6 +159,13 @@ namespace NSuite.ContactEdit.Control
             m_IsFilling = true;
             try
             {
+                if (m_MemberLevels == null)
+                {
+                    m_MemberLevels = MemberManager.GetAllMemberLevel() ?? new List<MemberLevel>();
+                    ComboBoxMemberLevel.Items.Add("无");
+                    foreach (MemberLevel level in m_MemberLevels)
+                        ComboBoxMemberLevel.Items.Add(level.LevelName);
+                }
                 TextBoxName.Text = m_LinkmanInfo.Name;
                 ComboBoxGender.SelectedIndex = (int)m_LinkmanInfo.Gender;
                 TextBoxMobilePhone.Text = m_LinkmanInfo.MobilePhone;

@@ -1,0 +1,284 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlServerCe;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using ElraTra.Common.JSON;
+using Newtonsoft.Json.Linq;
+using NSuite;
+using NSuite.Login;
+using NSuite.Service;
+using NSuite.Sms.SendSms;
+using NSuiteServer.Business;
+using SMSApplication.SmsManager;
+using Tests.Database;
+using Xunit;
+
+namespace Tests.Sms
+{
+    /// <summary>
+    /// The SMS jobs of NSuite (issue 18: send, folders, delivery reports, templates) through the
+    /// program's own classes, against a copy of the template database and the business server
+    /// stand-in (stubs/NSuiteServer) on a free loopback port. Most of these classes are internal
+    /// to NSuite, so they are reached by name.
+    /// </summary>
+    [Collection("NSuiteDatabase")]
+    public class SmsTests : IDisposable
+    {
+        #region helpers
+
+        private const string EntId = "02088880001";
+        private static readonly Lazy<BusinessServer> m_Server = new Lazy<BusinessServer>(StartServer);
+        private readonly string m_Connection;
+
+        /// <summary>
+        /// A fresh database copy (with the [sender] column the program's start-up repair adds), the
+        /// seed enterprise's user and the stand-in as the application node.
+        /// </summary>
+        public SmsTests()
+        {
+            m_Connection = TemplateDatabase.Copy();
+            pmSys.Connectstring = m_Connection;
+            DAOForSQLServerCE.Instance.Ini();
+            ElraTra.NSuite.Tools.CESelfRepair.Instance.Repair(DAOForSQLServerCE.Instance.Connection);
+            Dictionary<string, object> user = new Dictionary<string, object>
+            {
+                { "entID", EntId }, { "sdId", "301" }, { "adId", "3" }, { "userID", "10001" }, { "smsCaller", EntId },
+                { "appNodeUrl", m_Server.Value.AppNodeUrl }, { "smsOnceLimit", 3 }, { "areaCode", "020" },
+            };
+            foreach (string carrier in new[] { "ChinaMobile", "ChinaUnicom", "ChinaTelecom" })
+            {
+                user["smsSplit" + carrier + "Encoding"] = "Unicode";
+                user["smsSplit" + carrier + "SmsLength"] = 70;
+            }
+            object userData = Internal("NSuite.User.UserData").GetProperty("Instance").GetValue(null, null);
+            foreach (KeyValuePair<string, object> field in user)
+                userData.GetType().GetField(field.Key, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(userData, field.Value);
+            ConfigManager.Instance.HelpDeskPath = m_Server.Value.AppNodeUrl;
+        }
+
+        public void Dispose()
+        {
+            ConfigManager.Instance.HelpDeskPath = string.Empty;
+        }
+
+        /// <summary>
+        /// The stand-in with a copy of its seed data (found above the test folder).
+        /// </summary>
+        private static BusinessServer StartServer()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "stubs", "NSuiteServer", "Data")))
+                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
+            string data = Path.Combine(Path.GetTempPath(), "nsuite-sms-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(data);
+            foreach (string file in Directory.GetFiles(Path.Combine(dir, "stubs", "NSuiteServer", "Data")))
+                File.Copy(file, Path.Combine(data, Path.GetFileName(file)));
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            BusinessServer server = new BusinessServer(data, 0);
+            server.Start(port);
+            return server;
+        }
+
+        private static Type Internal(string name)
+        {
+            return typeof(SmsManager).Assembly.GetType(name, true);
+        }
+
+        /// <summary>
+        /// Runs a method of an internal class (static when <paramref name="target"/> is a Type).
+        /// </summary>
+        private static object Call(object target, string method, params object[] args)
+        {
+            Type type = target as Type ?? target.GetType();
+            return type.GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
+                .Invoke(target is Type ? null : target, args);
+        }
+
+        private DataTable Rows(string sql)
+        {
+            DataTable table = new DataTable();
+            using (SqlCeConnection connection = new SqlCeConnection(m_Connection))
+            using (SqlCeDataAdapter adapter = new SqlCeDataAdapter(sql, connection))
+                adapter.Fill(table);
+            return table;
+        }
+
+        private static SendObj To(string number)
+        {
+            return new SendObj { phonenumber = number, name = string.Empty, linkmanID = string.Empty, content = string.Empty };
+        }
+
+        /// <summary>
+        /// Sends through SmsManager (as SendSmsController does) and returns the accepted count.
+        /// </summary>
+        private static int Send(string content, string sendTime, params string[] numbers)
+        {
+            List<SendObj> list = new List<SendObj>();
+            foreach (string number in numbers)
+            {
+                SendObj o = To(number);
+                o.content = content;
+                list.Add(o);
+            }
+            string error = string.Empty;
+            return SmsManager.SendSms(list, SmsClass.Normal, sendTime, ref error);
+        }
+
+        #endregion
+
+        // job 31: the controller sends to each recipient through the SOAP sendSMS of the stand-in and files each one as sent
+        [Fact]
+        public void SendingReachesTheServiceAndFilesEachRecipientAsSent()
+        {
+            object controller = Internal("NSuite.Sms.SendSms.SendSmsController").GetProperty("Instance").GetValue(null, null);
+            object[] args = { "$目标号码$ 您好，本周会员日全场八折。", new List<SendObj> { To("13300000011"), To("13800000012") }, SmsClass.Normal, string.Empty, string.Empty };
+
+            Assert.True((bool)Call(controller, "SendSms", args));
+            Assert.Equal("发送完成。", args[4]);
+            DataTable rows = Rows("SELECT PhoneNumber, Content, Status, MsgID FROM T_SmsOutbox ORDER BY PhoneNumber");
+            Assert.Equal(2, rows.Rows.Count);
+            Assert.Equal("13300000011 您好，本周会员日全场八折。", rows.Rows[0]["Content"]);
+            foreach (DataRow row in rows.Rows)
+            {
+                Assert.Equal(1, Convert.ToInt32(row["Status"]));
+                JObject sent = (JObject)m_Server.Value.Store.List("sms").First(s => (string)s["uuid"] == (string)row["MsgID"]);
+                Assert.Equal(row["PhoneNumber"], (string)sent["receiver"]);
+            }
+        }
+
+        // the send form refuses, before anything is sent, no recipient, an empty message, a banned word and more recipients than one send may take
+        [Fact]
+        public void SendFormRefusesWhatItsChecksRefuse()
+        {
+            using (SqlCeConnection connection = new SqlCeConnection(m_Connection))
+            {
+                connection.Open();
+                new SqlCeCommand("INSERT INTO T_BannedWord (ID, IsDeleted) VALUES ('发票', 0)", connection).ExecuteNonQuery();
+            }
+            SimpleWordFilter.Instance.SetBannedWords(DBQuery.GetBannedWords());
+            using (SendSmsFormForYD form = new SendSmsFormForYD())
+            {
+                Func<string, string, string> refusal = delegate(string numbers, string content)
+                {
+                    ((TextBox)form.GetType().GetField("phoneNumberTextBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Text = numbers;
+                    ((TextBox)form.GetType().GetField("smsContentTextBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Text = content;
+                    Assert.False((bool)Call(form, "validateInput"));
+                    return ((Label)form.GetType().GetField("labelReminder", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Text;
+                };
+                Assert.Equal("请输入目标号码。", refusal("", "你好"));
+                Assert.Equal("请输入短信内容。", refusal("13300000011", "  "));
+                Assert.Equal("短信包含非法内容，拒绝发送。", refusal("13300000011", "代开发票"));
+                Assert.Contains("超过3", refusal("13300000011;13300000012;13300000013;13300000014", "你好"));
+            }
+        }
+
+        // the split settings the server gives count message parts by bytes: 70 Unicode characters are one part, one more makes two, and an
+        // "EVERY" attachment takes room from each part
+        [Fact]
+        public void SplitConfigCountsPartsByBytes()
+        {
+            SmsSplitConfig config = new SmsSplitConfig();
+            Assert.True(config.Decode(new JSONConvert().DeserializeObject(
+                "{\"length\":\"70\",\"encoding\":\"Unicode\",\"multiAttached\":\"TRUE\",\"attachedRule\":\"every\",\"attachedContent\":\"退订回T\"}")));
+            string seventy = new string('好', 70);
+
+            Assert.Equal(1, SmsManager.GetSmsCount(config.Encoding, seventy, config.Length, config.AttachedContent, false, config.AttachedRule));
+            Assert.Equal(2, SmsManager.GetSmsCount(config.Encoding, seventy + "好", config.Length, config.AttachedContent, false, config.AttachedRule));
+            Assert.Equal(1, SmsManager.GetSmsCount(config.Encoding, seventy, config.Length, config.AttachedContent, config.MultiAttached, config.AttachedRule));
+            Assert.Equal(3, SmsManager.GetSmsCount(config.Encoding, new string('好', 140), config.Length, config.AttachedContent, config.MultiAttached, config.AttachedRule));
+        }
+
+        // a banned word is found anywhere in the text, in any letter case, also when a longer banned word starts with it
+        [Fact]
+        public void BannedWordsAreFoundInsideTextWhateverTheCase()
+        {
+            SimpleWordFilter.Instance.SetBannedWords(new List<string> { "ab", "abcd", "赌博" });
+
+            Assert.Equal(1, SimpleWordFilter.Instance.IsIncludeBannedWords("xxABx"));
+            Assert.Equal(1, SimpleWordFilter.Instance.IsIncludeBannedWords("来赌博吗"));
+            Assert.Equal(-1, SimpleWordFilter.Instance.IsIncludeBannedWords("a b c d 赌"));
+            SimpleWordFilter.Instance.SetBannedWords(new List<string>());
+        }
+
+        // job 32: a draft goes to the trash, comes back, and is gone for good when the trash is emptied; a scheduled SMS is cancelled
+        // at the server through cancelScheduledSMS
+        [Fact]
+        public void FolderMovesAndCancellingAScheduledSms()
+        {
+            SmsManager.SaveDraft(new List<CSmsReceiver> { new CSmsReceiver { number = "13300000021" } }, "草稿：周末到货", SmsClass.Normal);
+            string id = SmsManager.GetAllSmsDraft()[0].Id;
+            Type model = Internal("NSuite.Sms.ModelForSmsManager");
+
+            Assert.True((bool)Call(model, "DeleteSmsByID", id));
+            Assert.Empty(SmsManager.GetAllSmsDraft());
+            Assert.Equal(SmsType.Draft, SmsManager.GetSmsDeleted().Single().smsType);
+            Assert.True(SmsManager.revertSmsDeleted(id));
+            Assert.Single(SmsManager.GetAllSmsDraft());
+            Call(model, "DeleteSmsByID", id);
+            Assert.True((bool)Call(model, "FDeleteSmsByID", id));
+            Assert.Empty(SmsManager.GetSmsDeleted());
+
+            Assert.Equal(1, Send("明早九点开门", DateTime.Now.AddHours(1).ToString("yyyy-MM-dd HH:mm:ss"), "13300000022"));
+            DataRow row = Rows("SELECT MsgID, Status FROM T_SmsOutbox WHERE PhoneNumber = '13300000022'").Rows[0];
+            Assert.Equal((int)SmsStatus.Scheduler, Convert.ToInt32(row["Status"]));
+            SmsManager.CancelScheduledSMS((string)row["MsgID"]);
+            Assert.Equal((int)SmsStatus.SchedulerCanceled, Convert.ToInt32(Rows("SELECT Status FROM T_SmsOutbox WHERE PhoneNumber = '13300000022'").Rows[0]["Status"]));
+            Assert.Equal("cancelled", (string)m_Server.Value.Store.List("sms").First(s => (string)s["uuid"] == (string)row["MsgID"])["state"]);
+        }
+
+        // job 33: the report task asks getSmsStatus.do for each sent SMS and files what the server says of it: delivered, or failed for a
+        // number no SMS reaches
+        [Fact]
+        public void ReportTaskFilesDeliveredAndFailed()
+        {
+            Assert.Equal(2, Send("到货通知", string.Empty, "13300000031", "1234"));
+            object task = Internal("NSuite.SmsManage.SmsReportTask").GetProperty("Instance").GetValue(null, null);
+            Call(task, "RunTask");
+            Assert.Equal(2, Rows("SELECT ID FROM T_SmsOutbox WHERE Status = 1").Rows.Count);
+
+            Thread.Sleep(Store.DeliveryDelay + TimeSpan.FromMilliseconds(500));
+            Call(task, "RunTask");
+            DataTable rows = Rows("SELECT PhoneNumber, Status, ReturnCode FROM T_SmsOutbox ORDER BY PhoneNumber DESC");
+            Assert.Equal((int)SmsStatus.Succeed, Convert.ToInt32(rows.Rows[0]["Status"]));
+            Assert.Equal((int)SmsStatus.Failed, Convert.ToInt32(rows.Rows[1]["Status"]));
+            Assert.Equal("1234", rows.Rows[1]["PhoneNumber"]);
+        }
+
+        // job 34: the system templates come from the server once (only newer ones later), grouped by category; personal templates and
+        // categories are added, edited and deleted locally
+        [Fact]
+        public void SystemTemplatesDownloadOnceAndPersonalOnesAreKeptLocally()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "nsuite-sms-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            NSuite.User.UserConfig.Instance.Init(folder);
+            object service = Activator.CreateInstance(Internal("NSuite.SmsTemplateManage.SmsTemplateService"), true);
+            Call(service, "Init", folder);
+
+            Assert.Equal(2, ((DataTable)Call(service, "UpdateSmsTemplates")).Rows.Count);
+            Assert.Equal(0, ((DataTable)Call(service, "UpdateSmsTemplates")).Rows.Count);
+            Assert.Equal(new[] { "节日祝福", "生日祝福" }, ((List<string>)Call(service, "GetAllPublicCategorys")).ToArray());
+
+            Type manager = Internal("NSuite.TemplateManager");
+            string category = (string)Call(manager, "AddCategory", "店庆");
+            Call(manager, "AddNewTemplate", new TemplateItem { id = "T1", Titel = "店庆", Content = "本店三周年店庆", Category = category });
+            Call(manager, "UpdateTemplate", new TemplateItem { id = "T1", Titel = "店庆", Content = "本店三周年店庆，全场八折" });
+            System.Collections.IList mine = (System.Collections.IList)Call(service, "GetUserSmsTemplateByCategoryID", category);
+            Assert.Equal("本店三周年店庆，全场八折", ((NSuite.SmsTemplateManage.SmsTemplate)mine[0]).Content);
+            Call(manager, "DeleteTemplate", "T1");
+            Call(manager, "ClearCategoryWithoutTemplate");
+            Assert.Empty((System.Collections.IList)Call(service, "GetUserSmsTemplateByCategoryID", category));
+            Assert.Empty(Rows("SELECT ID FROM T_SmsTemplateCategory WHERE IsDeleted = 0 AND ID = '" + category + "'").Rows);
+        }
+    }
+}

@@ -99,9 +99,10 @@ namespace Tests.ProxyEditor
         [Fact]
         public void MissingSharedFileStartsFromBundledCopy()
         {
-            foreach (string name in new[] { "ProxyOption.exe", "ProxyOption.exe.config", "ProxyOption.config", "TemplateForm.dll" })
+            foreach (string name in new[] { "ProxyOption.exe", "ProxyOption.exe.config", "ProxyOption.config", "TemplateForm.dll", "System.Resources.Extensions.dll", "System.Memory.dll", "System.Buffers.dll", "System.Numerics.Vectors.dll", "System.Runtime.CompilerServices.Unsafe.dll" })
             {
-                File.Copy(Path.Combine(OutputDir, name), Path.Combine(m_Dir, name));
+                if (File.Exists(Path.Combine(OutputDir, name)))
+                    File.Copy(Path.Combine(OutputDir, name), Path.Combine(m_Dir, name));
             }
             // ProxyOption.exe.config: GobalProxyCFGPath "Config", GobalProxyCFGFileName "ProxyOption.config".
             string shared = Path.Combine(Path.Combine(m_Dir, "Config"), "ProxyOption.config");
@@ -111,6 +112,8 @@ namespace Tests.ProxyEditor
             ProcessStartInfo info = new ProcessStartInfo("mono", "ProxyOption.exe");
             info.WorkingDirectory = m_Dir;
             info.UseShellExecute = false;
+            info.RedirectStandardOutput = true;
+            info.RedirectStandardError = true;
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
             using (Process process = Process.Start(info))
             {

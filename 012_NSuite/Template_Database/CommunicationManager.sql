@@ -131,6 +131,10 @@ CREATE TABLE T_Assignment (
   CreatorID nvarchar(64),
   IsDeleted int DEFAULT 0, Version int DEFAULT 0, SyncStat int DEFAULT 0,
   PRIMARY KEY (ID));
+-- SQL CE keeps a datetime, so a task's day written as yyyy-MM-dd (TaskManager) equals the same
+-- day written yyyy-MM-dd HH:mm:ss; these triggers store the day in that one form.
+CREATE TRIGGER T_Assignment_DayOnInsert AFTER INSERT ON T_Assignment BEGIN UPDATE T_Assignment SET StartTime = StartTime || ' 00:00:00' WHERE ID = NEW.ID AND length(StartTime) = 10; UPDATE T_Assignment SET EndTime = EndTime || ' 00:00:00' WHERE ID = NEW.ID AND length(EndTime) = 10; END;
+CREATE TRIGGER T_Assignment_DayOnUpdate AFTER UPDATE OF StartTime, EndTime ON T_Assignment BEGIN UPDATE T_Assignment SET StartTime = StartTime || ' 00:00:00' WHERE ID = NEW.ID AND length(StartTime) = 10; UPDATE T_Assignment SET EndTime = EndTime || ' 00:00:00' WHERE ID = NEW.ID AND length(EndTime) = 10; END;
 CREATE TABLE T_SmsOutbox (
   ID nvarchar(64) NOT NULL,
   Content nvarchar(4000),

@@ -75,6 +75,7 @@ namespace NSuite
         /// </summary>
         public void LoadDataForPolicy()
         {
+            lblErrorTip.Visible = false;
             ControllerForSetupHangupSMS controller = ControllerForSetupHangupSMS.Instance;
             if (controller.GetAgentTels())
             {
@@ -100,6 +101,7 @@ namespace NSuite
         /// <param name="isShowMessage">读取失败时是否提示</param>
         public void LoadDataForBlacklist(bool isShowMessage)
         {
+            lblErrorTip.Visible = false;
             ListBoxBlacklist.Items.Clear();
             if (ControllerForSetupHangupSMS.Instance.GetBlacklist(BLACKLISTTYPE))
             {

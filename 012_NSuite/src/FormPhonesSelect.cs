@@ -83,9 +83,10 @@ namespace NSuite
             if (!m_IsMouseDoubleClick)
                 UserData.Instance.SpecifyPhoneWapper = null;
             // User and owner closes are turned into Hide so the shared instance survives for
-            // reuse; other reasons really close it.
-            if (e.CloseReason == CloseReason.FormOwnerClosing
-                || e.CloseReason == CloseReason.UserClosing)
+            // reuse; other reasons really close it. A modal one closes as it is (a closed dialog
+            // stays usable), since Mono leaves the other windows disabled when it is hidden.
+            if (!this.Modal && (e.CloseReason == CloseReason.FormOwnerClosing
+                || e.CloseReason == CloseReason.UserClosing))
             {
                 e.Cancel = true;
                 Hide();

@@ -120,10 +120,12 @@ namespace NSuite
 
         private void HideReminder()
         {
+            TaskRemindForm.HideTasks();
         }
 
         private void ShowReminder()
         {
+            TaskRemindForm.ShowTasks();
         }
 
         /// <summary>

@@ -526,6 +526,7 @@ namespace NSuite
                 StartHeartBeat();
                 StartDataSynchronizer();
                 StartSmsReportTask();
+                StartReminder();
 
                 // This edition hides three toolbar buttons and shifts the remaining ones right by
                 // 68 pixels for each hidden button to their left, so the send button moves 136.

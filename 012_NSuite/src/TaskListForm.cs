@@ -117,7 +117,10 @@ namespace NSuite
             // This only swaps the DataSource. It skips BindData and changeStyle, so the current
             // group template, sort and hidden columns are left as they are. Use reloadData when
             // the grouping must be rebuilt.
-            outlookGrid1.DataSource = m_taskList;
+            // The OutlookGrid stand-in fills its rows only through BindData (a plain DataSource
+            // would add a column per property), so the grouping is set up again.
+            outlookGrid1.BindData(m_taskList, null, m_GridExtend);
+            this.changeStyle();
         }
         /// <summary>
         /// 重新加载数据

@@ -356,8 +356,9 @@ namespace NSuite
             this.PanelWithFillStyleContainerForStep5.BackColor = System.Drawing.Color.Transparent;
             this.PanelWithFillStyleContainerForStep5.BasePosition = 1F;
             this.PanelWithFillStyleContainerForStep5.ColorStructFor4LevelLinearGradient = ((ElraTra.Common.UI.ColorStructFor4LevelLinearGradient)(resources.GetObject("PanelWithFillStyleContainerForStep5.ColorStructFor4LevelLinearGradient")));
-            this.PanelWithFillStyleContainerForStep5.Controls.Add(this.controlForSetupHangupSMS1);
+            // The portal button goes in front of the fill-docked page, in its free top-right corner.
             this.PanelWithFillStyleContainerForStep5.Controls.Add(this.ButtonExForOpenHangupSMS);
+            this.PanelWithFillStyleContainerForStep5.Controls.Add(this.controlForSetupHangupSMS1);
             this.PanelWithFillStyleContainerForStep5.Dock = System.Windows.Forms.DockStyle.Fill;
             this.PanelWithFillStyleContainerForStep5.IsActiveExtProperty = true;
             this.PanelWithFillStyleContainerForStep5.IsDrawBorder = true;
@@ -393,7 +394,7 @@ namespace NSuite
             this.ButtonExForOpenHangupSMS.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.ButtonExForOpenHangupSMS.ForeColor = System.Drawing.Color.White;
             this.ButtonExForOpenHangupSMS.IsGlassEffect = false;
-            this.ButtonExForOpenHangupSMS.Location = new System.Drawing.Point(270, 158);
+            this.ButtonExForOpenHangupSMS.Location = new System.Drawing.Point(531, 5);
             this.ButtonExForOpenHangupSMS.Name = "ButtonExForOpenHangupSMS";
             this.ButtonExForOpenHangupSMS.Size = new System.Drawing.Size(208, 27);
             this.ButtonExForOpenHangupSMS.TabIndex = 13;

@@ -29,10 +29,11 @@ namespace Tests.NSuiteWindows
         private static string m_Connection;
 
         /// <summary>
-        /// Points the program at a fresh copy of the template database.
+        /// Points the program at its settings files and a fresh copy of the template database.
         /// </summary>
         private static void NewDatabase()
         {
+            Tests.Settings.StandIn.UseSettingsFiles();
             m_Connection = TemplateDatabase.Copy();
             pmSys.Connectstring = m_Connection;
             DAOForSQLServerCE.Instance.Ini();
@@ -146,6 +147,8 @@ namespace Tests.NSuiteWindows
             Assert.True(sets >= 41, "resource sets: " + sets);
             System.ComponentModel.ComponentResourceManager edit = new System.ComponentModel.ComponentResourceManager(typeof(NSuite.ContactEdit.EditContactEx));
             Assert.Equal("个人信息", ((RalreRio.ListBoxExItem)edit.GetObject("listBoxEx3.Items")).Text);
+            // the first class in ViewForAdminNumberVerifyCode.cs is another one: its set needs its own name
+            Assert.NotNull(new System.ComponentModel.ComponentResourceManager(typeof(ViewForAdminNumberVerifyCode)).GetObject("ButtonForVerifyCode.Image"));
         }
 
         // job 25: the call history shows the chosen kind only, newest first under day groups
@@ -277,6 +280,7 @@ namespace Tests.NSuiteWindows
         public void SmsGridMakesButtonColumnsAndNamesGroups()
         {
             OutlookGrid grid = new OutlookGrid();
+            grid.AllowUserToAddRows = false;
             GridExtend4SmsManager extend = new GridExtend4SmsManager();
             List<CSmsOutbox> list = new List<CSmsOutbox>();
             for (int i = 0; i < 4; i++)

@@ -4,8 +4,6 @@ using System.Data;
 using System.Data.SqlServerCe;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -14,10 +12,15 @@ using Newtonsoft.Json.Linq;
 using NSuite;
 using NSuite.Login;
 using NSuite.Service;
+using NSuite.Sms;
 using NSuite.Sms.SendSms;
+using NSuite.SmsManage;
+using NSuite.SmsTemplateManage;
+using NSuite.User;
 using NSuiteServer.Business;
 using SMSApplication.SmsManager;
 using Tests.Database;
+using Tests.Settings;
 using Xunit;
 
 namespace Tests.Sms
@@ -25,42 +28,41 @@ namespace Tests.Sms
     /// <summary>
     /// The SMS jobs of NSuite (issue 18: send, folders, delivery reports, templates) through the
     /// program's own classes, against a copy of the template database and the business server
-    /// stand-in (stubs/NSuiteServer) on a free loopback port. Most of these classes are internal
-    /// to NSuite, so they are reached by name.
+    /// stand-in in this process (Tests.Settings.StandIn), which serves as the application node.
     /// </summary>
     [Collection("NSuiteDatabase")]
     public class SmsTests : IDisposable
     {
         #region helpers
 
-        private const string EntId = "02088880001";
-        private static readonly Lazy<BusinessServer> m_Server = new Lazy<BusinessServer>(StartServer);
+        private static readonly Lazy<string> m_Settings = new Lazy<string>(() => StandIn.UseSettingsFiles());
         private readonly string m_Connection;
 
         /// <summary>
         /// A fresh database copy (with the [sender] column the program's start-up repair adds), the
-        /// seed enterprise's user and the stand-in as the application node.
+        /// seed enterprise's administrator as the user, and the stand-in as the application node.
         /// </summary>
         public SmsTests()
         {
+            string settings = m_Settings.Value;
             m_Connection = TemplateDatabase.Copy();
             pmSys.Connectstring = m_Connection;
             DAOForSQLServerCE.Instance.Ini();
             ElraTra.NSuite.Tools.CESelfRepair.Instance.Repair(DAOForSQLServerCE.Instance.Connection);
-            Dictionary<string, object> user = new Dictionary<string, object>
-            {
-                { "entID", EntId }, { "sdId", "301" }, { "adId", "3" }, { "userID", "10001" }, { "smsCaller", EntId },
-                { "appNodeUrl", m_Server.Value.AppNodeUrl }, { "smsOnceLimit", 3 }, { "areaCode", "020" },
-            };
+            UserData user = UserData.Instance;
+            user.EntID = user.SmsCaller = "02088880001";
+            user.SdId = "301";
+            user.UserID = "10001";
+            user.AreaCode = "020";
+            Dictionary<string, object> fields = new Dictionary<string, object> { { "adId", "3" }, { "smsOnceLimit", 3 } };
             foreach (string carrier in new[] { "ChinaMobile", "ChinaUnicom", "ChinaTelecom" })
             {
-                user["smsSplit" + carrier + "Encoding"] = "Unicode";
-                user["smsSplit" + carrier + "SmsLength"] = 70;
+                fields["smsSplit" + carrier + "Encoding"] = "Unicode";
+                fields["smsSplit" + carrier + "SmsLength"] = 70;
             }
-            object userData = Internal("NSuite.User.UserData").GetProperty("Instance").GetValue(null, null);
-            foreach (KeyValuePair<string, object> field in user)
-                userData.GetType().GetField(field.Key, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(userData, field.Value);
-            ConfigManager.Instance.HelpDeskPath = m_Server.Value.AppNodeUrl;
+            foreach (KeyValuePair<string, object> field in fields)
+                typeof(UserData).GetField(field.Key, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(user, field.Value);
+            ConfigManager.Instance.HelpDeskPath = StandIn.Server.AppNodeUrl;
         }
 
         public void Dispose()
@@ -68,40 +70,9 @@ namespace Tests.Sms
             ConfigManager.Instance.HelpDeskPath = string.Empty;
         }
 
-        /// <summary>
-        /// The stand-in with a copy of its seed data (found above the test folder).
-        /// </summary>
-        private static BusinessServer StartServer()
+        private static JToken Sent(string uuid)
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(dir, "stubs", "NSuiteServer", "Data")))
-                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
-            string data = Path.Combine(Path.GetTempPath(), "nsuite-sms-tests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(data);
-            foreach (string file in Directory.GetFiles(Path.Combine(dir, "stubs", "NSuiteServer", "Data")))
-                File.Copy(file, Path.Combine(data, Path.GetFileName(file)));
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            BusinessServer server = new BusinessServer(data, 0);
-            server.Start(port);
-            return server;
-        }
-
-        private static Type Internal(string name)
-        {
-            return typeof(SmsManager).Assembly.GetType(name, true);
-        }
-
-        /// <summary>
-        /// Runs a method of an internal class (static when <paramref name="target"/> is a Type).
-        /// </summary>
-        private static object Call(object target, string method, params object[] args)
-        {
-            Type type = target as Type ?? target.GetType();
-            return type.GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
-                .Invoke(target is Type ? null : target, args);
+            return StandIn.Server.Store.List("sms").First(s => (string)s["uuid"] == uuid);
         }
 
         private DataTable Rows(string sql)
@@ -140,19 +111,17 @@ namespace Tests.Sms
         [Fact]
         public void SendingReachesTheServiceAndFilesEachRecipientAsSent()
         {
-            object controller = Internal("NSuite.Sms.SendSms.SendSmsController").GetProperty("Instance").GetValue(null, null);
-            object[] args = { "$目标号码$ 您好，本周会员日全场八折。", new List<SendObj> { To("13300000011"), To("13800000012") }, SmsClass.Normal, string.Empty, string.Empty };
-
-            Assert.True((bool)Call(controller, "SendSms", args));
-            Assert.Equal("发送完成。", args[4]);
+            string error = string.Empty;
+            Assert.True(SendSmsController.Instance.SendSms("$目标号码$ 您好，本周会员日全场八折。", new List<SendObj> { To("13300000011"), To("13800000012") },
+                SmsClass.Normal, string.Empty, ref error));
+            Assert.Equal("发送完成。", error);
             DataTable rows = Rows("SELECT PhoneNumber, Content, Status, MsgID FROM T_SmsOutbox ORDER BY PhoneNumber");
             Assert.Equal(2, rows.Rows.Count);
             Assert.Equal("13300000011 您好，本周会员日全场八折。", rows.Rows[0]["Content"]);
             foreach (DataRow row in rows.Rows)
             {
                 Assert.Equal(1, Convert.ToInt32(row["Status"]));
-                JObject sent = (JObject)m_Server.Value.Store.List("sms").First(s => (string)s["uuid"] == (string)row["MsgID"]);
-                Assert.Equal(row["PhoneNumber"], (string)sent["receiver"]);
+                Assert.Equal(row["PhoneNumber"], (string)Sent((string)row["MsgID"])["receiver"]);
             }
         }
 
@@ -172,7 +141,7 @@ namespace Tests.Sms
                 {
                     ((TextBox)form.GetType().GetField("phoneNumberTextBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Text = numbers;
                     ((TextBox)form.GetType().GetField("smsContentTextBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Text = content;
-                    Assert.False((bool)Call(form, "validateInput"));
+                    Assert.False((bool)typeof(SendSmsFormForYD).GetMethod("validateInput", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null));
                     return ((Label)form.GetType().GetField("labelReminder", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Text;
                 };
                 Assert.Equal("请输入目标号码。", refusal("", "你好"));
@@ -216,16 +185,15 @@ namespace Tests.Sms
         public void FolderMovesAndCancellingAScheduledSms()
         {
             SmsManager.SaveDraft(new List<CSmsReceiver> { new CSmsReceiver { number = "13300000021" } }, "草稿：周末到货", SmsClass.Normal);
-            string id = SmsManager.GetAllSmsDraft()[0].Id;
-            Type model = Internal("NSuite.Sms.ModelForSmsManager");
+            string id = SmsManager.GetAllSmsDraft()[0].ID;
 
-            Assert.True((bool)Call(model, "DeleteSmsByID", id));
+            Assert.True(ModelForSmsManager.DeleteSmsByID(id));
             Assert.Empty(SmsManager.GetAllSmsDraft());
             Assert.Equal(SmsType.Draft, SmsManager.GetSmsDeleted().Single().smsType);
             Assert.True(SmsManager.revertSmsDeleted(id));
             Assert.Single(SmsManager.GetAllSmsDraft());
-            Call(model, "DeleteSmsByID", id);
-            Assert.True((bool)Call(model, "FDeleteSmsByID", id));
+            ModelForSmsManager.DeleteSmsByID(id);
+            Assert.True(ModelForSmsManager.FDeleteSmsByID(id));
             Assert.Empty(SmsManager.GetSmsDeleted());
 
             Assert.Equal(1, Send("明早九点开门", DateTime.Now.AddHours(1).ToString("yyyy-MM-dd HH:mm:ss"), "13300000022"));
@@ -233,7 +201,7 @@ namespace Tests.Sms
             Assert.Equal((int)SmsStatus.Scheduler, Convert.ToInt32(row["Status"]));
             SmsManager.CancelScheduledSMS((string)row["MsgID"]);
             Assert.Equal((int)SmsStatus.SchedulerCanceled, Convert.ToInt32(Rows("SELECT Status FROM T_SmsOutbox WHERE PhoneNumber = '13300000022'").Rows[0]["Status"]));
-            Assert.Equal("cancelled", (string)m_Server.Value.Store.List("sms").First(s => (string)s["uuid"] == (string)row["MsgID"])["state"]);
+            Assert.Equal("cancelled", (string)Sent((string)row["MsgID"])["state"]);
         }
 
         // job 33: the report task asks getSmsStatus.do for each sent SMS and files what the server says of it: delivered, or failed for a
@@ -242,12 +210,11 @@ namespace Tests.Sms
         public void ReportTaskFilesDeliveredAndFailed()
         {
             Assert.Equal(2, Send("到货通知", string.Empty, "13300000031", "1234"));
-            object task = Internal("NSuite.SmsManage.SmsReportTask").GetProperty("Instance").GetValue(null, null);
-            Call(task, "RunTask");
+            SmsReportTask.Instance.RunTask();
             Assert.Equal(2, Rows("SELECT ID FROM T_SmsOutbox WHERE Status = 1").Rows.Count);
 
             Thread.Sleep(Store.DeliveryDelay + TimeSpan.FromMilliseconds(500));
-            Call(task, "RunTask");
+            SmsReportTask.Instance.RunTask();
             DataTable rows = Rows("SELECT PhoneNumber, Status, ReturnCode FROM T_SmsOutbox ORDER BY PhoneNumber DESC");
             Assert.Equal((int)SmsStatus.Succeed, Convert.ToInt32(rows.Rows[0]["Status"]));
             Assert.Equal((int)SmsStatus.Failed, Convert.ToInt32(rows.Rows[1]["Status"]));
@@ -261,23 +228,21 @@ namespace Tests.Sms
         {
             string folder = Path.Combine(Path.GetTempPath(), "nsuite-sms-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
-            NSuite.User.UserConfig.Instance.Init(folder);
-            object service = Activator.CreateInstance(Internal("NSuite.SmsTemplateManage.SmsTemplateService"), true);
-            Call(service, "Init", folder);
+            UserConfig.Instance.Init(folder);
+            SmsTemplateService service = new SmsTemplateService();
+            service.Init(folder);
 
-            Assert.Equal(2, ((DataTable)Call(service, "UpdateSmsTemplates")).Rows.Count);
-            Assert.Equal(0, ((DataTable)Call(service, "UpdateSmsTemplates")).Rows.Count);
-            Assert.Equal(new[] { "节日祝福", "生日祝福" }, ((List<string>)Call(service, "GetAllPublicCategorys")).ToArray());
+            Assert.Equal(2, service.UpdateSmsTemplates().Rows.Count);
+            Assert.Equal(0, service.UpdateSmsTemplates().Rows.Count);
+            Assert.Equal(new[] { "节日祝福", "生日祝福" }, service.GetAllPublicCategorys().ToArray());
 
-            Type manager = Internal("NSuite.TemplateManager");
-            string category = (string)Call(manager, "AddCategory", "店庆");
-            Call(manager, "AddNewTemplate", new TemplateItem { id = "T1", Titel = "店庆", Content = "本店三周年店庆", Category = category });
-            Call(manager, "UpdateTemplate", new TemplateItem { id = "T1", Titel = "店庆", Content = "本店三周年店庆，全场八折" });
-            System.Collections.IList mine = (System.Collections.IList)Call(service, "GetUserSmsTemplateByCategoryID", category);
-            Assert.Equal("本店三周年店庆，全场八折", ((NSuite.SmsTemplateManage.SmsTemplate)mine[0]).Content);
-            Call(manager, "DeleteTemplate", "T1");
-            Call(manager, "ClearCategoryWithoutTemplate");
-            Assert.Empty((System.Collections.IList)Call(service, "GetUserSmsTemplateByCategoryID", category));
+            string category = TemplateManager.AddCategory("店庆");
+            TemplateManager.AddNewTemplate(new TemplateItem { id = "T1", Titel = "店庆", Content = "本店三周年店庆", Category = category });
+            TemplateManager.UpdateTemplate(new TemplateItem { id = "T1", Titel = "店庆", Content = "本店三周年店庆，全场八折" });
+            Assert.Equal("本店三周年店庆，全场八折", service.GetUserSmsTemplateByCategoryID(category).Single().Content);
+            TemplateManager.DeleteTemplate("T1");
+            TemplateManager.ClearCategoryWithoutTemplate();
+            Assert.Empty(service.GetUserSmsTemplateByCategoryID(category));
             Assert.Empty(Rows("SELECT ID FROM T_SmsTemplateCategory WHERE IsDeleted = 0 AND ID = '" + category + "'").Rows);
         }
     }

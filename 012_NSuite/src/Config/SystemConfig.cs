@@ -89,15 +89,19 @@ namespace NSuite.Config
                     if (systemConfig == null)
                         return false;
                     propName = SYS_CONFIG_PREFIX + propName;
-                    // The old section is removed first because adding a section name that already
-                    // exists throws.
-                    if (((ConfigurationSection)systemConfig.Sections[propName] as ConfigData) != null)
+                    // An existing section takes the new value in place: Mono keeps a removed
+                    // section's name, and adding it again throws.
+                    ConfigData t = systemConfig.Sections[propName] as ConfigData;
+                    if (t != null)
                     {
-                        systemConfig.Sections.Remove(propName);
+                        t.Value = value;
                     }
-                    ConfigData t = new ConfigData();
-                    t.Value = value;
-                    systemConfig.Sections.Add(propName, t);
+                    else
+                    {
+                        t = new ConfigData();
+                        t.Value = value;
+                        systemConfig.Sections.Add(propName, t);
+                    }
                     // Modified writes only the changed sections; RefreshSection then drops any
                     // cached copy of this one.
                     systemConfig.Save(ConfigurationSaveMode.Modified);

@@ -447,7 +447,9 @@ namespace NSuite.ContactEdit
                
                 //处理标签的修改
 
-                if (SelectedTagChanged(m_TagInformationManager.SelectTags, m_TagItem_old))
+                // A new contact's groups are always written: the groups preset by the caller are
+                // part of the baseline, so they would otherwise count as unchanged.
+                if (m_OperateType == OperateType.Add || SelectedTagChanged(m_TagInformationManager.SelectTags, m_TagItem_old))
                 {
 
                     // Every tag in AllTags that is in the current selection is marked Selected
@@ -457,7 +459,7 @@ namespace NSuite.ContactEdit
 
                     foreach (TagItem item in AllTags)
                     {
-                        if (m_TagInformationManager.SelectTags.Contains(item))
+                        if (bContainsSelect(m_TagInformationManager.SelectTags, item))
                             item.Selected = true;
                     }
                     LinkmanManager.UpdateLinkmanTagItem(m_LinkmanInfo.ID, AllTags);

@@ -264,7 +264,10 @@ namespace NSuite.DataSync
                 {
                     System.Threading.Thread.Sleep(10);
 
-                    System.Windows.Forms.Application.DoEvents();
+                    // Under Mono a worker thread pumping the shared X connection takes events the
+                    // UI thread waits for, and the window hangs; this thread owns no window.
+                    if (Type.GetType("Mono.Runtime") == null)
+                        System.Windows.Forms.Application.DoEvents();
                 }
             }
         }

@@ -70,7 +70,9 @@ namespace NSuite.Login
             this.Refresh();
             // AutoLogin runs in Shown rather than Load so the window is painted and the saved
             // fields are filled before a login starts. The Refresh above forces that paint first.
-            AutoLogin();
+            // Queued: Mono raises Shown inside Show(), while NSuiteContext.Instance is still
+            // being built, and the login goes through that instance.
+            this.BeginInvoke(new MethodInvoker(AutoLogin));
         }
 
         /// <summary>
@@ -424,6 +426,16 @@ namespace NSuite.Login
         }
 
         /// <summary>
+        /// A size given in the designer's 6x12 font units, scaled as the form's controls were
+        /// scaled to its font (under Mono in OnLoad; 1:1 where the font is the designed one).
+        /// </summary>
+        private Size ScaledSize(int width, int height)
+        {
+            SizeF font = this.CurrentAutoScaleDimensions;
+            return Size.Round(new SizeF(width * font.Width / 6F, height * font.Height / 12F));
+        }
+
+        /// <summary>
         /// 代理设置视图切换
         /// </summary>
         public void SwitchAdvanceOption()
@@ -434,11 +446,11 @@ namespace NSuite.Login
             if (this.m_Expand)
             {
                 m_ArrayImage.RotateFlip(RotateFlipType.Rotate180FlipNone);
-                this.Size = new Size(402, 420);
+                this.Size = ScaledSize(402, 420);
             }
             else
             {
-                this.Size = new Size(402, 280);
+                this.Size = ScaledSize(402, 280);
             }
             this.LinkLabelProxyOption.Image = this.m_ArrayImage;
 

@@ -214,13 +214,15 @@ namespace NSuite.Login
         private void loginService_PhoneSpecifying(string status)
         {
             FormPhonesSelect.Instance.RefreshDefault();
+            // On a re-login from the main window the login form is closed (disposed): the main
+            // window owns the dialog then.
             if (isUDBLogin)
             {
-                if (udbLoginForm != null) FormPhonesSelect.Instance.ShowDialog(udbLoginForm);
+                if (udbLoginForm != null) FormPhonesSelect.Instance.ShowDialog(udbLoginForm.IsDisposed ? MainForm : udbLoginForm);
             }
             else
             {
-                if (loginForm != null) FormPhonesSelect.Instance.ShowDialog(loginForm);
+                if (loginForm != null) FormPhonesSelect.Instance.ShowDialog(loginForm.IsDisposed ? MainForm : loginForm);
             }
         }
         /// <summary>

@@ -27,6 +27,11 @@ namespace NSuite.RemindManager
         private Timer m_Timer = null;
 
         /// <summary>
+        /// 数据同步线程(LoadAllTask)与界面线程的计时器同时改动两个列表, 改动时加锁
+        /// </summary>
+        private static readonly object m_Lock = new object();
+
+        /// <summary>
         /// 有任务到时
         /// </summary>
         public event TaskAlertHandler TaskAlert;
@@ -53,8 +58,11 @@ namespace NSuite.RemindManager
         {
             if (string.IsNullOrEmpty(task.lID))
                 return;
-            g_CurrentTaskList.Remove(task.lID);
-            m_WaitingTaskList[task.lID] = task;
+            lock (m_Lock)
+            {
+                g_CurrentTaskList.Remove(task.lID);
+                m_WaitingTaskList[task.lID] = task;
+            }
         }
 
         /// <summary>
@@ -73,8 +81,11 @@ namespace NSuite.RemindManager
         public void pauseAlert(string id, DateTime delayTime)
         {
             sTask task;
-            if (!g_CurrentTaskList.TryGetValue(id, out task) && !m_WaitingTaskList.TryGetValue(id, out task))
-                return;
+            lock (m_Lock)
+            {
+                if (!g_CurrentTaskList.TryGetValue(id, out task) && !m_WaitingTaskList.TryGetValue(id, out task))
+                    return;
+            }
             task.time = delayTime;
             addTask(task);
         }
@@ -86,8 +97,11 @@ namespace NSuite.RemindManager
         {
             if (string.IsNullOrEmpty(id))
                 return;
-            g_CurrentTaskList.Remove(id);
-            m_WaitingTaskList.Remove(id);
+            lock (m_Lock)
+            {
+                g_CurrentTaskList.Remove(id);
+                m_WaitingTaskList.Remove(id);
+            }
         }
 
         /// <summary>
@@ -96,18 +110,21 @@ namespace NSuite.RemindManager
         public void CheckTasks(DateTime now)
         {
             List<string> arrived = new List<string>();
-            foreach (KeyValuePair<string, sTask> pair in m_WaitingTaskList)
+            lock (m_Lock)
             {
-                if (pair.Value.time <= now)
-                    arrived.Add(pair.Key);
-            }
-            if (arrived.Count == 0)
-                return;
+                foreach (KeyValuePair<string, sTask> pair in m_WaitingTaskList)
+                {
+                    if (pair.Value.time <= now)
+                        arrived.Add(pair.Key);
+                }
+                if (arrived.Count == 0)
+                    return;
 
-            foreach (string id in arrived)
-            {
-                g_CurrentTaskList[id] = m_WaitingTaskList[id];
-                m_WaitingTaskList.Remove(id);
+                foreach (string id in arrived)
+                {
+                    g_CurrentTaskList[id] = m_WaitingTaskList[id];
+                    m_WaitingTaskList.Remove(id);
+                }
             }
 
             TaskAlertHandler handler = TaskAlert;

@@ -165,7 +165,10 @@ namespace NSuite.SmsManage
                 for (int i = 0; i < (this.taskInterval * 100); i++)
                 {
                     Thread.Sleep(10);
-                    Application.DoEvents();
+                    // Under Mono a worker thread pumping the shared X connection takes events the
+                    // UI thread waits for, and the window hangs; this thread owns no window.
+                    if (Type.GetType("Mono.Runtime") == null)
+                        Application.DoEvents();
                 }
             }
         }

@@ -99,14 +99,16 @@ namespace NSuite.User
                     ConfigData cd = userConfig.Sections[propName] as ConfigData;
                     if (cd != null)
                     {
-                        // The old section is removed before adding because Sections.Add throws
-                        // when a section with that name already exists.
-                        userConfig.Sections.Remove(propName);
+                        // An existing section takes the new value in place: Mono keeps a
+                        // removed section's name, and adding it again throws.
+                        cd.Value = value;
                     }
-
-                    ConfigData configDataNew = new ConfigData();
-                    configDataNew.Value = value;
-                    userConfig.Sections.Add(propName, (ConfigurationSection)configDataNew);
+                    else
+                    {
+                        ConfigData configDataNew = new ConfigData();
+                        configDataNew.Value = value;
+                        userConfig.Sections.Add(propName, (ConfigurationSection)configDataNew);
+                    }
                     // Minimal mode writes only the changed sections; the file is created if it
                     // does not exist yet.
                     userConfig.Save(ConfigurationSaveMode.Minimal);

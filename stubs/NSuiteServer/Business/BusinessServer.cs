@@ -283,9 +283,13 @@ namespace NSuiteServer.Business
             return c == null ? null : c.Value;
         }
 
+        /// <summary>
+        /// Without a Path the cookie takes the request's, so on a re-login it replaces the stale
+        /// JSESSIONID the client sent (HttpHelper keeps one cookie header and sends its first id).
+        /// </summary>
         public void SetSessionCookie(Session s)
         {
-            m_Context.Response.AppendHeader("Set-Cookie", "JSESSIONID=" + s.Id + "; Path=/");
+            m_Context.Response.AppendHeader("Set-Cookie", "JSESSIONID=" + s.Id);
         }
 
         /// <summary>

@@ -143,7 +143,7 @@ namespace NSuiteServer.Business
 
         /// <summary>
         /// agentTel (empty for all): the monthly limit of each bound phone; an unset one has no dates
-        /// and limit 0.
+        /// and limit -1 (no cap).
         /// </summary>
         private void AgentTelConfigs(Call call)
         {
@@ -155,7 +155,7 @@ namespace NSuiteServer.Business
             {
                 JObject saved = Of("hangupLimits", ent).FirstOrDefault(c => (string)c["agentTel"] == tel);
                 configs.Add(saved != null ? Pick(saved, LimitFields) : new JObject(new JProperty("agentTel", tel), new JProperty("beginDate", string.Empty),
-                    new JProperty("endDate", string.Empty), new JProperty("monthlyLimit", "0")));
+                    new JProperty("endDate", string.Empty), new JProperty("monthlyLimit", "-1")));
             }
             JObject result = BusinessServer.Result("0");
             result["configs"] = configs;
@@ -163,7 +163,7 @@ namespace NSuiteServer.Business
         }
 
         /// <summary>
-        /// agentTel (a bound phone), beginDate, endDate, monthlyLimit (a whole number); echoed back.
+        /// agentTel (a bound phone), beginDate, endDate, monthlyLimit (a whole number, -1 for no cap); echoed back.
         /// </summary>
         private void SaveAgentTelConfig(Call call)
         {
@@ -171,7 +171,7 @@ namespace NSuiteServer.Business
             if (ent == null)
                 return;
             int limit;
-            if (!Store.BoundTels(ent).Contains(call["agentTel"]) || !int.TryParse(call["monthlyLimit"], out limit) || limit < 0)
+            if (!Store.BoundTels(ent).Contains(call["agentTel"]) || !int.TryParse(call["monthlyLimit"], out limit) || limit < -1)
             {
                 call.Json(BusinessServer.Result("2", "号码不属于本企业或条数不正确"));
                 return;
@@ -227,8 +227,8 @@ namespace NSuiteServer.Business
 
         #region Business SMS to the boss
         /// <summary>
-        /// query: tel, enabled, triggerClock, type (1 daily, 2 weekly), day, and the content the boss
-        /// would get now. update: the same fields but content.
+        /// query: tel, enabled, triggerClock (the hour, 0-23), type (1 daily, 2 weekly), day, and the
+        /// content the boss would get now. update: the same fields but content.
         /// </summary>
         private void BossSms(Call call)
         {
@@ -236,11 +236,11 @@ namespace NSuiteServer.Business
             if (ent == null)
                 return;
             JObject boss = ent["bossSms"] as JObject ?? new JObject(new JProperty("tel", (string)ent["adminNo"] ?? string.Empty),
-                new JProperty("enabled", "false"), new JProperty("triggerClock", "18:00"), new JProperty("type", "1"), new JProperty("day", string.Empty));
+                new JProperty("enabled", "false"), new JProperty("triggerClock", "19"), new JProperty("type", "1"), new JProperty("day", string.Empty));
             if (call.Route.EndsWith("/update.action"))
             {
                 bool enabled;
-                if (!Regex.IsMatch(call["triggerClock"], @"^([01]?\d|2[0-3]):[0-5]\d$") || (call["type"] != "1" && call["type"] != "2")
+                if (!Regex.IsMatch(call["triggerClock"], @"^([01]?\d|2[0-3])$") || (call["type"] != "1" && call["type"] != "2")
                     || !bool.TryParse(call["enabled"], out enabled) || call["tel"].Split(',').Any(t => t.Length > 0 && !Store.PhoneNumber.IsMatch(t)))
                 {
                     call.Json(BusinessServer.Result("2", "参数不正确"));

@@ -45,6 +45,10 @@ namespace NSuite
         private Form_Style_Suspend()
         {
             InitializeComponent();
+            // Mono maps the window when ShowInTaskbar is set on the handle that the base form made
+            // in its constructor; the bar would then stand unpainted over the main window.
+            if (Type.GetType("Mono.Runtime") != null)
+                DestroyHandle();
             NSuiteFormEx.GetInstance().VisibleChanged += new EventHandler(Instance_VisibleChanged);
         }
 

@@ -1287,7 +1287,7 @@ namespace NSuite
             {
                 string webPage = "xxzx.html";
                 string webURLCenter = "http://helpcenter.example/" + webPage;
-                Process.Start(webURLCenter);
+                UtilityHelper.OpenUrl(webURLCenter);
             }
             catch (Exception ex)
             {

@@ -317,7 +317,7 @@ namespace NSuite
 
                 string CSUrl = "http://support.example/webclient/index.html" + "?cityId=" + "1031" + "&info=" + infoValue;
                 // Process.Start opens the URL with the system's default handler.
-                Process.Start(@CSUrl);
+                UtilityHelper.OpenUrl(@CSUrl);
 
             }
             catch (System.Exception ex)
@@ -350,7 +350,7 @@ namespace NSuite
             {
                 // A failure to start the browser is only logged. The user sees no message.
                 string CSUrl = "http://support.example/qqcs/QQCustomerService.html";
-                Process.Start(@CSUrl);
+                UtilityHelper.OpenUrl(@CSUrl);
             }
             catch (Exception ex)
             {

@@ -178,6 +178,17 @@ namespace NSuite
             }
             return blAutoLogin;
         }
+
+        /// <summary>
+        /// 在默认浏览器中打开网页。Mono 的外壳启动打不开网址，在 Mono 下交给 xdg-open。
+        /// </summary>
+        public static void OpenUrl(string url)
+        {
+            if (Type.GetType("Mono.Runtime") == null)
+                System.Diagnostics.Process.Start(url);
+            else
+                System.Diagnostics.Process.Start("xdg-open", "\"" + url.Replace("\"", "%22") + "\"");
+        }
         #endregion
 
         #region 私有方法

@@ -30,6 +30,23 @@ namespace Tests.Calls
 
         private static void NewDatabase()
         {
+            // pmSys reads ConfigManager, whose constructor looks for the settings files beside
+            // Application.StartupPath (the SDK's folder under the test host): the copies beside
+            // the tests are installed instead, unless another test did so already.
+            FieldInfo instance = typeof(ConfigManager).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic);
+            if (instance.GetValue(null) == null)
+            {
+                string bin = AppDomain.CurrentDomain.BaseDirectory;
+                ConfigManager.ConfigTypeDic = new System.Collections.Generic.Dictionary<ConfigType, string>
+                {
+                    { ConfigType.System, System.IO.Path.Combine(bin, "System.config") },
+                    { ConfigType.User, System.IO.Path.Combine(bin, "User.config") },
+                    { ConfigType.Prox, System.IO.Path.Combine(bin, "ProxyOption.config") },
+                };
+                ConfigManager config = (ConfigManager)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(ConfigManager));
+                typeof(ConfigManager).GetMethod("GetAllConfig", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(config, null);
+                instance.SetValue(null, config);
+            }
             m_Connection = TemplateDatabase.Copy();
             pmSys.Connectstring = m_Connection;
             DAOForSQLServerCE.Instance.Ini();

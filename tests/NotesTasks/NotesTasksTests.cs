@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlServerCe;
+using System.IO;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Windows.Forms;
 using NSuite;
 using NSuite.RemindManager;
@@ -24,8 +26,28 @@ namespace Tests.NotesTasks
 
         private static void NewDatabase()
         {
+            // pmSys reads ConfigManager (internal), whose constructor looks for the settings files
+            // beside Application.StartupPath, the SDK's folder under the test host: the copies
+            // beside the tests are read instead, unless another test did so already.
+            Type manager = typeof(pmSys).Assembly.GetType("NSuite.ConfigManager");
+            FieldInfo instance = manager.GetField("instance", BindingFlags.Static | BindingFlags.NonPublic);
+            if (instance.GetValue(null) == null)
+            {
+                string bin = AppDomain.CurrentDomain.BaseDirectory;
+                manager.GetField("ConfigTypeDic").SetValue(null, new Dictionary<ConfigType, string>
+                {
+                    { ConfigType.System, Path.Combine(bin, "System.config") },
+                    { ConfigType.User, Path.Combine(bin, "User.config") },
+                    { ConfigType.Prox, Path.Combine(bin, "ProxyOption.config") },
+                });
+                object config = FormatterServices.GetUninitializedObject(manager);
+                manager.GetMethod("GetAllConfig", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(config, null);
+                instance.SetValue(null, config);
+            }
             m_Connection = TemplateDatabase.Copy();
-            pmSys.Connectstring = m_Connection;
+            // Through reflection: Mono runs pmSys's static constructor when it compiles a method
+            // that names the field, which would be before the settings above are in place.
+            typeof(pmSys).GetField("Connectstring").SetValue(null, m_Connection);
         }
 
         private static object Scalar(string sql)

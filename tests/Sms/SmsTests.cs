@@ -45,10 +45,27 @@ namespace Tests.Sms
         public SmsTests()
         {
             string settings = m_Settings.Value;
-            m_Connection = TemplateDatabase.Copy();
-            pmSys.Connectstring = m_Connection;
+            m_Connection = UseNewDatabase();
+            SetUser();
+            ConfigManager.Instance.HelpDeskPath = StandIn.Server.AppNodeUrl;
+        }
+
+        /// <summary>
+        /// Apart from the constructor: Mono runs pmSys's type initializer (which reads the settings
+        /// files) when it compiles the method that names it, before the settings are in place.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static string UseNewDatabase()
+        {
+            string connection = TemplateDatabase.Copy();
+            pmSys.Connectstring = connection;
             DAOForSQLServerCE.Instance.Ini();
             ElraTra.NSuite.Tools.CESelfRepair.Instance.Repair(DAOForSQLServerCE.Instance.Connection);
+            return connection;
+        }
+
+        private static void SetUser()
+        {
             UserData user = UserData.Instance;
             user.EntID = user.SmsCaller = "02088880001";
             user.SdId = "301";
@@ -62,7 +79,6 @@ namespace Tests.Sms
             }
             foreach (KeyValuePair<string, object> field in fields)
                 typeof(UserData).GetField(field.Key, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(user, field.Value);
-            ConfigManager.Instance.HelpDeskPath = StandIn.Server.AppNodeUrl;
         }
 
         public void Dispose()

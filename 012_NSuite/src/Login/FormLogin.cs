@@ -691,7 +691,7 @@ namespace NSuite.Login
             try
             {
                 string sessionURL = "http://im.support.example/webclient/index.html?cityId=1031";
-                System.Diagnostics.Process.Start(sessionURL);
+                UtilityHelper.OpenUrl(sessionURL);
             }
             catch (Exception ex) { MessageBox.Show("发起请求失败! —— " + ex.Message); }
         }

@@ -193,10 +193,12 @@ namespace NSuite.Login
 
         private void loginService_LoginStatusChanged(string status)
         {
+            // A re-login from the main window reports to no one: the login form is closed then
+            // (Mono throws on marshalling to a control without a handle).
             //登录窗口已经被显示出来
             if (isUDBLogin)
             {
-                if (udbLoginForm != null)
+                if (udbLoginForm != null && !udbLoginForm.IsDisposed)
                 {
                     udbLoginForm.ShowLoginStatus(status);
                 }
@@ -204,7 +206,7 @@ namespace NSuite.Login
             else
             {
                 //登录窗口已经被显示出来
-                if (loginForm != null)
+                if (loginForm != null && !loginForm.IsDisposed)
                 {
                     loginForm.ShowLoginStatus(status);
                 }

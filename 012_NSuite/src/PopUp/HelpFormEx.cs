@@ -133,7 +133,7 @@ namespace NSuite.PopUp
                 CommonLogger.Logger.DEBUG("HelpForm", "LinkLabelCallAgent_LinkClicked", "infoValue = " + infoValue, "");
                 string url = "http://im.support.example/webclient/index.html?cityId=1031&info=" + infoValue;
                 // Opens the URL with the shell's default browser.
-                System.Diagnostics.Process.Start(url);
+                UtilityHelper.OpenUrl(url);
 
             }
             catch (Exception ex)

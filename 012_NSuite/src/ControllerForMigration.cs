@@ -89,7 +89,7 @@ namespace NSuite
             {
                 // Each value is URL-encoded so characters such as & or spaces cannot break the
                 // query string.
-                Process.Start(
+                UtilityHelper.OpenUrl(
                     URL_MIGRATION_DO + "?entId=" + HttpUtility.UrlEncode(enterpriseID)
                     + "&ln=" + HttpUtility.UrlEncode(userName)
                     + "&migrationCode=" + HttpUtility.UrlEncode(migrationVerifyCode));

@@ -330,7 +330,7 @@ namespace NSuite
                         // Width 0 together with a hidden default keeps this value in the row,
                         // where code can read it, without showing it. The same holds for the other
                         // width-0 columns below.
-                        Columns[addedIndex].Width = 0;
+                        Columns[addedIndex].Width = Columns[addedIndex].MinimumWidth;
                         Columns[addedIndex].Visible = Default.Visitable_TaskStatusAlias;
                     }
                     //---任务期限
@@ -339,7 +339,7 @@ namespace NSuite
                         addedIndex = Columns.Add(new DataGridViewTextBoxColumn());
                         Columns[addedIndex].Name = column;
                         Columns[addedIndex].HeaderText = "期限";
-                        Columns[addedIndex].Width = 0;
+                        Columns[addedIndex].Width = Columns[addedIndex].MinimumWidth;
                         Columns[addedIndex].Visible = Default.Visitable_TaskEndTime;
                     }
                     //---联系人编号
@@ -348,7 +348,7 @@ namespace NSuite
                         addedIndex = Columns.Add(new DataGridViewTextBoxColumn());
                         Columns[addedIndex].Name = column;
                         Columns[addedIndex].HeaderText = "联系人编号";
-                        Columns[addedIndex].Width = 0;
+                        Columns[addedIndex].Width = Columns[addedIndex].MinimumWidth;
                         Columns[addedIndex].Visible = Default.Visitable_LinkmanID;
                     }
                     //---呼叫编号
@@ -357,7 +357,7 @@ namespace NSuite
                         addedIndex = Columns.Add(new DataGridViewTextBoxColumn());
                         Columns[addedIndex].Name = column;
                         Columns[addedIndex].HeaderText = "呼叫编号";
-                        Columns[addedIndex].Width = 0;
+                        Columns[addedIndex].Width = Columns[addedIndex].MinimumWidth;
                         Columns[addedIndex].Visible = Default.Visitable_BoundID;
                     }
                     //---便笺编号
@@ -366,7 +366,7 @@ namespace NSuite
                         addedIndex = Columns.Add(new DataGridViewTextBoxColumn());
                         Columns[addedIndex].Name = column;
                         Columns[addedIndex].HeaderText = "便笺编号";
-                        Columns[addedIndex].Width = 0;
+                        Columns[addedIndex].Width = Columns[addedIndex].MinimumWidth;
                         Columns[addedIndex].Visible = Default.Visitable_NoteID;
                     }
                     //---任务编号
@@ -375,7 +375,7 @@ namespace NSuite
                         addedIndex = Columns.Add(new DataGridViewTextBoxColumn());
                         Columns[addedIndex].Name = column;
                         Columns[addedIndex].HeaderText = "任务编号";
-                        Columns[addedIndex].Width = 0;
+                        Columns[addedIndex].Width = Columns[addedIndex].MinimumWidth;
                         Columns[addedIndex].Visible = Default.Visitable_TaskID;
                     }
                     //---是否已经阅读

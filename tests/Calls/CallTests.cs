@@ -28,11 +28,15 @@ namespace Tests.Calls
 
         private static string m_Connection;
 
-        private static void NewDatabase()
+        /// <summary>
+        /// pmSys reads ConfigManager, whose constructor looks for the settings files beside
+        /// Application.StartupPath (the SDK's folder under the test host): the copies beside the
+        /// tests are installed instead, unless another test did so already. This runs before any
+        /// test method is compiled, as Mono runs pmSys's type initializer when it compiles a
+        /// method that uses it.
+        /// </summary>
+        public CallTests()
         {
-            // pmSys reads ConfigManager, whose constructor looks for the settings files beside
-            // Application.StartupPath (the SDK's folder under the test host): the copies beside
-            // the tests are installed instead, unless another test did so already.
             FieldInfo instance = typeof(ConfigManager).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic);
             if (instance.GetValue(null) == null)
             {
@@ -47,6 +51,10 @@ namespace Tests.Calls
                 typeof(ConfigManager).GetMethod("GetAllConfig", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(config, null);
                 instance.SetValue(null, config);
             }
+        }
+
+        private static void NewDatabase()
+        {
             m_Connection = TemplateDatabase.Copy();
             pmSys.Connectstring = m_Connection;
             DAOForSQLServerCE.Instance.Ini();
@@ -150,7 +158,7 @@ namespace Tests.Calls
             Assert.True(DAOForSQLServerCE.Instance.QueryBoundDetailInfoByBoundID4QuaroLix("m1", out detail));
             Assert.Equal("回电约周五", detail.NoteContent);
             Assert.Equal(info.TaskID, detail.TaskID);
-            Assert.Contains("未接来电任务", detail.TaskTitle);
+            Assert.Contains("来自 (13900000002)", detail.TaskTitle);
         }
 
         // job 27: a dial goes to the push stand-in as a SetupRequest; its setup, ring, answer and

@@ -6,6 +6,7 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Text.RegularExpressions;
+using System.Windows.Forms;
 using NSuite;
 using NSuite.Login;
 using NSuiteServer.Business;
@@ -16,143 +17,66 @@ namespace Tests.Login
     /// <summary>
     /// The business and push server stand-ins (stubs/NSuiteServer) in this process on free loopback
     /// ports over a copy of their seed data, and the program's own files (System.config, User.config,
-    /// Data\sysdata.ns, Config.dat, the proxy file) in a folder of their own, with System.config
-    /// pointing the sign-in at the stand-in as a user would set it.
+    /// Data\sysdata.ns, Config.dat, the shared proxy file) in a fresh folder of their own, with
+    /// System.config pointing the sign-in at the stand-in as a user would set it.
     /// </summary>
     internal static class LoginStandIn
     {
-        private static readonly object m_Lock = new object();
-        private static BusinessServer m_Server;
+        private static readonly Lazy<BusinessServer> m_Server = new Lazy<BusinessServer>(NewServer);
 
         /// <summary>
-        /// The folder holding this run's copies of the program's files.
+        /// The shared stand-in.
+        /// </summary>
+        public static BusinessServer Server
+        {
+            get { return m_Server.Value; }
+        }
+
+        /// <summary>
+        /// The folder of the program's files installed by the last <see cref="Use"/>.
         /// </summary>
         public static string Folder { get; private set; }
 
         /// <summary>
-        /// The running business server; the first use starts both servers and installs the files.
+        /// A stand-in of its own (business and push server) over a fresh copy of the seed data.
         /// </summary>
-        public static BusinessServer Server
+        public static BusinessServer NewServer()
         {
-            get
-            {
-                lock (m_Lock)
-                {
-                    if (m_Server == null)
-                    {
-                        Folder = Path.Combine(Path.GetTempPath(), "nsuite-login-tests", Guid.NewGuid().ToString("N"));
-                        string data = Path.Combine(Folder, "server");
-                        Directory.CreateDirectory(data);
-                        foreach (string file in Directory.GetFiles(Path.Combine(RepositoryFolder, "stubs", "NSuiteServer", "Data")))
-                            File.Copy(file, Path.Combine(data, Path.GetFileName(file)));
-                        int pushPort = FreePort();
-                        new PushServer().Start(pushPort);
-                        BusinessServer server = new BusinessServer(data, pushPort);
-                        server.Start(FreePort());
-                        UseProgramFiles(server.Port);
-                        m_Server = server;
-                    }
-                    return m_Server;
-                }
-            }
+            string data = Path.Combine(Path.GetTempPath(), "nsuite-login-tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(data);
+            foreach (string file in Directory.GetFiles(Path.Combine(RepositoryFolder, "stubs", "NSuiteServer", "Data")))
+                File.Copy(file, Path.Combine(data, Path.GetFileName(file)));
+            int pushPort = FreePort();
+            new PushServer().Start(pushPort);
+            BusinessServer server = new BusinessServer(data, pushPort);
+            server.Start(FreePort());
+            return server;
         }
 
         /// <summary>
-        /// Signs in through LoginService as the login window does (normal mode); with several bound
-        /// phones the first one is picked, as the phone dialog would. Returns the failure text, or
-        /// null on success.
+        /// Stops a stand-in's HTTP listener: the server is gone for the client.
         /// </summary>
-        public static string Login(string number, string password)
+        public static void Stop(BusinessServer server)
         {
-            BusinessServer server = Server;
-            string failure = null;
-            LoginService.LoginEventHandler failed = delegate(string status) { failure = status; };
-            LoginService.LoginEventHandler pick = delegate(string status) { PickPhone(0); };
-            LoginService.Instance.LoginFailed += failed;
-            LoginService.Instance.PhoneSpecifying += pick;
-            try
-            {
-                LoginService.Instance.InitLoginInfo(LoginMode.Normal, number, string.Empty, password);
-                LoginService.Instance.Login();
-            }
-            finally
-            {
-                LoginService.Instance.LoginFailed -= failed;
-                LoginService.Instance.PhoneSpecifying -= pick;
-            }
-            return failure;
+            ((HttpListener)typeof(BusinessServer).GetField("m_Listener", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(server)).Close();
         }
 
         /// <summary>
-        /// Chooses one of the bound phones offered (UserData.PhoneWapperList), as FormPhonesSelect does.
+        /// Installs fresh copies of the program's files pointing at <paramref name="server"/> (LoginIp
+        /// <paramref name="loginIp"/>): ConfigManager over System.config and User.config (its own
+        /// constructor reads them beside Application.StartupPath, the SDK's folder under the test
+        /// host), SystemConfig and SerializedManager in the same folder, the proxy file, and the boss
+        /// phone reset pointed at the sign-in address as at start.
         /// </summary>
-        public static void PickPhone(int index)
+        public static void Use(BusinessServer server, string loginIp = "127.0.0.1")
         {
-            object userData = UserData;
-            PhoneWapper[] phones = (PhoneWapper[])Property(userData, "PhoneWapperList");
-            Property(userData, "SpecifyPhoneWapper", phones[index]);
-        }
-
-        /// <summary>
-        /// NSuite.User.UserData.Instance (internal to the program).
-        /// </summary>
-        public static object UserData
-        {
-            get { return Internal("NSuite.User.UserData").GetProperty("Instance").GetValue(null, null); }
-        }
-
-        /// <summary>
-        /// Data\sysdata.ns through NSuite.Config.SystemConfig.
-        /// </summary>
-        public static string SysData(string key)
-        {
-            object config = Internal("NSuite.Config.SystemConfig").GetProperty("Instance").GetValue(null, null);
-            return (string)config.GetType().GetMethod("GetValue").Invoke(config, new object[] { key });
-        }
-
-        public static void SetSysData(string key, string value)
-        {
-            object config = Internal("NSuite.Config.SystemConfig").GetProperty("Instance").GetValue(null, null);
-            config.GetType().GetMethod("SetValue").Invoke(config, new object[] { key, value });
-        }
-
-        /// <summary>
-        /// The last SMS the stand-in sent to a number (verification codes, new passwords).
-        /// </summary>
-        public static string LastSmsTo(string number)
-        {
-            string content = null;
-            foreach (var sms in Server.Store.List("sms"))
-                if ((string)sms["receiver"] == number)
-                    content = (string)sms["content"];
-            return content;
-        }
-
-        public static Type Internal(string name)
-        {
-            return typeof(LoginService).Assembly.GetType(name, true);
-        }
-
-        public static object Property(object target, string name, object value = null)
-        {
-            PropertyInfo p = target.GetType().GetProperty(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
-            if (value == null)
-                return p.GetValue(target, null);
-            p.SetValue(target, value, null);
-            return value;
-        }
-
-        /// <summary>
-        /// Installs ConfigManager over copies of System.config and User.config (its constructor reads
-        /// them beside Application.StartupPath, the SDK's folder under the test host), and points
-        /// SystemConfig (Data\sysdata.ns) and SerializedManager (Config.dat) into the same folder.
-        /// </summary>
-        private static void UseProgramFiles(int port)
-        {
+            Folder = Path.Combine(Path.GetTempPath(), "nsuite-login-tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(Folder, "Data"));
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             string system = File.ReadAllText(Path.Combine(bin, "System.config"));
-            system = Regex.Replace(system, "key=\"(LoginIp)\" value=\"[^\"]*\"", "key=\"$1\" value=\"127.0.0.1\"");
-            system = Regex.Replace(system, "key=\"(LoginPort|HeartbeatPort)\" value=\"[^\"]*\"", "key=\"$1\" value=\"" + port + "\"");
+            system = Regex.Replace(system, "key=\"(LoginIp)\" value=\"[^\"]*\"", "key=\"$1\" value=\"" + loginIp + "\"");
+            system = Regex.Replace(system, "key=\"(LoginPort|HeartbeatPort)\" value=\"[^\"]*\"", "key=\"$1\" value=\"" + server.Port + "\"");
+            system = Regex.Replace(system, "127.0.0.1:18080", "127.0.0.1:" + server.Port);
             File.WriteAllText(Path.Combine(Folder, "System.config"), system);
             File.Copy(Path.Combine(bin, "User.config"), Path.Combine(Folder, "User.config"));
             File.Copy(Path.Combine(bin, "ProxyOption.config"), Path.Combine(Folder, "ProxyOption.config"));
@@ -167,16 +91,146 @@ namespace Tests.Login
             typeof(ConfigManager).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, config);
             ConfigurationHelper.Instance.LoadEx(Path.Combine(Folder, "ProxyOption.config"));
 
-            Directory.CreateDirectory(Path.Combine(Folder, "Data"));
-            object sys = Internal("NSuite.Config.SystemConfig").GetProperty("Instance").GetValue(null, null);
             System.Configuration.ExeConfigurationFileMap map = new System.Configuration.ExeConfigurationFileMap();
             map.ExeConfigFilename = Path.Combine(Folder, "Data", "sysdata.ns");
+            object sys = Instance("NSuite.Config.SystemConfig");
             sys.GetType().GetField("configFile", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(sys, map);
-            object serialized = Internal("NSuite.SerializedManager").GetProperty("Instance").GetValue(null, null);
-            serialized.GetType().GetField("strPath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(serialized, Path.Combine(Folder, "Config.dat"));
+            SetField(Instance("NSuite.SerializedManager"), "strPath", Path.Combine(Folder, "Config.dat"));
+            SetField(ResetPwdBySmsManager.Instance, "APPPATH", "http://" + loginIp + ":" + server.Port + "/");
+            HttpHelper.m_DicCookie.Remove(HttpHelper.SESSIONID);
         }
 
-        private static int FreePort()
+        /// <summary>
+        /// Signs in through LoginService as the login window does; with several bound phones the one
+        /// at <paramref name="phone"/> is picked, as in the phone dialog. Returns the failure text
+        /// shown in the login window, or null on success.
+        /// </summary>
+        public static string Login(string number, string password, LoginMode mode = LoginMode.Normal, string user = "", int phone = 0)
+        {
+            string failure = null;
+            LoginService.LoginEventHandler failed = delegate(string status) { failure = status; };
+            LoginService.LoginEventHandler pick = delegate(string status) { PickPhone(phone); };
+            LoginService.Instance.LoginFailed += failed;
+            LoginService.Instance.PhoneSpecifying += pick;
+            try
+            {
+                LoginService.Instance.InitLoginInfo(mode, number, user, password);
+                LoginService.Instance.Login();
+            }
+            finally
+            {
+                LoginService.Instance.LoginFailed -= failed;
+                LoginService.Instance.PhoneSpecifying -= pick;
+            }
+            return failure;
+        }
+
+        /// <summary>
+        /// LoginService.ReLogin (the heartbeat's re-login), picking the first bound phone when asked.
+        /// </summary>
+        public static bool ReLogin()
+        {
+            LoginService.LoginEventHandler pick = delegate(string status) { PickPhone(0); };
+            LoginService.Instance.PhoneSpecifying += pick;
+            try
+            {
+                return LoginService.Instance.ReLogin();
+            }
+            finally
+            {
+                LoginService.Instance.PhoneSpecifying -= pick;
+            }
+        }
+
+        /// <summary>
+        /// Chooses one of the bound phones offered (UserData.PhoneWapperList), as FormPhonesSelect does.
+        /// </summary>
+        public static void PickPhone(int index)
+        {
+            PhoneWapper[] phones = (PhoneWapper[])Get(UserData, "PhoneWapperList");
+            UserData.GetType().GetProperty("SpecifyPhoneWapper").SetValue(UserData, phones[index], null);
+        }
+
+        /// <summary>
+        /// Answers the first dialog of type <typeparamref name="T"/> that the code shows modally on
+        /// this thread (a Windows Forms timer ticks inside its modal loop).
+        /// </summary>
+        public static void Answer<T>(Action<T> answer) where T : Form
+        {
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form is T && form.Visible)
+                    {
+                        timer.Dispose();
+                        answer((T)form);
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        /// <summary>
+        /// NSuite.User.UserData.Instance (internal to the program).
+        /// </summary>
+        public static object UserData
+        {
+            get { return Instance("NSuite.User.UserData"); }
+        }
+
+        /// <summary>
+        /// A value of Data\sysdata.ns, read through NSuite.Config.SystemConfig.
+        /// </summary>
+        public static string SysData(string key)
+        {
+            object sys = Instance("NSuite.Config.SystemConfig");
+            return (string)sys.GetType().GetMethod("GetValue").Invoke(sys, new object[] { key });
+        }
+
+        /// <summary>
+        /// The last SMS the stand-in sent to a number.
+        /// </summary>
+        public static string LastSmsTo(BusinessServer server, string number)
+        {
+            string content = null;
+            foreach (var sms in server.Store.List("sms"))
+                if ((string)sms["receiver"] == number)
+                    content = (string)sms["content"];
+            return content;
+        }
+
+        public static object Instance(string type)
+        {
+            return Internal(type).GetProperty("Instance").GetValue(null, null);
+        }
+
+        public static Type Internal(string type)
+        {
+            return typeof(LoginService).Assembly.GetType(type, true);
+        }
+
+        public static object Get(object target, string property)
+        {
+            return target.GetType().GetProperty(property, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target, null);
+        }
+
+        public static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method).Invoke(target, args);
+        }
+
+        /// <summary>
+        /// Points a field of one of the program's singletons, e.g. a URL fixed when it was built.
+        /// </summary>
+        public static void SetField(object target, string field, object value)
+        {
+            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
+        }
+
+        public static int FreePort()
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();

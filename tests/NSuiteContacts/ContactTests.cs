@@ -36,6 +36,8 @@ namespace Tests.NSuiteContacts
         {
             string settings = m_Settings.Value;
             m_Connection = UseNewDatabase();
+            // the logged-in user's edition (not the SMS-only one), which the views read
+            typeof(UserData).GetField("adId", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(UserData.Instance, "3");
         }
 
         /// <summary>
@@ -190,6 +192,19 @@ namespace Tests.NSuiteContacts
             List<ContactHistory> calls = DBQuery.GetHistoryFromId(id, "02566667777", EnumBoundType.None, true);
             Assert.Equal("call1", Assert.Single(calls).id);
             Assert.Equal("赵六", EditContactManager.GetContactInfo(id).name);
+            // the details' message tab lists the contact's messages without opening another history inside its list
+            Exec("INSERT INTO T_SmsOutbox (ID, LinkmanID, PhoneNumber, Content, BoundTime, Status, Count) VALUES ('m1', '" + id + "', '02566667777', '到货了', '"
+                + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "', 1, 1)");
+            using (Form window = new Form())
+            {
+                NSuite.ConsumeHistoryControl.ControlContactHistory details = new NSuite.ConsumeHistoryControl.ControlContactHistory(NSuite.ConsumeHistoryControl.ShowType.SmsHist);
+                details.Dock = DockStyle.Fill;
+                window.Controls.Add(details);
+                window.Show();
+                details.loadData(id, "02566667777");
+                Application.DoEvents();
+                Assert.Single(Field<List<CSmsOutbox>>(Field<SMSInboxEx>(details, "m_SmsForm"), "m_SmsOutboxList"));
+            }
 
             phones.Rows[0][2] = "13811112222";
             Assert.True(DAOForSQLServerCE.Instance.QuickModifyContact("13811112222", id, "赵六", phones, out result, ref error), error);
@@ -293,19 +308,22 @@ namespace Tests.NSuiteContacts
         [Fact]
         public void MainWindowSwitchesModulesAndOpensConsumptionByDate()
         {
-            NSuiteFormEx main = NSuiteFormEx.GetInstance();
-            List<string> opened = new List<string>();
-            foreach (MT.WindowsUI.NavigationPane.NavigateBarButton button in new List<MT.WindowsUI.NavigationPane.NavigateBarButton>(main.NavigateBarLeft.NavigateBarButtons))
+            using (NSuiteFormEx main = new NSuiteFormEx())
             {
-                button.PerformClick();
-                Assert.Same(button, main.NavigateBarLeft.SelectedButton);
-                opened.Add(button.Name);
-            }
-            Assert.Contains("NBButtonReport", opened);
-            main.SetSelectedButton(main.NavigateBarLeft, main.NBButtonDic["NBButtonHomePage"]);
+                List<string> opened = new List<string>();
+                foreach (MT.WindowsUI.NavigationPane.NavigateBarButton button in new List<MT.WindowsUI.NavigationPane.NavigateBarButton>(main.NavigateBarLeft.NavigateBarButtons))
+                {
+                    button.PerformClick();
+                    Assert.Same(button, main.NavigateBarLeft.SelectedButton);
+                    Assert.NotNull(button.RelatedControl);
+                    opened.Add(button.Name);
+                }
+                Assert.Contains("NBButtonReport", opened);
+                main.SetSelectedButton(main.NavigateBarLeft, main.NBButtonDic["NBButtonHomePage"]);
 
-            main.OpenConsumeList(DateTime.Today, "全部");
-            Assert.Equal("NBButtonConsume", main.NavigateBarLeft.SelectedButton.Name);
+                Call(main, "OpenConsume", DateTime.Today, "全部");
+                Assert.Equal("NBButtonConsume", main.NavigateBarLeft.SelectedButton.Name);
+            }
         }
     }
 }

@@ -29,11 +29,19 @@ namespace Tests.NSuiteWindows
         private static string m_Connection;
 
         /// <summary>
-        /// Points the program at its settings files and a fresh copy of the template database.
+        /// Installs the settings files first: the program's settings are read when pmSys is first
+        /// touched, and Mono may do that as soon as a test method that uses it is compiled.
+        /// </summary>
+        public WindowTests()
+        {
+            Tests.Settings.StandIn.UseSettingsFiles();
+        }
+
+        /// <summary>
+        /// Points the program at a fresh copy of the template database.
         /// </summary>
         private static void NewDatabase()
         {
-            Tests.Settings.StandIn.UseSettingsFiles();
             m_Connection = TemplateDatabase.Copy();
             pmSys.Connectstring = m_Connection;
             DAOForSQLServerCE.Instance.Ini();

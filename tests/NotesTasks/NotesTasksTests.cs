@@ -115,9 +115,9 @@ namespace Tests.NotesTasks
             Assert.Equal(2, NoteContents(FilterType.All).Count);
         }
 
-        // the home page note list adds a quick note as a plain note and saves an in-place edit with bare line feeds
+        // the note list control (a field of the home page) adds a quick note as a plain note and saves an in-place edit with bare line feeds
         [Fact]
-        public void HomePageNoteListQuickAddsAndSavesInPlaceEdit()
+        public void NoteListControlQuickAddsAndSavesInPlaceEdit()
         {
             NewDatabase();
             NoteListControl list = new NoteListControl();

@@ -35,6 +35,22 @@ namespace Tests.Settings
             target.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { target, EventArgs.Empty });
         }
 
+        /// <summary>
+        /// Sets a field of UserData (as the login would) and returns its earlier value.
+        /// </summary>
+        private static object SetUserData(string field, object value)
+        {
+            FieldInfo info = typeof(NSuite.User.UserData).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic);
+            object old = info.GetValue(NSuite.User.UserData.Instance);
+            info.SetValue(NSuite.User.UserData.Instance, value);
+            return old;
+        }
+
+        public SettingsJobTests()
+        {
+            StandIn.EnsureSettingsFiles();
+        }
+
         #endregion
 
         // job 39: a policy, a line's monthly limit and the exception list are kept by the server
@@ -63,6 +79,10 @@ namespace Tests.Settings
 
             Assert.True(hangup.DeleteConfig(saved));
             Assert.True(hangup.DeleteBlacklist("13912345678", "hangupsms"));
+
+            ControllerForAccessKey.Instance.Initialize(StandIn.Server.AppNodeUrl);
+            Assert.True(ControllerForAccessKey.Instance.GetAccessKey());
+            Assert.NotEmpty(ControllerForAccessKey.Instance.ResultForAccessKey.AccessKey);
         }
 
         // job 39: two policies of one line may not overlap in time unless their call types differ
@@ -134,29 +154,36 @@ namespace Tests.Settings
         [Fact]
         public void GeneralSettingsSurviveTheNextStart()
         {
-            string folder = StandIn.UseSettingsFiles();
-            using (ControlForNormal page = new ControlForNormal())
+            Dictionary<ConfigType, string> previous = ConfigManager.ConfigTypeDic;
+            try
             {
-                page.LoadData();
-                Assert.False(page.IsModify);
-                Get<RadioButton>(page, "RadioButtonExit").Checked = true;
-                Get<NumericUpDown>(page, "NumericUpDownTaskDays").Value = 7;
-                Get<ComboBox>(page, "ComboBoxNoteType").SelectedIndex = 2;
-                Assert.True(page.IsModify);
-                page.SaveData();
-            }
+                string folder = StandIn.UseSettingsFiles();
+                using (ControlForNormal page = new ControlForNormal())
+                {
+                    page.LoadData();
+                    Assert.False(page.IsModify);
+                    Get<RadioButton>(page, "RadioButtonExit").Checked = true;
+                    Get<NumericUpDown>(page, "NumericUpDownTaskDays").Value = 7;
+                    Get<ComboBox>(page, "ComboBoxNoteType").SelectedIndex = 2;
+                    Assert.True(page.IsModify);
+                    page.SaveData();
+                }
 
-            StandIn.UseSettingsFiles(folder);
-            Assert.Equal(EnumCloseType.EXIT, ConfigManager.Instance.CloseType);
-            Assert.Equal("7", ConfigManager.Instance.TaskDelayDays);
-            Assert.Equal((NoteType)2, ConfigManager.Instance.noteType);
+                StandIn.UseSettingsFiles(folder);
+                Assert.Equal(EnumCloseType.EXIT, ConfigManager.Instance.CloseType);
+                Assert.Equal("7", ConfigManager.Instance.TaskDelayDays);
+                Assert.Equal((NoteType)2, ConfigManager.Instance.noteType);
+            }
+            finally
+            {
+                StandIn.RestoreSettingsFiles(previous);
+            }
         }
 
         // job 42: note phrases saved on the page are the ones the call pop-up is offered
         [Fact]
         public void SavedNotePhrasesAreTheOnesOffered()
         {
-            StandIn.UseSettingsFiles();
             pmSys.Connectstring = TemplateDatabase.Copy();
             using (ControlForVacabulary page = new ControlForVacabulary())
             {
@@ -180,6 +207,7 @@ namespace Tests.Settings
         [Fact]
         public void WizardIsAskedForAndWalksEveryStep()
         {
+            Dictionary<ConfigType, string> previous = ConfigManager.ConfigTypeDic;
             StandIn.UseSettingsFiles();
             Assert.True(ConfigManager.Instance.NeedShowWizard);
             ControllerForWizard wizard = ControllerForWizard.Instance;
@@ -210,6 +238,37 @@ namespace Tests.Settings
 
             ConfigManager.Instance.NeedShowWizard = false;
             Assert.False(ConfigManager.Instance.NeedShowWizard);
+            StandIn.RestoreSettingsFiles(previous);
+        }
+
+        // job 44: the hotline window offers dialling only when outbound calls are in the package, and never in the Anhui edition
+        [Fact]
+        public void HotlineDialFollowsTheOutboundEntitlement()
+        {
+            object adId = SetUserData("adId", "3"), outbound = SetUserData("isOutboundEnabled", true);
+            try
+            {
+                using (NSuite.PopUp.FormPhoneService window = new NSuite.PopUp.FormPhoneService())
+                {
+                    Assert.Equal("4001234567", Get<Label>(window, "labelPhone").Text.Replace(" ", ""));
+                    Assert.True(Get<Control>(window, "pictureButtonDialer").Enabled);
+                }
+                SetUserData("isOutboundEnabled", false);
+                using (NSuite.PopUp.FormPhoneService window = new NSuite.PopUp.FormPhoneService())
+                    Assert.False(Get<Control>(window, "pictureButtonDialer").Enabled);
+                SetUserData("adId", "8");
+                SetUserData("isOutboundEnabled", true);
+                using (NSuite.PopUp.FormPhoneService window = new NSuite.PopUp.FormPhoneService())
+                {
+                    window.Show();
+                    Assert.False(Get<Control>(window, "pictureButtonDialer").Visible);
+                }
+            }
+            finally
+            {
+                SetUserData("adId", adId);
+                SetUserData("isOutboundEnabled", outbound);
+            }
         }
     }
 }

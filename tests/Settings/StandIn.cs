@@ -99,6 +99,29 @@ namespace Tests.Settings
             return folder;
         }
 
+        /// <summary>
+        /// Installs the settings files unless a ConfigManager is installed already. A test class
+        /// calls it from its constructor: Mono runs pmSys's type initializer, which asks for
+        /// ConfigManager.Instance, as soon as it compiles a test method that uses pmSys.
+        /// </summary>
+        public static void EnsureSettingsFiles()
+        {
+            if (typeof(ConfigManager).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null) == null)
+                UseSettingsFiles();
+        }
+
+        /// <summary>
+        /// Reads the settings files installed before a test again (ConfigManager keeps its tables
+        /// in static fields), so a test's own settings do not reach the next test.
+        /// </summary>
+        public static void RestoreSettingsFiles(Dictionary<ConfigType, string> previous)
+        {
+            if (previous == null)
+                return;
+            ConfigManager.ConfigTypeDic = previous;
+            typeof(ConfigManager).GetMethod("GetAllConfig", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(ConfigManager.Instance, null);
+        }
+
         private static string RepositoryFolder
         {
             get

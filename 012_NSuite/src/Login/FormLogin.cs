@@ -145,14 +145,13 @@ namespace NSuite.Login
         }
 
         /// <summary>
-        /// Hides the reset panel and forces it to 295x191. The inner control is created only once,
+        /// Hides the reset panel and forces it to 295x191 (designer units). The inner control is created only once,
         /// so calling this again does not add a second copy.
         /// </summary>
         private void SetRePwdPannel()
         {
             this.panelResetPwd.Visible = false;
-            panelResetPwd.Width = 295;
-            panelResetPwd.Height = 191; 
+            panelResetPwd.Size = ScaledSize(295, 191);
             if (null == this.resetPwdBySmsControl)
             {
                 resetPwdBySmsControl = new ResetPwdBySmsControl();

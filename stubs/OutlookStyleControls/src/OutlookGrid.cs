@@ -115,7 +115,8 @@ namespace OutlookStyleControls
         {
             if (m_GroupTemplate == null || m_GroupTemplate.Column == null)
                 return null;
-            if (m_GroupTemplate.Column.DataGridView != this)
+            // Mono keeps DataGridView set on a column the grid cleared, so membership is checked too.
+            if (m_GroupTemplate.Column.DataGridView != this || !Columns.Contains(m_GroupTemplate.Column))
                 m_GroupTemplate.Column = Columns[m_GroupTemplate.Column.Name];
             return m_GroupTemplate.Column == null ? null : m_GroupTemplate;
         }

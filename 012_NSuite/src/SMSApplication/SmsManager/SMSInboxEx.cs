@@ -922,6 +922,9 @@ namespace SMSApplication.SmsManager
                 outlookGrid1.Columns["LinkmanName"].Visible = false;
                 outlookGrid1.Columns["OwnerID"].Visible = false;
             }
+            // Mono shares the Fill width among hidden columns too; taken out of Fill, they leave it to the shown ones.
+            foreach (DataGridViewColumn column in outlookGrid1.Columns)
+                if (!column.Visible) column.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
         }
 
         /// <summary>
@@ -2113,8 +2116,6 @@ namespace SMSApplication.SmsManager
         {
             // One contact's messages (setInfo given, this view embedded in that contact's history)
             // get no side history: it would embed another such view, and so on without end.
-            if (!string.IsNullOrEmpty(linkmanID) || !string.IsNullOrEmpty(phoneNumber))
-                return;
             if (e.RowIndex < 0 && e.ColumnIndex >= 0)
             {
             }

@@ -1,0 +1,163 @@
+using System;
+using System.Data.SqlServerCe;
+using System.IO;
+using DataSynchronise.Synchronizer;
+using ElraTra.NSuite.Common.Global;
+using NSuite;
+using NSuite.User;
+using NSuiteServer.Business;
+using Tests.Database;
+using Xunit;
+
+namespace Tests.Login
+{
+    /// <summary>
+    /// What runs behind the main window once logged in (issue 15, jobs 10-12): data sync, heartbeat
+    /// and bulletins, through the program's own classes against the business server stand-in.
+    /// </summary>
+    [Collection("NSuiteLogin")]
+    public class SessionJobTests
+    {
+        private const string EntId = "02088880001";
+
+        /// <summary>
+        /// A fresh stand-in and a login of the seed administrator to it.
+        /// </summary>
+        private static BusinessServer LoggedIn()
+        {
+            BusinessServer server = LoginStandIn.NewServer();
+            LoginStandIn.Use(server);
+            Assert.Null(LoginStandIn.Login(EntId, "123456"));
+            return server;
+        }
+
+        /// <summary>
+        /// Points DataSyncService at a database copy of one computer and its user.ns (sync versions).
+        /// </summary>
+        private static SqlCeConnection Computer(BusinessServer server)
+        {
+            pmSys.Connectstring = TemplateDatabase.Copy();
+            string folder = Path.Combine(LoginStandIn.Folder, Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            UserConfig.Instance.Init(folder);
+            SqlCeConnection connection = new SqlCeConnection(pmSys.Connectstring);
+            connection.Open();
+            // as the main window does at start, before the sync starts
+            ElraTra.NSuite.Tools.CESelfRepair.Instance.Repair(connection);
+            LoginStandIn.Call(Sync, "Init", server.AppNodeUrl);
+            return connection;
+        }
+
+        /// <summary>
+        /// NSuite.DataSync.DataSyncService.Instance (internal to the program).
+        /// </summary>
+        private static object Sync
+        {
+            get { return LoginStandIn.Instance("NSuite.DataSync.DataSyncService"); }
+        }
+
+        private static object Note(SqlCeConnection db, string column)
+        {
+            return new SqlCeCommand("select " + column + " from T_Notes where ID = 'n1'", db).ExecuteScalar();
+        }
+
+        private static void Edit(SqlCeConnection db, string content)
+        {
+            SqlCeCommand edit = new SqlCeCommand("update T_Notes set Content = @content, SyncStat = 0 where ID = 'n1'", db);
+            edit.Parameters.AddWithValue("@content", content);
+            edit.ExecuteNonQuery();
+        }
+
+        // job 10: a note written on one computer goes up, comes down on another with its version,
+        // and the newer server version wins over a stale local edit
+        [Fact]
+        public void NotesSyncBothWaysAndTheNewerVersionWins()
+        {
+            BusinessServer server = LoggedIn();
+            SqlCeConnection a = Computer(server);
+            new SqlCeCommand("insert into T_Notes (ID, Content, NoteType, Status, IsDeleted, Version, SyncStat) values ('n1', '回访王先生', 0, 0, 0, 0, 0)", a).ExecuteNonQuery();
+            LoginStandIn.Call(Sync, "CommitAll");
+            int first = Convert.ToInt32(Note(a, "Version"));
+            Assert.True(first > 0);
+            Assert.Equal(2, Convert.ToInt32(Note(a, "SyncStat")));
+
+            SqlCeConnection b = Computer(server);
+            LoginStandIn.Call(Sync, "UpdateAll");
+            Assert.Equal("回访王先生", Note(b, "Content"));
+            Assert.Equal(first, Convert.ToInt32(Note(b, "Version")));
+            Assert.Equal(first.ToString(), UserConfig.Instance.GetValue("t_notes"));
+            Edit(b, "王先生已下单");
+            LoginStandIn.Call(Sync, "CommitAll");
+
+            // back on the first computer: its edit of the older version loses to the server's
+            pmSys.Connectstring = a.ConnectionString;
+            LoginStandIn.Call(Sync, "Init", server.AppNodeUrl);
+            Edit(a, "回访王先生（改）");
+            LoginStandIn.Call(Sync, "CommitAll");
+            LoginStandIn.Call(Sync, "UpdateAll");
+            Assert.Equal("王先生已下单", Note(a, "Content"));
+            Assert.True(Convert.ToInt32(Note(a, "Version")) > first);
+        }
+
+        // job 11: a session the server no longer knows asks for a re-login, and the third time ends
+        // the program
+        [Fact]
+        public void InvalidSessionAsksToLogInAgainThenForcesTheExit()
+        {
+            BusinessServer server = LoggedIn();
+            int valid = 0, relogin = 0, exit = 0;
+            InfoEventHandler onValid = delegate { valid++; }, onInvalid = delegate { relogin++; }, onLimit = delegate { exit++; };
+            HeartBeat.Instance.HeartBeatOnlineValid += onValid;
+            HeartBeat.Instance.HeartBeatOnlineInvalid += onInvalid;
+            HeartBeat.Instance.HeartBeatOnlineInvalidUpToCount += onLimit;
+            HeartBeat.FailCount = 0;
+            HeartBeat.SuccessCount = 0;
+            HeartBeat.Instance.IsLastHeartBeatValid = true;
+            try
+            {
+                HeartBeat.Instance.RunTask();
+                Assert.Equal(1, valid);
+                for (int i = 1; i <= 3; i++)
+                {
+                    server.Command("kick");
+                    HeartBeat.Instance.RunTask();
+                    if (i < 3)
+                    {
+                        // FormReLoginNotify's 重新登录
+                        Assert.Equal(i, relogin);
+                        Assert.True(LoginStandIn.ReLogin());
+                        HeartBeat.Instance.IsLastHeartBeatValid = true;
+                    }
+                }
+                Assert.Equal(1, exit);
+            }
+            finally
+            {
+                HeartBeat.Instance.HeartBeatOnlineValid -= onValid;
+                HeartBeat.Instance.HeartBeatOnlineInvalid -= onInvalid;
+                HeartBeat.Instance.HeartBeatOnlineInvalidUpToCount -= onLimit;
+            }
+        }
+
+        // job 12: a bulletin comes once, until read; a newly published one comes next
+        [Fact]
+        public void BulletinComesUntilReadThenTheNextOne()
+        {
+            BusinessServer server = LoggedIn();
+            LoginStandIn.UserData.GetType().GetProperty("UserDataFolder").SetValue(LoginStandIn.UserData, LoginStandIn.Folder, null);
+            LoginStandIn.SetField(ControllerForSystemNotify.Instance, "URL_BULLETIN", server.AppNodeUrl + "bulletin/getBulletinsAfterLogin.action");
+            ResultForSystemNotify result = ControllerForSystemNotify.Instance.ResultForSystemNotify;
+
+            Assert.True(ControllerForSystemNotify.Instance.GetBulletins());
+            Assert.Equal("旺铺助手新版本上线", result.BulletinList[0].Title);
+            // 立即查看 on the pop-up
+            ControllerForSystemNotify.Instance.WriteTimeStamp(false);
+            Assert.True(ControllerForSystemNotify.Instance.GetBulletins());
+            Assert.Empty(result.BulletinList);
+
+            server.Command("bulletin 系统维护通知|本周六凌晨系统维护两小时。");
+            Assert.True(ControllerForSystemNotify.Instance.GetBulletins());
+            Assert.Equal("系统维护通知", result.BulletinList[0].Title);
+        }
+    }
+}

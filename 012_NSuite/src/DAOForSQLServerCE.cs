@@ -933,6 +933,9 @@ namespace NSuite
             if (ObjData[1] != DBNull.Value)
                 boundDetailInfoObj.ContactName = ObjData[1] as string;
 
+            if (ObjData[2] != DBNull.Value)
+                boundDetailInfoObj.OppositeNumber = ObjData[2] as string;
+
             if (ObjData[3] != DBNull.Value)
                 boundDetailInfoObj.ANI = ObjData[3] as string;
 

@@ -156,6 +156,7 @@ namespace Tests.Calls
             CNoteManager.AddNoteReturnID("回电约周五", NoteType.BoundHistory, "m1");
             BoundDetailInfo detail;
             Assert.True(DAOForSQLServerCE.Instance.QueryBoundDetailInfoByBoundID4QuaroLix("m1", out detail));
+            Assert.Equal("13900000002", detail.OppositeNumber);
             Assert.Equal("回电约周五", detail.NoteContent);
             Assert.Equal(info.TaskID, detail.TaskID);
             Assert.Contains("来自 (13900000002)", detail.TaskTitle);

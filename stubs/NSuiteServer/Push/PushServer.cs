@@ -133,13 +133,14 @@ namespace NSuiteServer.Push
 
         /// <summary>
         /// Rings an incoming call from <paramref name="callingNumber"/> at every client of
-        /// <paramref name="phoneNumber"/>; it is answered and released like a dialled call.
+        /// <paramref name="phoneNumber"/>; it is answered and released like a dialled call, or,
+        /// when <paramref name="answered"/> is false, released unanswered after its ring.
         /// </summary>
-        public int CallIn(string phoneNumber, string callingNumber)
+        public int CallIn(string phoneNumber, string callingNumber, bool answered = true)
         {
             List<PushSession> sessions = Find(phoneNumber);
             foreach (PushSession s in sessions)
-                s.StartCall(callingNumber, phoneNumber, RingRequestMessage.CallType_In, null);
+                s.StartCall(callingNumber, phoneNumber, RingRequestMessage.CallType_In, null, answered);
             return sessions.Count;
         }
         #endregion
@@ -147,7 +148,7 @@ namespace NSuiteServer.Push
         /// <summary>
         /// Runs an operator command; false when the line is not a push command.
         /// "forcelogout [number]": forces out the clients of the number (all without one);
-        /// "callin number caller": an incoming call from caller to number;
+        /// "callin number caller [missed]": an incoming call from caller to number (not answered with "missed");
         /// "clients": lists the connected clients.
         /// </summary>
         public bool Command(string line)
@@ -162,9 +163,9 @@ namespace NSuiteServer.Push
                     return true;
                 case "callin":
                     if (parts.Length < 3)
-                        Log("usage: callin number caller");
+                        Log("usage: callin number caller [missed]");
                     else
-                        Log("call rung at " + CallIn(parts[1], parts[2]) + " client(s)");
+                        Log("call rung at " + CallIn(parts[1], parts[2], parts.Length < 4 || parts[3] != "missed") + " client(s)");
                     return true;
                 case "clients":
                     lock (m_Sessions)

@@ -193,9 +193,9 @@ namespace NSuiteServer.Push
         /// <summary>
         /// Sends this client the messages of one call, <see cref="PushServer.CallStep"/> apart:
         /// for an outbound call (<paramref name="callerDisp"/> set) a SetupRequest with the call id
-        /// first, then RingRequest, AnswerRequest and ReleaseRequest.
+        /// first, then RingRequest, AnswerRequest (left out when not <paramref name="answered"/>) and ReleaseRequest.
         /// </summary>
-        internal void StartCall(string callingNumber, string calledNumber, int callType, string callerDisp)
+        internal void StartCall(string callingNumber, string calledNumber, int callType, string callerDisp, bool answered = true)
         {
             string callId = m_Server.NewCallId();
             string phone = PhoneNumber;
@@ -216,11 +216,12 @@ namespace NSuiteServer.Push
                         ringRequestMessage = new RingRequestMessage { callId = callId, callingNumber = callingNumber, calledNumber = calledNumber, callType = callType, phoneNumber = phone }
                     });
                     Thread.Sleep(PushServer.CallStep);
-                    Send(new MessageDefine
-                    {
-                        type = MessageType.AnswerRequest,
-                        answerRequestMessage = new AnswerRequestMessage { callId = callId, callingNumber = callingNumber, calledNumber = calledNumber, callType = callType, phoneNumber = phone }
-                    });
+                    if (answered)
+                        Send(new MessageDefine
+                        {
+                            type = MessageType.AnswerRequest,
+                            answerRequestMessage = new AnswerRequestMessage { callId = callId, callingNumber = callingNumber, calledNumber = calledNumber, callType = callType, phoneNumber = phone }
+                        });
                     Thread.Sleep(PushServer.CallStep);
                     Send(new MessageDefine
                     {

@@ -1197,6 +1197,7 @@ namespace NSuite.PopUp.controls
 
 						FormLocationHelper.ToLocateTheCenterScreen(this);
 						Activate();
+						BringToFront(); // Mono without a window manager raises a window only so
 
 						// Moves the tab back to call history so the page shows the current call.
 						if (tabControlAdv21.SelectedTab != tabPageBoundHistory)

@@ -2116,6 +2116,8 @@ namespace SMSApplication.SmsManager
         {
             // One contact's messages (setInfo given, this view embedded in that contact's history)
             // get no side history: it would embed another such view, and so on without end.
+            if (!string.IsNullOrEmpty(linkmanID) || !string.IsNullOrEmpty(phoneNumber))
+                return;
             if (e.RowIndex < 0 && e.ColumnIndex >= 0)
             {
             }

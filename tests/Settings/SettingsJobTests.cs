@@ -228,17 +228,17 @@ namespace Tests.Settings
                 Assert.Equal("已经是最后一步", refused);
                 Assert.Equal(new[] { EnumForWizard.SetupBossPhoneNumber, EnumForWizard.SetupProductInfo, EnumForWizard.SetupManagementSMS,
                     EnumForWizard.SetupHangupSMS, EnumForWizard.ImportContact }, seen.ToArray());
+
+                ConfigManager.Instance.NeedShowWizard = false;
+                Assert.False(ConfigManager.Instance.NeedShowWizard);
             }
             finally
             {
                 wizard.StepChanged -= changed;
                 wizard.StepChangeFailed -= failed;
                 wizard.SetCurrentStepDefault();
+                StandIn.RestoreSettingsFiles(previous);
             }
-
-            ConfigManager.Instance.NeedShowWizard = false;
-            Assert.False(ConfigManager.Instance.NeedShowWizard);
-            StandIn.RestoreSettingsFiles(previous);
         }
 
         // job 44: the hotline window offers dialling only when outbound calls are in the package, and never in the Anhui edition

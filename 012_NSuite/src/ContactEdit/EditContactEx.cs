@@ -463,6 +463,9 @@ namespace NSuite.ContactEdit
                             item.Selected = true;
                     }
                     LinkmanManager.UpdateLinkmanTagItem(m_LinkmanInfo.ID, AllTags);
+                    // The contact list was refreshed above, before the groups were written: the
+                    // selected group is loaded again.
+                    NavigationConatact.Instance.ChangeSelect();
                 }
                 // Raised even when nothing was written, in which case newContact is still the
                 // empty Linkman made above, not the saved contact.

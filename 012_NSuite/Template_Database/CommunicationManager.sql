@@ -349,4 +349,4 @@ CREATE TABLE T_LabelSMSHistoryRelation (
   PRIMARY KEY (LabelID, RelatedID));
 -- Seed rows the code treats as permanent:
 INSERT INTO T_SmsTemplateCategory (ID, Name) VALUES ('CT001', '默认分类');
-INSERT INTO T_SMSTemplate (ID, Title, Contents, CategoryID, CreatTime) VALUES ('ST001', '消费提醒', '$客户姓名$$性别$您好，您于$时间$购买了$产品$$数量$件，共$金额$元，感谢您的光临！', 'CT001', '2000-01-01 00:00:00');
+INSERT INTO T_SMSTemplate (ID, Title, Contents, CategoryID, CreatTime) VALUES ('ST001', '消费提醒', '$客户姓名$$性别$您好，您于$时间$购买了$产品$$数量$件，共$金额$，感谢您的光临！', 'CT001', '2000-01-01 00:00:00');

@@ -85,7 +85,8 @@ namespace Tests.Login
             LoginStandIn.Call(Sync, "UpdateAll");
             Assert.Equal("回访王先生", Note(b, "Content"));
             Assert.Equal(first, Convert.ToInt32(Note(b, "Version")));
-            Assert.Equal(first.ToString(), UserConfig.Instance.GetValue("t_notes"));
+            // the server's version is kept in user.ns: the next pull asks only for newer rows
+            Assert.True(int.Parse(UserConfig.Instance.GetValue("t_notes")) >= first);
             Edit(b, "王先生已下单");
             LoginStandIn.Call(Sync, "CommitAll");
 

@@ -308,22 +308,21 @@ namespace Tests.NSuiteContacts
         [Fact]
         public void MainWindowSwitchesModulesAndOpensConsumptionByDate()
         {
-            using (NSuiteFormEx main = new NSuiteFormEx())
+            // not disposed: the contact pane in it is the program-wide NavigationConatact.Instance
+            NSuiteFormEx main = new NSuiteFormEx();
+            List<string> opened = new List<string>();
+            foreach (MT.WindowsUI.NavigationPane.NavigateBarButton button in new List<MT.WindowsUI.NavigationPane.NavigateBarButton>(main.NavigateBarLeft.NavigateBarButtons))
             {
-                List<string> opened = new List<string>();
-                foreach (MT.WindowsUI.NavigationPane.NavigateBarButton button in new List<MT.WindowsUI.NavigationPane.NavigateBarButton>(main.NavigateBarLeft.NavigateBarButtons))
-                {
-                    button.PerformClick();
-                    Assert.Same(button, main.NavigateBarLeft.SelectedButton);
-                    Assert.NotNull(button.RelatedControl);
-                    opened.Add(button.Name);
-                }
-                Assert.Contains("NBButtonReport", opened);
-                main.SetSelectedButton(main.NavigateBarLeft, main.NBButtonDic["NBButtonHomePage"]);
-
-                Call(main, "OpenConsume", DateTime.Today, "全部");
-                Assert.Equal("NBButtonConsume", main.NavigateBarLeft.SelectedButton.Name);
+                button.PerformClick();
+                Assert.Same(button, main.NavigateBarLeft.SelectedButton);
+                Assert.NotNull(button.RelatedControl);
+                opened.Add(button.Name);
             }
+            Assert.Contains("NBButtonReport", opened);
+            main.SetSelectedButton(main.NavigateBarLeft, main.NBButtonDic["NBButtonHomePage"]);
+
+            Call(main, "OpenConsume", DateTime.Today, "全部");
+            Assert.Equal("NBButtonConsume", main.NavigateBarLeft.SelectedButton.Name);
         }
     }
 }

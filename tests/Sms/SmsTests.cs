@@ -35,7 +35,6 @@ namespace Tests.Sms
     {
         #region helpers
 
-        private static readonly Lazy<string> m_Settings = new Lazy<string>(() => StandIn.UseSettingsFiles());
         private readonly string m_Connection;
 
         /// <summary>
@@ -44,7 +43,7 @@ namespace Tests.Sms
         /// </summary>
         public SmsTests()
         {
-            string settings = m_Settings.Value;
+            StandIn.EnsureSettingsFiles();
             m_Connection = UseNewDatabase();
             SetUser();
             ConfigManager.Instance.HelpDeskPath = StandIn.Server.AppNodeUrl;

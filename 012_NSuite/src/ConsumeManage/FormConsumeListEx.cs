@@ -711,6 +711,8 @@ namespace NSuite.ConsumeManage {
                     BoundDetailInfo boundDetailInfo = new BoundDetailInfo();
                     DAOForSQLServerCE.Instance.QueryBoundDetailInfoByBoundID4QuaroLix(cr.BoundLogID, out boundDetailInfo);
                     phoneNumber = boundDetailInfo.OppositeNumber;
+                    // The resend SMS greets this record's customer, not the one of an earlier click.
+                    this.linkman = LinkmanManager.GetLinkmanInfoByID(cr.LinkmanID);
                 }
                 else if (!string.IsNullOrEmpty(cr.LinkmanID)) {
                     this.linkman = LinkmanManager.GetLinkmanInfoByID(cr.LinkmanID);

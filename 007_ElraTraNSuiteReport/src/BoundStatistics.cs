@@ -299,7 +299,6 @@ namespace ElraTra.NSuite.Report
                 // would add a second set of columns beside the ones built above.
                 control.AutoGenerateColumns = false;
                 //将表格的数据源重新设置为dataTable！
-                control.DataSource = dataTable;
 
                 // These property names must match the column aliases in the SQL templates exactly,
                 // or the cells stay empty.
@@ -309,6 +308,8 @@ namespace ElraTra.NSuite.Report
                 control.Columns["平均通话时长"].DataPropertyName = "平均通话时长";
                 control.Columns["最大通话时长"].DataPropertyName = "最大通话时长";
                 control.Columns["最小通话时长"].DataPropertyName = "最小通话时长";
+                // Bound after the names are set: Mono's grid reads them only when the source is set.
+                control.DataSource = dataTable;
             }
             
 

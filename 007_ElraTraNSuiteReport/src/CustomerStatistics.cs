@@ -19,7 +19,7 @@ namespace ElraTra.NSuite.Report
         private const string QUERYSQL = "SELECT T_LINKMAN.LASTNAME AS 客户名称, SUM(PAYAMOUNT) AS 销售总额, SUM([COUNT]) AS 销售总数," +
                                         " SUM(PAYAMOUNT)/(CASE SUM([COUNT]) WHEN 0 THEN 1 ELSE SUM([COUNT]) END) AS 平均售价," +
                                         " SUM(PAYAMOUNT)/(CASE SUM(SHOULDPAY) WHEN 0 THEN 1 ELSE  SUM(SHOULDPAY) END) AS 折扣率," +
-                                        " SUM(POINTS) AS 所得积分" +
+                                        " SUM(T_CONSUMERECORD.POINTS) AS 所得积分" +
                                         " FROM T_CONSUMERECORD LEFT JOIN T_LINKMAN ON T_CONSUMERECORD.LINKMANID = T_LINKMAN.ID" +
                                         " WHERE CONSUMETYPE = '0' AND ISCANCELED = '0' AND CONSUMETIME >= '@#DATETIMESTART#@'" +
                                         " AND CONSUMETIME <= '@#DATETIMEEND#@' GROUP BY T_LINKMAN.LASTNAME ORDER BY 销售总额 DESC, 销售总数 DESC";

@@ -131,6 +131,11 @@ namespace NSuite
         private void ButtonExAdd_Click(object sender, EventArgs e)
         {
             decimal amount;
+            // Mono loses the first edit of a spin box whose value was never changed; the typed text
+            // is taken as .NET's Value takes it.
+            decimal typed;
+            if (decimal.TryParse(NumericUpDownCount.Text, out typed))
+                NumericUpDownCount.Value = Math.Max(NumericUpDownCount.Minimum, Math.Min(NumericUpDownCount.Maximum, typed));
             if (m_ConsumeRecordData == null || ComboBoxProduct.SelectedIndex < 0)
                 return;
             if (!decimal.TryParse(TextBoxAmount.Text.Trim(), out amount) || amount < 0)

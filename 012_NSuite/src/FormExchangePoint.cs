@@ -77,6 +77,11 @@ namespace NSuite
 
         private void ButtonExForConfirm_Click(object sender, EventArgs e)
         {
+            // Mono loses the first edit of a spin box whose value was never changed; the typed text
+            // is taken as .NET's Value takes it.
+            decimal typed;
+            if (decimal.TryParse(NumericUpDownPoints.Text, out typed))
+                NumericUpDownPoints.Value = Math.Max(NumericUpDownPoints.Minimum, Math.Min(NumericUpDownPoints.Maximum, typed));
             int points = (int)NumericUpDownPoints.Value;
             if (points <= 0)
                 return;

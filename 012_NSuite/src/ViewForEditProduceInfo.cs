@@ -98,6 +98,11 @@ namespace NSuite
                 TextBoxName.Focus();
                 return;
             }
+            // Mono loses the first edit of a spin box whose value was never changed; the typed text
+            // is taken as .NET's Value takes it.
+            decimal typed;
+            if (decimal.TryParse(NumericUpDownCredits.Text, out typed))
+                NumericUpDownCredits.Value = Math.Max(NumericUpDownCredits.Minimum, Math.Min(NumericUpDownCredits.Maximum, typed));
             int credits = (int)NumericUpDownCredits.Value;
             if (string.IsNullOrEmpty(m_Product.ID))
             {

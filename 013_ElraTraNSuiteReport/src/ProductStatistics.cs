@@ -171,13 +171,14 @@ namespace ElraTra.NSuite.Report
                 // Turning off auto-generation before setting DataSource stops the grid from adding
                 // a second set of columns from the table.
                 control.AutoGenerateColumns = false;
-                control.DataSource = dataTable;
                 control.Columns["产品名称"].DataPropertyName = "产品名称";
                 control.Columns["销售总数"].DataPropertyName = "销售总数";
                 control.Columns["销售总额"].DataPropertyName = "销售总额";
                 control.Columns["平均售价"].DataPropertyName = "平均售价";
                 control.Columns["折扣率"].DataPropertyName = "折扣率";
                 control.Columns["所得积分"].DataPropertyName = "所得积分";
+                // Bound after the names are set: Mono's grid reads them only when the source is set.
+                control.DataSource = dataTable;
             }
             // 报表列的数据为不允许排序
             SetColumnsNoSort(control);

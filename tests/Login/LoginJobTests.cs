@@ -21,9 +21,14 @@ namespace Tests.Login
     /// helpers, against the business server stand-in on loopback.
     /// </summary>
     [Collection("NSuiteLogin")]
-    public class LoginJobTests
+    public class LoginJobTests : IDisposable
     {
         private const string EntId = "02088880001";
+
+        public void Dispose()
+        {
+            LoginStandIn.Reset();
+        }
 
         // job 1: a login saves the account (Config.dat, sysdata.ns) that "remember" and auto-login read
         [Fact]

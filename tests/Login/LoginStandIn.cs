@@ -101,6 +101,19 @@ namespace Tests.Login
         }
 
         /// <summary>
+        /// Leaves the singletons a login fills as a fresh start has them, for the tests that follow:
+        /// the push client disconnected and not a switchboard, online, no proxy, no user data.
+        /// </summary>
+        public static void Reset()
+        {
+            ElraTra.PushClient.PushClient.Instance.DisConnect();
+            ElraTra.PushClient.PushClient.Instance.Init("127.0.0.1", 0, string.Empty, string.Empty, 0, false);
+            LoginService.Instance.OnlineStatus = OnlineStatus.Online;
+            HttpHelper.ProxyMode = EnumHttpMode.Direct;
+            Internal("NSuite.User.UserData").GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+        }
+
+        /// <summary>
         /// Signs in through LoginService as the login window does; with several bound phones the one
         /// at <paramref name="phone"/> is picked, as in the phone dialog. Returns the failure text
         /// shown in the login window, or null on success.

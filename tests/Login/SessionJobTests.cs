@@ -16,9 +16,14 @@ namespace Tests.Login
     /// and bulletins, through the program's own classes against the business server stand-in.
     /// </summary>
     [Collection("NSuiteLogin")]
-    public class SessionJobTests
+    public class SessionJobTests : IDisposable
     {
         private const string EntId = "02088880001";
+
+        public void Dispose()
+        {
+            LoginStandIn.Reset();
+        }
 
         /// <summary>
         /// A fresh stand-in and a login of the seed administrator to it.

@@ -70,6 +70,7 @@ namespace Tests.Sms
             user.SdId = "301";
             user.UserID = "10001";
             user.AreaCode = "020";
+            user.SmsOnceLimitMessage = string.Empty;
             Dictionary<string, object> fields = new Dictionary<string, object> { { "adId", "3" }, { "smsOnceLimit", 3 } };
             foreach (string carrier in new[] { "ChinaMobile", "ChinaUnicom", "ChinaTelecom" })
             {

@@ -163,6 +163,9 @@ namespace NSuite.ConsumeManage {
                     col.Visible = false;
                 }
             }
+            // Mono fills the column widths while every column is shown; they are filled again with
+            // the shown ones only.
+            outlookGridPointExchange.PerformLayout();
         }
 
 

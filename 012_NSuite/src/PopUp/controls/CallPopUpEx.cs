@@ -1571,6 +1571,7 @@ namespace NSuite.PopUp.controls
 					newPhoneItem.address = sLink.address.HomeAddress;
 					newPhoneItem.name = sLink.name;
 					newPhoneItem.manID = sLink.Id;
+					ReLoadItemContactInfo(newPhoneItem); // company, department and birthday too, or saving the item blanks them
 					ShowCallGeneralInfo(newPhoneItem.name, newPhoneItem.company, newPhoneItem.callNumber, newPhoneItem.areaCode, newPhoneItem.callType,
 						newPhoneItem.occuredTime.ToString("HH:mm:ss"), ct);
 				}

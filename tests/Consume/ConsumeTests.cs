@@ -1,0 +1,256 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlServerCe;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using ElraTra.NSuite.Common.Global;
+using ElraTra.NSuite.Report;
+using NSuite;
+using NSuite.ConsumeManage;
+using NSuite.LinkmanManage;
+using NSuite.PointExchange;
+using NSuite.ProductManage;
+using Tests.Database;
+using Xunit;
+
+namespace Tests.Consume
+{
+    /// <summary>
+    /// Consumption records (job 35), member points (job 36), the product catalogue (job 37) and the
+    /// reports (job 38), through their managers, windows and report classes against a fresh copy of
+    /// the template database. They share the static pmSys.Connectstring, so they are in that
+    /// collection.
+    /// </summary>
+    [Collection("NSuiteDatabase")]
+    public class ConsumeTests
+    {
+        #region helpers
+
+        private static string m_Connection;
+
+        private static void NewDatabase()
+        {
+            // pmSys reads ConfigManager (internal), whose constructor looks for the settings files
+            // beside Application.StartupPath, the SDK's folder under the test host: the copies
+            // beside the tests are read instead, unless another test did so already.
+            Type manager = typeof(pmSys).Assembly.GetType("NSuite.ConfigManager");
+            FieldInfo instance = manager.GetField("instance", BindingFlags.Static | BindingFlags.NonPublic);
+            if (instance.GetValue(null) == null)
+            {
+                string bin = AppDomain.CurrentDomain.BaseDirectory;
+                manager.GetField("ConfigTypeDic").SetValue(null, new Dictionary<ConfigType, string>
+                {
+                    { ConfigType.System, Path.Combine(bin, "System.config") },
+                    { ConfigType.User, Path.Combine(bin, "User.config") },
+                    { ConfigType.Prox, Path.Combine(bin, "ProxyOption.config") },
+                });
+                object config = FormatterServices.GetUninitializedObject(manager);
+                manager.GetMethod("GetAllConfig", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(config, null);
+                instance.SetValue(null, config);
+            }
+            m_Connection = TemplateDatabase.Copy();
+            // Through reflection: Mono runs pmSys's static constructor when it compiles a method
+            // that names the field, which would be before the settings above are in place.
+            typeof(pmSys).GetField("Connectstring").SetValue(null, m_Connection);
+            DAOForSQLServerCE.Instance.Ini();
+        }
+
+        private static object Scalar(string sql)
+        {
+            using (SqlCeConnection connection = new SqlCeConnection(m_Connection))
+            {
+                connection.Open();
+                using (SqlCeCommand command = new SqlCeCommand(sql, connection))
+                    return command.ExecuteScalar();
+            }
+        }
+
+        private static void AddContact(string id, string name, int points)
+        {
+            Scalar("INSERT INTO T_Linkman (ID, LastName, Points, IsDeleted) VALUES ('" + id + "', '" + name + "', " + points + ", 0)");
+        }
+
+        private static int Points(string id)
+        {
+            return Convert.ToInt32(Scalar("SELECT Points FROM T_Linkman WHERE ID = '" + id + "'"));
+        }
+
+        private static ConsumeRecord Line(string product, int count, decimal price, int points)
+        {
+            return new ConsumeRecord { Products = product, Count = count, TotalAmount = price, ShouldPay = price * count, PayAmount = price * count, Points = points * count, ConsumeTime = DateTime.Now };
+        }
+
+        /// <summary>
+        /// Revokes a record as the list's 撤销 menu does: a cancel record copying the original.
+        /// </summary>
+        private static void Revoke(ConsumeRecord r)
+        {
+            ConsumeManager.AddCancelRecord(r.ID, r.LinkmanID, r.BoundLogID, r.MemberID, r.PayType, r.ConsumeTime, r.ShouldPay, r.PayAmount,
+                r.MemberPayAmount, r.MemberPayCount, r.Points, r.Description, r.Products, r.Count, r.TotalAmount);
+        }
+
+        private static T Get<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        private static void Click(object target, string handler)
+        {
+            target.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { target, EventArgs.Empty });
+        }
+
+        #endregion
+
+        // job 35: lines of one product merge, the saved purchase earns points, a revoke gives them back and leaves the purchase list
+        [Fact]
+        public void PurchaseIsSavedRevokedAndItsSmsNamesTheAmount()
+        {
+            NewDatabase();
+            AddContact("lm1", "张三", 0);
+            DataAddConsumeRecord purchase = new DataAddConsumeRecord("lm1", "", "13800000001");
+            purchase.AddConsumeRecord(Line("绿茶", 1, 28m, 3));
+            purchase.AddConsumeRecord(Line("绿茶", 1, 28m, 3));
+            purchase.AddConsumeRecord(Line("蛋糕", 1, 15m, 1));
+            Assert.Equal(2, purchase.ConsumeRecordList.Count);
+            Assert.Equal(71m, purchase.StatisShoudPay);
+
+            Assert.True(purchase.SaveConsumeRecord());
+            Assert.Equal(7, Points("lm1"));
+            List<ConsumeRecord> paid = ConsumeManager.GetConsumeRecordByConsumeType(ConsumeType.Pay);
+            ConsumeRecord tea = paid.Find(r => r.Products == "绿茶");
+            Assert.Equal(2, paid.Count);
+            Assert.Equal(56m, tea.PayAmount);
+
+            Revoke(paid.Find(r => r.Products == "蛋糕"));
+            Assert.Equal(6, Points("lm1"));
+            Assert.Single(ConsumeManager.GetConsumeRecordByConsumeType(ConsumeType.Pay));
+            Assert.Single(ConsumeManager.GetConsumeRecordByConsumeType(ConsumeType.CancelPay));
+
+            string sms = ConsumeManager.GetConsumeSmsContent(tea, LinkmanManager.GetLinkmanInfoByID("lm1"), "13800000001");
+            Assert.StartsWith("张三", sms);
+            Assert.Contains("绿茶2件，共56元，", sms);
+        }
+
+        // job 36: the points list holds members with points; an exchange of more than they have takes what they have
+        [Fact]
+        public void ExchangeTakesAtMostTheMembersPoints()
+        {
+            NewDatabase();
+            AddContact("lm1", "张三", 8);
+            AddContact("lm2", "李四", 0);
+            Assert.Equal(new[] { "lm1" }, PointExchangeManager.GetAllLinkmanHasPoints().ConvertAll(l => l.ID));
+
+            FormExchangePoint form = FormExchangePoint.Instance;
+            bool exchanged = false;
+            EventHandler<EventArgs> handler = delegate { exchanged = true; };
+            form.ExchangePointEvent += handler;
+            try
+            {
+                form.LoadData("lm1", "张三", 8);
+                Get<NumericUpDown>(form, "NumericUpDownPoints").Text = "20";
+                Click(form, "ButtonExForConfirm_Click");
+            }
+            finally
+            {
+                form.ExchangePointEvent -= handler;
+                form.Hide();
+            }
+
+            Assert.True(exchanged);
+            Assert.Equal(0, Points("lm1"));
+            Assert.Empty(PointExchangeManager.GetAllLinkmanHasPoints());
+        }
+
+        // job 37: a product is added with a typed points value, edited, and leaves the catalogue when deleted
+        [Fact]
+        public void ProductIsAddedEditedAndDeleted()
+        {
+            NewDatabase();
+            ViewForEditProduceInfo view = new ViewForEditProduceInfo();
+            view.Product = new Product();
+            Get<TextBox>(view, "TextBoxName").Text = "绿茶";
+            Get<TextBox>(view, "TextBoxPrice").Text = "28";
+            Get<NumericUpDown>(view, "NumericUpDownCredits").Text = "3";
+            Click(view, "ButtonExForConfirm_Click");
+            Product tea = ProductManager.GetProductByName("绿茶");
+            Assert.Equal(28m, tea.Price);
+            Assert.Equal(3, tea.Credits);
+
+            view = new ViewForEditProduceInfo();
+            view.Product = tea;
+            Get<TextBox>(view, "TextBoxPrice").Text = "30";
+            Click(view, "ButtonExForConfirm_Click");
+            Assert.Equal(30m, ProductManager.GetProductByID(tea.ID).Price);
+
+            Assert.True(ProductManager.DeleteProduct(tea.ID));
+            Assert.DoesNotContain(ProductManager.GetAllProductList(), p => p.ID == tea.ID);
+        }
+
+        // job 38: sales by day and month, product and customer rankings; each total row is the sum of its rows, revoked sales are left out
+        [Fact]
+        public void ReportTotalsMatchTheirRowsWithoutRevokedSales()
+        {
+            NewDatabase();
+            AddContact("lm1", "张三", 0);
+            AddContact("lm2", "李四", 0);
+            DateTime today = DateTime.Today.AddHours(10);
+            ConsumeManager.AddConsumeRecord("lm1", "", "", PayType.Cash, today.AddDays(-2), 56m, 56m, 0, 0, 6, "", "绿茶", 2, 28m);
+            ConsumeManager.AddConsumeRecord("lm2", "", "", PayType.Cash, today.AddDays(-1), 40m, 40m, 0, 0, 4, "", "乌龙", 1, 40m);
+            ConsumeManager.AddConsumeRecord("lm2", "", "", PayType.Cash, today, 28m, 28m, 0, 0, 3, "", "绿茶", 1, 28m);
+            ConsumeManager.AddConsumeRecord("lm1", "", "", PayType.Cash, today, 15m, 15m, 0, 0, 1, "", "蛋糕", 1, 15m);
+            Revoke(ConsumeManager.GetConsumeRecordByConsumeType(ConsumeType.Pay).Find(r => r.Products == "蛋糕"));
+
+            Form host = new Form();
+            DataGridView grid = new DataGridView();
+            host.Controls.Add(grid);
+            host.Show();
+            try
+            {
+                DataTable byDay = Report(EnumReportQueryType.REPORT_FOR_SALE_STASTICS, EnumReportQueryTimeType.BYDAY, today.AddDays(-3), grid,
+                    DAOForSQLServerCE.Instance.QueryReportDataForSale);
+                Assert.Equal(4, byDay.Rows.Count);
+                AssertTotalIsSumOfRows(byDay, 124m);
+                DataTable byMonth = Report(EnumReportQueryType.REPORT_FOR_SALE_STASTICS, EnumReportQueryTimeType.MONTH, today, grid,
+                    DAOForSQLServerCE.Instance.QueryReportDataForSale);
+                Assert.Equal(today.AddDays(-2).Month == today.Month ? 2 : 3, byMonth.Rows.Count);
+                AssertTotalIsSumOfRows(byMonth, 124m);
+
+                DataTable products = Report(EnumReportQueryType.REPORT_FOR_PRODUCT_RANKING, EnumReportQueryTimeType.BYDAY, today.AddDays(-3), grid,
+                    DAOForSQLServerCE.Instance.QueryReportDataForProduce);
+                Assert.Equal("绿茶", products.Rows[0][0]);
+                Assert.Equal("绿茶", grid.Rows[0].Cells["产品名称"].Value);
+                AssertTotalIsSumOfRows(products, 124m);
+
+                DataTable customers = Report(EnumReportQueryType.REPORT_FOR_CUSTOMER_RANKING, EnumReportQueryTimeType.BYDAY, today.AddDays(-3), grid,
+                    DAOForSQLServerCE.Instance.QueryReportDataForCustomer);
+                Assert.Equal(new object[] { "李四", "张三", "汇总数据" }, new[] { customers.Rows[0][0], customers.Rows[1][0], customers.Rows[2][0] });
+                AssertTotalIsSumOfRows(customers, 124m);
+            }
+            finally
+            {
+                host.Close();
+            }
+        }
+
+        private static DataTable Report(EnumReportQueryType type, EnumReportQueryTimeType time, DateTime start, DataGridView grid, QueryReport query)
+        {
+            IReport report = FactoryForReport.Instance.GetReport(type);
+            report.CreateReport(time, start, DateTime.Today, "REPORT", query, grid);
+            return report.DataTableForReport;
+        }
+
+        private static void AssertTotalIsSumOfRows(DataTable table, decimal expected)
+        {
+            decimal sum = 0;
+            for (int i = 0; i < table.Rows.Count - 1; i++)
+                sum += Convert.ToDecimal(table.Rows[i]["销售总额"]);
+            DataRow total = table.Rows[table.Rows.Count - 1];
+            Assert.Equal("汇总数据", total[0]);
+            Assert.Equal(expected, sum);
+            Assert.Equal(expected, Convert.ToDecimal(total["销售总额"]));
+        }
+    }
+}

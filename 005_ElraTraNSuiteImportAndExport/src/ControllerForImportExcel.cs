@@ -84,7 +84,12 @@ namespace ElraTra.NSuite.ImportAndExport
                 if (result == EnumResultImport.Sucess)
                     count++;
                 else
+                {
+                    // Failed without a message is an empty batch: an existing contact that is kept.
+                    if (result == EnumResultImport.Failed && string.IsNullOrEmpty(exceptionInfo))
+                        exceptionInfo = "已有相同姓名和手机号码的联系人, 保留已有联系人.";
                     failures.Add("第" + (i + 1) + "行: " + (string.IsNullOrEmpty(exceptionInfo) ? result.ToString() : exceptionInfo));
+                }
             }
             return count;
         }

@@ -116,7 +116,7 @@ namespace ElraTra.NSuite.ImportAndExport
         /// <summary>
         /// 选中的联系人和字段组成的内存表; 性别写为文字, 生日写为 yyyy-MM-dd.
         /// </summary>
-        private DataTable MakeupExportTable()
+        internal DataTable MakeupExportTable()
         {
             List<ItemTarget> fields = new List<ItemTarget>();
             foreach (ItemTarget target in ListForField.CheckedItems)

@@ -85,6 +85,7 @@ namespace Tests.Excel
             Assert.Equal(2, failures.Count);
             Assert.StartsWith("第2行", failures[0]);
             Assert.StartsWith("第3行", failures[1]);
+            Assert.Contains("保留已有联系人", failures[1]);
 
             Assert.Equal(2, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM T_Linkman")));
             Assert.Equal(0, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM T_Phone WHERE Phone0 = '13800000003'")));
@@ -94,6 +95,35 @@ namespace Tests.Excel
             Assert.Equal((int)EnumGender.Female, Convert.ToInt32(Scalar("SELECT Gender FROM T_Linkman WHERE LastName = '李四'")));
             Assert.Equal("LS", Scalar("SELECT PYM FROM T_Linkman WHERE LastName = '李四'"));
             Assert.Equal("lisi", Scalar("SELECT FullPYM FROM T_Linkman WHERE LastName = '李四'"));
+        }
+
+        /// <summary>
+        /// The export view lists the contacts when shown; its table carries the captions the
+        /// import recognises, gender as text, and reads back from the written sheet.
+        /// </summary>
+        [Fact]
+        public void ExportedContactsReadBackUnderTheImportCaptions()
+        {
+            List<string> failures;
+            Assert.Equal(2, ControllerForImportExcel.Instance.Import(Sheet(
+                new object[] { "张三", "13800000001", "zs@example.com", "男" },
+                new object[] { "李四", "13800000002", "", "女" }), out failures));
+
+            DataTable table;
+            using (ViewForExportExcelEX view = new ViewForExportExcelEX())
+            {
+                view.Show();
+                table = view.MakeupExportTable();
+            }
+            string file = HelperForExcelTests.NewFile();
+            Assert.True(HelperForExcel.InsertTableToWorksheet(file, "联系人", table, true, true));
+            DataTable read;
+            Assert.True(HelperForExcel.LoadDataFromExcel(file, "联系人", true, out read));
+            Assert.Equal(2, read.Rows.Count);
+            Assert.Equal("李四", read.Rows[0]["姓名"]);
+            Assert.Equal("女", read.Rows[0]["性别"]);
+            Assert.Equal("13800000001", read.Rows[1]["手机号码"]);
+            Assert.Equal("zs@example.com", read.Rows[1]["电子邮件"]);
         }
 
         [Fact]

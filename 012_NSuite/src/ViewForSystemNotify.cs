@@ -257,7 +257,7 @@ namespace NSuite
                     // and other schemes are ignored.
                     if (IsWebAddress(m_URL))
                     {
-                        System.Diagnostics.Process.Start(m_URL);
+                        UtilityHelper.OpenUrl(m_URL);
                     }
                 }
                 catch { }
@@ -275,7 +275,7 @@ namespace NSuite
             {
                 if (IsWebAddress(e.LinkText))
                 {
-                    System.Diagnostics.Process.Start(e.LinkText);
+                    UtilityHelper.OpenUrl(e.LinkText);
                 }
             }
             catch { }

@@ -219,7 +219,7 @@ namespace NSuite
                     if (Uri.TryCreate(m_URL, UriKind.Absolute, out targetUri) &&
                         (targetUri.Scheme == Uri.UriSchemeHttp || targetUri.Scheme == Uri.UriSchemeHttps))
                     {
-                        Process.Start(targetUri.AbsoluteUri);
+                        UtilityHelper.OpenUrl(targetUri.AbsoluteUri);
                     }
                 }
             }

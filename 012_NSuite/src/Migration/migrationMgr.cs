@@ -86,7 +86,7 @@ namespace NSuite.Migration
             // the page sits beside the code action's parent path.
             migrationUrl = migrationUrl.Substring(0, migrationUrl.LastIndexOf('/'));
             migrationUrl += "/selfMigration.action?entId=" + entId + "&userId=" + userId + "&migrationCode=" + migrationCode;
-            Process.Start(migrationUrl);
+            UtilityHelper.OpenUrl(migrationUrl);
         }
 
         #region 私有方法

@@ -426,7 +426,7 @@ namespace NSuite.Sms.SendSms
         private void viewDetail_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             string url = "http://wp.sms-portal.example/dxxz.html?ac=" + User.UserData.Instance.AreaCode;
-            Process.Start(url);
+            UtilityHelper.OpenUrl(url);
         }
 
         private void selectContactButton_Click(object sender, EventArgs e)

@@ -5,6 +5,7 @@ namespace CommonAutoUpdate
     using System.Configuration;
     using System.Windows.Forms;
     using System.Collections;
+    using ProxyOption;
 
     /// <summary>
     /// ConfigurationHelper 配置类

@@ -4,6 +4,7 @@ namespace CommonAutoUpdate
     using System.IO;
     using System.Configuration;
     using System.Windows.Forms;
+    using ProxyOption;
 
     /// <summary>
     /// The updater's own settings and state, kept as appSettings keys of the same names in the

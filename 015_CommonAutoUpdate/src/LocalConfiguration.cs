@@ -4,6 +4,7 @@ namespace CommonAutoUpdate
     using System.IO;
     using System.Configuration;
     using System.Windows.Forms;
+    using ProxyOption;
 
     /// <summary>
     /// Holds the exe's own config; its paths find the shared proxy file relative to the folder

@@ -8,6 +8,7 @@ using System.Threading;
 using System.Xml;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using ProxyOption;
 
 namespace CommonAutoUpdate
 {

@@ -15,13 +15,14 @@ namespace CommonAutoUpdate
             //单实例运行
             ProcessHelper.ExclusiveProcess();
             //加载共用配置文件
+            ConfigurationHelper.Instance.Register(GlobalConfiguration.Instance);
             if (!ConfigurationHelper.Instance.LoadGobalConfig())
             {
                 Application.Exit();
                 return;
             }
             Console.WriteLine("{0},{1},{2}", ProxyConfiguration.Instance.IsProxyEnabled, ProxyConfiguration.Instance.ProxyIP, ProxyConfiguration.Instance.ProxyPort);
-            Console.WriteLine("{0},{1},{2}", LocalConfiguration.Instance.GobalProxyCFGFullPath, LocalConfiguration.Instance.GobalProxyCFGPath, LocalConfiguration.Instance.GobalProxyCFGFileName);
+            Console.WriteLine("{0},{1},{2}", LocalConfiguration.Instance.GobalCFGFullPath, LocalConfiguration.Instance.GobalCFGPath, LocalConfiguration.Instance.GobalCFGFileName);
             // Visual styles and the text-rendering default have to be set before any window is
             // created, so these lines stay ahead of new MainForm().
             Application.EnableVisualStyles();

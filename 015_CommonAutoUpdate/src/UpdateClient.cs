@@ -9,6 +9,8 @@ using System.Xml;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using ProxyOption;
+using HttpHelper = NSuite.HttpHelper;
+using CryptoHelper = NSuite.CryptoHelper;
 
 namespace CommonAutoUpdate
 {
@@ -191,7 +193,8 @@ namespace CommonAutoUpdate
                     UtilityHelper.IsValidPort(ProxyConfiguration.Instance.ProxyPort)
                     )
                 {
-                    isSend = HttpHelper.SendHttpRequest_POST(m_UpdateCheckVersionURL, parameter, 5 * 1000, HttpMode.Proxy,
+                    HttpHelper.ProxyMode = NSuite.EnumHttpMode.Proxy;
+                    isSend = HttpHelper.SendHttpRequest_POST(m_UpdateCheckVersionURL, parameter, 5 * 1000,
                         HttpHelper.CreateProxy("http://" + ProxyConfiguration.Instance.ProxyIP + ":" + ProxyConfiguration.Instance.ProxyPort,
                         ProxyConfiguration.Instance.ProxyUser,
                         ProxyConfiguration.Instance.ProxyPassword),
@@ -314,7 +317,8 @@ namespace CommonAutoUpdate
                     UtilityHelper.IsValidPort(ProxyConfiguration.Instance.ProxyPort)
                     )
                 {
-                    isSend = HttpHelper.SendHttpRequest_POST(m_ProductInfo.Url, parameter, 5 * 1000, HttpMode.Proxy,
+                    HttpHelper.ProxyMode = NSuite.EnumHttpMode.Proxy;
+                    isSend = HttpHelper.SendHttpRequest_POST(m_ProductInfo.Url, parameter, 5 * 1000,
                         HttpHelper.CreateProxy("http://" + ProxyConfiguration.Instance.ProxyIP + ":" + ProxyConfiguration.Instance.ProxyPort,
                         ProxyConfiguration.Instance.ProxyUser,
                         ProxyConfiguration.Instance.ProxyPassword),
@@ -401,7 +405,7 @@ namespace CommonAutoUpdate
                     if (File.Exists(tempFileFullName))
                     {
                         string md5CheckCode = string.Empty;
-                        if (CryptoHelper.CheckIntegrity(tempFileFullName, ref md5CheckCode))
+                        if (CryptoHelper.GetMD5ForFile(tempFileFullName, ref md5CheckCode))
                         {
                             if (md5CheckCode.ToUpper() != downloadFile.FileCrc.ToUpper())
                             {
@@ -527,7 +531,7 @@ namespace CommonAutoUpdate
                     else
                     {
                         string md5CheckCode = string.Empty;
-                        if (CryptoHelper.CheckIntegrity(m_TempPath + Path.DirectorySeparatorChar + file.Name, ref md5CheckCode))
+                        if (CryptoHelper.GetMD5ForFile(m_TempPath + Path.DirectorySeparatorChar + file.Name, ref md5CheckCode))
                         {
                             if (md5CheckCode.ToUpper() == file.FileCrc.ToUpper())
                             {

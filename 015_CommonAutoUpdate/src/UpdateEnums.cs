@@ -36,13 +36,4 @@ namespace CommonAutoUpdate
         Backup,
         Update
     }
-
-    /// <summary>
-    /// http访问模式:直连或经代理
-    /// </summary>
-    public enum HttpMode
-    {
-        Direct,
-        Proxy
-    }
 }

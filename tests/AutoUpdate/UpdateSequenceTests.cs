@@ -6,6 +6,7 @@ using System.IO.Compression;
 using System.Net;
 using System.Net.Sockets;
 using CommonAutoUpdate;
+using ProxyOption;
 using Xunit;
 
 namespace Tests.AutoUpdate
@@ -52,6 +53,8 @@ namespace Tests.AutoUpdate
   <add key=""InstalledVersion"" value=""1.0.0.0"" /><add key=""InstallingVersion"" value="""" />
   <add key=""IsInstalled"" value=""true"" /><add key=""IsDirty"" value=""false"" />
 </appSettings></configuration>", port, Path.Combine(m_Root, "product"), Path.Combine(m_Root, "temp"), Path.Combine(m_Root, "unpack"), Path.Combine(m_Root, "backup")));
+            // As Program.Main: the updater registers its own settings with 016's helper.
+            ConfigurationHelper.Instance.Register(GlobalConfiguration.Instance);
             Assert.True(ConfigurationHelper.Instance.LoadEx(m_ConfigFile));
         }
 

@@ -189,7 +189,8 @@ namespace Tests.Consume
             Assert.DoesNotContain(ProductManager.GetAllProductList(), p => p.ID == tea.ID);
         }
 
-        // job 38: sales by day and month, product and customer rankings; each total row is the sum of its rows, revoked sales are left out
+        // job 38: sales by day and month, product and customer rankings; each total row is the sum of its rows, revoked sales are left out,
+        // averages and discount rates keep their fractions (2 items for 27 with 30 due: 13.5 and 90 %)
         [Fact]
         public void ReportTotalsMatchTheirRowsWithoutRevokedSales()
         {
@@ -197,7 +198,7 @@ namespace Tests.Consume
             AddContact("lm1", "张三", 0);
             AddContact("lm2", "李四", 0);
             DateTime today = DateTime.Today.AddHours(10);
-            ConsumeManager.AddConsumeRecord("lm1", "", "", PayType.Cash, today.AddDays(-2), 56m, 56m, 0, 0, 6, "", "绿茶", 2, 28m);
+            ConsumeManager.AddConsumeRecord("lm1", "", "", PayType.Cash, today.AddDays(-2), 30m, 27m, 0, 0, 6, "", "绿茶", 2, 15m);
             ConsumeManager.AddConsumeRecord("lm2", "", "", PayType.Cash, today.AddDays(-1), 40m, 40m, 0, 0, 4, "", "乌龙", 1, 40m);
             ConsumeManager.AddConsumeRecord("lm2", "", "", PayType.Cash, today, 28m, 28m, 0, 0, 3, "", "绿茶", 1, 28m);
             ConsumeManager.AddConsumeRecord("lm1", "", "", PayType.Cash, today, 15m, 15m, 0, 0, 1, "", "蛋糕", 1, 15m);
@@ -212,22 +213,23 @@ namespace Tests.Consume
                 DataTable byDay = Report(EnumReportQueryType.REPORT_FOR_SALE_STASTICS, EnumReportQueryTimeType.BYDAY, today.AddDays(-3), grid,
                     DAOForSQLServerCE.Instance.QueryReportDataForSale);
                 Assert.Equal(4, byDay.Rows.Count);
-                AssertTotalIsSumOfRows(byDay, 124m);
+                AssertTotalIsSumOfRows(byDay, 95m);
                 DataTable byMonth = Report(EnumReportQueryType.REPORT_FOR_SALE_STASTICS, EnumReportQueryTimeType.MONTH, today, grid,
                     DAOForSQLServerCE.Instance.QueryReportDataForSale);
                 Assert.Equal(today.AddDays(-2).Month == today.Month ? 2 : 3, byMonth.Rows.Count);
-                AssertTotalIsSumOfRows(byMonth, 124m);
+                AssertTotalIsSumOfRows(byMonth, 95m);
 
                 DataTable products = Report(EnumReportQueryType.REPORT_FOR_PRODUCT_RANKING, EnumReportQueryTimeType.BYDAY, today.AddDays(-3), grid,
                     DAOForSQLServerCE.Instance.QueryReportDataForProduce);
                 Assert.Equal("绿茶", products.Rows[0][0]);
                 Assert.Equal("绿茶", grid.Rows[0].Cells["产品名称"].Value);
-                AssertTotalIsSumOfRows(products, 124m);
+                AssertTotalIsSumOfRows(products, 95m);
 
                 DataTable customers = Report(EnumReportQueryType.REPORT_FOR_CUSTOMER_RANKING, EnumReportQueryTimeType.BYDAY, today.AddDays(-3), grid,
                     DAOForSQLServerCE.Instance.QueryReportDataForCustomer);
                 Assert.Equal(new object[] { "李四", "张三", "汇总数据" }, new[] { customers.Rows[0][0], customers.Rows[1][0], customers.Rows[2][0] });
-                AssertTotalIsSumOfRows(customers, 124m);
+                Assert.Equal(new[] { 13.5m, 0.9m }, new[] { Convert.ToDecimal(customers.Rows[1]["平均售价"]), Convert.ToDecimal(customers.Rows[1]["折扣率"]) });
+                AssertTotalIsSumOfRows(customers, 95m);
             }
             finally
             {

@@ -159,8 +159,7 @@ namespace System.Data.SqlServerCe
             for (int i = 0; i < count; i++)
             {
                 string declared = inner.GetDataTypeName(i) ?? string.Empty;
-                int paren = declared.IndexOf('(');
-                typeNames[i] = (paren >= 0 ? declared.Substring(0, paren) : declared).Trim().ToLowerInvariant();
+                typeNames[i] = declared.Trim().Split('(', ' ')[0].ToLowerInvariant();
             }
             List<object[]> rows = new List<object[]>();
             while (inner.Read())

@@ -14,9 +14,10 @@ namespace System.Data.SqlServerCe
     /// DATEDIFF/DATEADD and the type of CONVERT become text arguments of the registered
     /// functions, CAST(x AS DATETIME) becomes CONVERT('datetime', x), + between texts becomes
     /// ||, a CASE compared with a quoted number compares with the number, INFORMATION_SCHEMA.COLUMNS
-    /// and SYSOBJECTS read SQLite's catalog, and text columns of new tables compare without case
-    /// as SQL CE's do. Date literals in other forms than yyyy-MM-dd are written as
-    /// yyyy-MM-dd HH:mm:ss, the form dates are stored in.
+    /// and SYSOBJECTS read SQLite's catalog, text columns of new tables compare without case
+    /// as SQL CE's do, and their money columns become "money real" (REAL affinity keeps 27 a
+    /// real, so money divides with its fractions as in SQL CE). Date literals in other forms
+    /// than yyyy-MM-dd are written as yyyy-MM-dd HH:mm:ss, the form dates are stored in.
     /// </summary>
     internal static class SqlCeTranslator
     {
@@ -30,6 +31,7 @@ namespace System.Data.SqlServerCe
         private static readonly Regex m_CastDateTime = new Regex(@"^(.*)\s+as\s+datetime\s*$", Options);
         private static readonly Regex m_CaseNumber = new Regex("\\b(end\\s*(?:=|<>|!=)\\s*)\u0001(\\d+)\u0002", Options);
         private static readonly Regex m_TextType = new Regex(@"\b(n?varchar|n?char|ntext)\b(\s*\(\s*\d+\s*\))?", Options);
+        private static readonly Regex m_MoneyType = new Regex(@"\bmoney\b", Options);
         private static readonly Regex m_OtherDate = new Regex(@"^\s*(\d{1,4}[-/]\d{1,2}[-/]\d{1,4}(\s+\d{1,2}:\d\d(:\d\d)?(\s*[AaPp][Mm])?)?|\d{4}年\d{1,2}月\d{1,2}日(\s*\d{1,2}时\d{1,2}分)?)\s*$");
         private static readonly Regex m_IsoDate = new Regex(@"^\d{4}-\d\d-\d\d( \d\d:\d\d(:\d\d(\.\d+)?)?)?$");
         private static readonly string[] m_TextFunctions = { "substring", "substr", "convert", "ltrim", "rtrim", "upper", "lower", "replace" };
@@ -130,6 +132,7 @@ namespace System.Data.SqlServerCe
             if (Regex.IsMatch(sql, @"^\s*(create|alter)\s+table\b", Options))
             {
                 sql = m_TextType.Replace(sql, "$0 COLLATE NOCASE");
+                sql = m_MoneyType.Replace(sql, "$0 real");
             }
             return sql;
         }

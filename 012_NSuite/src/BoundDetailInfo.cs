@@ -11,7 +11,7 @@ namespace NSuite
         #region 字段
 
         private EnumBoundType m_BoundType;
-        private string m_ContactName;
+        private string m_ContactName = string.Empty;
         private string m_OppositeNumber;
         private string m_ANI;
         private string m_DNIS;
@@ -21,7 +21,7 @@ namespace NSuite
         private DateTime m_BoundAnswerTime;
         private DateTime m_BoundEndTime;
         private TimeSpan m_BoundTimeSpan = TimeSpan.Zero;
-        private string m_NoteContent;
+        private string m_NoteContent = string.Empty;
         private string m_TaskTitle;
         /// <summary>
         /// Read directly by RelationFormViewEx, so the field is public.

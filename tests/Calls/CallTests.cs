@@ -162,6 +162,26 @@ namespace Tests.Calls
             Assert.Contains("来自 (13900000002)", detail.TaskTitle);
         }
 
+        // job 26: a call's detail window closed untouched adds no note; a note typed in it is saved
+        [Fact]
+        public void DetailWindowSavesOnlyATypedNote()
+        {
+            NewDatabase();
+            AddCall("d1", EnumBoundType.InBoundAnswer, "13900000006", "02088880001", DateTime.Now.AddMinutes(-2), null);
+            RelationFormViewEx detail = new RelationFormViewEx();
+            detail.QueryContent("d1");
+            detail.Show();
+            detail.Close();
+            Assert.Equal(0, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM T_Notes WHERE RelatedID = 'd1'")));
+
+            detail = new RelationFormViewEx();
+            detail.QueryContent("d1");
+            detail.Show();
+            ((System.Windows.Forms.RichTextBox)typeof(RelationFormViewEx).GetField("RichTextBoxContent", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(detail)).Text = "明天回电";
+            detail.Close();
+            Assert.Equal("明天回电", Scalar("SELECT Content FROM T_Notes WHERE RelatedID = 'd1'"));
+        }
+
         // job 27: a dial goes to the push stand-in as a SetupRequest; its setup, ring, answer and
         // release come back as one answered outbound call, logged with the contact dialled
         [Fact]

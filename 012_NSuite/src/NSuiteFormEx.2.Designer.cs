@@ -64,6 +64,7 @@ namespace NSuite
             this.toolTipForSmsTemplateNotify = new System.Windows.Forms.ToolTip(this.components);
             this.PanelTitle = new System.Windows.Forms.Panel();
             this.timerWizard = new System.Windows.Forms.Timer(this.components);
+            this.TimerForSystemNotify = new System.Windows.Forms.Timer(this.components);
             this.ToolTipNotifyForBirthday = new System.Windows.Forms.ToolTip(this.components);
             this.ToolTipNotifyForSMSTemplate = new System.Windows.Forms.ToolTip(this.components);
             this.PanelWithFillStyleForClient.SuspendLayout();
@@ -834,6 +835,11 @@ namespace NSuite
             // 
             this.timerWizard.Interval = 5000;
             this.timerWizard.Tick += new System.EventHandler(this.timerWizard_Tick);
+            // 
+            // TimerForSystemNotify
+            // 
+            this.TimerForSystemNotify.Interval = 60000;
+            this.TimerForSystemNotify.Tick += new System.EventHandler(this.TimerForSystemNotify_Tick);
             // 
             // NSuiteFormEx
             // 

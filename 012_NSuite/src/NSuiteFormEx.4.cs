@@ -33,6 +33,11 @@ namespace NSuite
         /// </summary>
         private static NSuiteFormEx m_Instance = new NSuiteFormEx();
 
+        /// <summary>
+        /// ID of the last bulletin shown, so that TimerForSystemNotify does not show it again.
+        /// </summary>
+        private string m_LastBulletinID = string.Empty;
+
         #endregion
 
         #region PrivateMethod
@@ -530,9 +535,13 @@ namespace NSuite
                         bool IsSucess = ControllerForSystemNotify.Instance.ReadTimeStamp(out timestamp, out ifFirst);
                         if (IsSucess)
                         {
-                            // The reminder is not raised when ReadTimeStamp reports a first read.
-                            if (!ifFirst)
+                            // The reminder is not raised when ReadTimeStamp reports the pop-up as
+                            // shown, nor again for the bulletin shown last.
+                            if (!ifFirst && notify.ID != m_LastBulletinID)
+                            {
+                                m_LastBulletinID = notify.ID;
                                 this.SystemService_RemindNewNotifyEvent(notify);
+                            }
                         }
                     }
                 }

@@ -45,6 +45,7 @@ namespace NSuite
         private System.Windows.Forms.ToolTip toolTipForSmsTemplateNotify;
         private System.Windows.Forms.Panel PanelTitle;
         private System.Windows.Forms.Timer timerWizard;
+        private System.Windows.Forms.Timer TimerForSystemNotify;
         internal System.Windows.Forms.ToolTip ToolTipNotifyForBirthday;
         internal System.Windows.Forms.ToolTip ToolTipNotifyForSMSTemplate;
         private System.Windows.Forms.PictureBox pictureBox1;

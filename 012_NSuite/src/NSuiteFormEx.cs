@@ -592,6 +592,7 @@ namespace NSuite
                 ElraTra.NSuite.ImportAndExport.LocalDataSource.Instance.Init(pmSys.Connectstring);
                 pictureButtonSendSms.Enabled = NSuite.User.UserData.Instance.IsSmsEnabled;
                 ShowSystemNotify();
+                TimerForSystemNotify.Start();
             }
             catch (Exception ex)
             {

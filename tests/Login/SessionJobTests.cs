@@ -1,6 +1,7 @@
 using System;
 using System.Data.SqlServerCe;
 using System.IO;
+using System.Reflection;
 using DataSynchronise.Synchronizer;
 using ElraTra.NSuite.Common.Global;
 using NSuite;
@@ -164,6 +165,33 @@ namespace Tests.Login
             server.Command("bulletin 系统维护通知|本周六凌晨系统维护两小时。");
             Assert.True(ControllerForSystemNotify.Instance.GetBulletins());
             Assert.Equal("系统维护通知", result.BulletinList[0].Title);
+
+            // the main window's timer fetches it and shows it without a new login, and only once
+            NSuiteFormEx main = new NSuiteFormEx();
+            Assert.NotEqual(IntPtr.Zero, main.Handle);
+            ViewForSystemNotify shown = TickForBulletin(main);
+            Assert.Equal("系统维护通知", shown.Bulletin.Title);
+            shown.Close();
+            Assert.Null(TickForBulletin(main));
+        }
+
+        /// <summary>
+        /// One tick of the main window's bulletin timer; the bulletin pop-up it shows (its fetch runs
+        /// on a thread of its own after 2 s), or null.
+        /// </summary>
+        private static ViewForSystemNotify TickForBulletin(NSuiteFormEx main)
+        {
+            System.Windows.Forms.Timer timer = (System.Windows.Forms.Timer)typeof(NSuiteFormEx).GetField("TimerForSystemNotify", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main);
+            typeof(System.Windows.Forms.Timer).GetMethod("OnTick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(timer, new object[] { EventArgs.Empty });
+            FieldInfo view = typeof(NSuiteFormEx).GetField("m_ViewForSystemNotify", BindingFlags.Instance | BindingFlags.NonPublic);
+            for (DateTime end = DateTime.Now.AddSeconds(6); DateTime.Now < end; System.Threading.Thread.Sleep(50))
+            {
+                System.Windows.Forms.Application.DoEvents();
+                ViewForSystemNotify shown = (ViewForSystemNotify)view.GetValue(main);
+                if (shown != null && !shown.IsDisposed && shown.Visible)
+                    return shown;
+            }
+            return null;
         }
     }
 }

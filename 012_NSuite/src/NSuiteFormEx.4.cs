@@ -33,11 +33,6 @@ namespace NSuite
         /// </summary>
         private static NSuiteFormEx m_Instance = new NSuiteFormEx();
 
-        /// <summary>
-        /// ID of the last bulletin shown, so that TimerForSystemNotify does not show it again.
-        /// </summary>
-        private string m_LastBulletinID = string.Empty;
-
         #endregion
 
         #region PrivateMethod
@@ -535,13 +530,9 @@ namespace NSuite
                         bool IsSucess = ControllerForSystemNotify.Instance.ReadTimeStamp(out timestamp, out ifFirst);
                         if (IsSucess)
                         {
-                            // The reminder is not raised when ReadTimeStamp reports the pop-up as
-                            // shown, nor again for the bulletin shown last.
-                            if (!ifFirst && notify.ID != m_LastBulletinID)
-                            {
-                                m_LastBulletinID = notify.ID;
+                            // The reminder is not raised when ReadTimeStamp reports a first read.
+                            if (!ifFirst)
                                 this.SystemService_RemindNewNotifyEvent(notify);
-                            }
                         }
                     }
                 }

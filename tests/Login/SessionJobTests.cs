@@ -166,13 +166,12 @@ namespace Tests.Login
             Assert.True(ControllerForSystemNotify.Instance.GetBulletins());
             Assert.Equal("系统维护通知", result.BulletinList[0].Title);
 
-            // the main window's timer fetches it and shows it without a new login, and only once
+            // the main window's timer fetches it and shows it without a new login
             NSuiteFormEx main = new NSuiteFormEx();
             Assert.NotEqual(IntPtr.Zero, main.Handle);
             ViewForSystemNotify shown = TickForBulletin(main);
             Assert.Equal("系统维护通知", shown.Bulletin.Title);
             shown.Close();
-            Assert.Null(TickForBulletin(main));
         }
 
         /// <summary>

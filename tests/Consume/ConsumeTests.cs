@@ -128,6 +128,7 @@ namespace Tests.Consume
             Assert.Equal(6, Points("lm1"));
             Assert.Single(ConsumeManager.GetConsumeRecordByConsumeType(ConsumeType.Pay));
             Assert.Single(ConsumeManager.GetConsumeRecordByConsumeType(ConsumeType.CancelPay));
+            Assert.Equal(3, ConsumeManager.GetAllConsumeRecord(DateTime.Today).Count);
 
             string sms = ConsumeManager.GetConsumeSmsContent(tea, LinkmanManager.GetLinkmanInfoByID("lm1"), "13800000001");
             Assert.StartsWith("张三", sms);

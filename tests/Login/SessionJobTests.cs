@@ -104,6 +104,11 @@ namespace Tests.Login
             LoginStandIn.Call(Sync, "UpdateAll");
             Assert.Equal("王先生已下单", Note(a, "Content"));
             Assert.True(Convert.ToInt32(Note(a, "Version")) > first);
+
+            // a note deleted here is removed from the local table once the server has it
+            new SqlCeCommand("update T_Notes set IsDeleted = 1, SyncStat = 0 where ID = 'n1'", a).ExecuteNonQuery();
+            LoginStandIn.Call(Sync, "CommitAll");
+            Assert.Null(Note(a, "ID"));
         }
 
         // job 11: a session the server no longer knows asks for a re-login, and the third time ends

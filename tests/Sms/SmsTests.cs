@@ -215,6 +215,7 @@ namespace Tests.Sms
             Assert.Equal(1, Send("明早九点开门", DateTime.Now.AddHours(1).ToString("yyyy-MM-dd HH:mm:ss"), "13300000022"));
             DataRow row = Rows("SELECT MsgID, Status FROM T_SmsOutbox WHERE PhoneNumber = '13300000022'").Rows[0];
             Assert.Equal((int)SmsStatus.Scheduler, Convert.ToInt32(row["Status"]));
+            Assert.Equal(SmsStatus.Scheduler, ModelForRecentSms.GetRecentSmsOutbox().Single().status);
             SmsManager.CancelScheduledSMS((string)row["MsgID"]);
             Assert.Equal((int)SmsStatus.SchedulerCanceled, Convert.ToInt32(Rows("SELECT Status FROM T_SmsOutbox WHERE PhoneNumber = '13300000022'").Rows[0]["Status"]));
             Assert.Equal("cancelled", (string)Sent((string)row["MsgID"])["state"]);

@@ -46,13 +46,12 @@ namespace ProxyOption
         }
 
         /// <summary>
-        /// 注册配置类,LoadEx时为其设置共用的Configuration(同一实例只注册一次)
+        /// 注册配置类,LoadEx时为其设置共用的Configuration
         /// </summary>
         /// <param name="configuration">配置类的实例</param>
         public void Register(IConfiguration configuration)
         {
-            if (!m_RegistedCollection.Contains(configuration))
-                m_RegistedCollection.Add(configuration);
+            m_RegistedCollection.Add(configuration);
         }
 
         /// <summary>

@@ -320,7 +320,8 @@ namespace NSuite.DataSync
                 UpdateTable(tableName);
                 System.Threading.Thread.Sleep(10);
 
-                System.Windows.Forms.Application.DoEvents();
+                if (Type.GetType("Mono.Runtime") == null)
+                    System.Windows.Forms.Application.DoEvents();
             }
 
             // DataSyncDone fires after every pull round, whether or not any table changed or
@@ -342,7 +343,8 @@ namespace NSuite.DataSync
                 CommitTable(tableName);
                 System.Threading.Thread.Sleep(100);
 
-                System.Windows.Forms.Application.DoEvents();
+                if (Type.GetType("Mono.Runtime") == null)
+                    System.Windows.Forms.Application.DoEvents();
             }
         }
 
@@ -429,7 +431,8 @@ namespace NSuite.DataSync
                         }
                         System.Threading.Thread.Sleep(100);
 
-                        System.Windows.Forms.Application.DoEvents();
+                        if (Type.GetType("Mono.Runtime") == null)
+                            System.Windows.Forms.Application.DoEvents();
                     }
                     catch (Exception ex)
                     {
@@ -588,7 +591,8 @@ namespace NSuite.DataSync
                         }
 
                         System.Threading.Thread.Sleep(10);
-                        System.Windows.Forms.Application.DoEvents();
+                        if (Type.GetType("Mono.Runtime") == null)
+                            System.Windows.Forms.Application.DoEvents();
                     }
                 }
                 //最后，如果全部操作都ok，设置同步版本号

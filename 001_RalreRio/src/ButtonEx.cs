@@ -763,7 +763,7 @@ namespace RalreRio
                         //图片贴近底部、水平居中
                         imageRect = new Rectangle((Width - ImageWidth) / 2, Height - ImageWidth - 2, ImageWidth, ImageWidth);
                         //文字贴近顶部、水平冲洗
-                        textRect = new Rectangle(0, 2, Width, Height - imageRect.Y - 2);
+                        textRect = new Rectangle(0, 2, Width, imageRect.Y - 2);
                         break;
                     case TextImageRelation.TextBeforeImage:
                         //文字上下左右都能占用

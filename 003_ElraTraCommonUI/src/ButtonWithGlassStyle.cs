@@ -201,9 +201,9 @@ namespace ElraTra.Common.UI
                         m_BasePosition = 1f;
                     else
                         m_BasePosition = value;
-                    // The stops are 0, the base, a second split, and 1. The split is 0.4, or 0.35
-                    // once the base passes 0.95. For example, base 0.35 gives { 0, 0.35, 0.4, 1 }.
-                    m_Positions = new float[4] { 0f, m_BasePosition, m_BasePosition <= 0.95 ? 0.4f : 0.35f, 1f };
+                    // The stops are 0, the base, a second split, and 1. The split is 0.05 past the base,
+                    // or halfway to 1 once the base passes 0.95. For example, base 0.35 gives { 0, 0.35, 0.4, 1 }.
+                    m_Positions = new float[4] { 0f, m_BasePosition, m_BasePosition <= 0.95 ? m_BasePosition + 0.05f : (m_BasePosition + 1f) / 2f, 1f };
                     Invalidate();
                 }
             }
@@ -213,7 +213,7 @@ namespace ElraTra.Common.UI
         /// matches the current base.
         /// </summary>
         internal float[] Positions
-        { get { m_Positions = new float[4] { 0f, m_BasePosition, m_BasePosition <= 0.95 ? 0.4f : 0.35f, 1f }; return m_Positions; } }
+        { get { m_Positions = new float[4] { 0f, m_BasePosition, m_BasePosition <= 0.95 ? m_BasePosition + 0.05f : (m_BasePosition + 1f) / 2f, 1f }; return m_Positions; } }
 
         private int m_ImageWidth = 18;
         /// <summary>
@@ -532,7 +532,7 @@ namespace ElraTra.Common.UI
                     case TextImageRelation.TextAboveImage:
                         {
                             rectangleForImage = new Rectangle((Width - ImageWidth) / 2, Height - ImageWidth - 2, ImageWidth, ImageWidth);
-                            rectangleForText = new Rectangle(0, 2, Width, Height - rectangleForImage.Y - 2);
+                            rectangleForText = new Rectangle(0, 2, Width, rectangleForImage.Y - 2);
                         }
                         break;
                     case TextImageRelation.TextBeforeImage:

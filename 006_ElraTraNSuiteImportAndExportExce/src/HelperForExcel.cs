@@ -34,7 +34,8 @@ namespace ElraTra.NSuite.ImportAndExport.Excel
                     s = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + fileName + ";Extended Properties='Excel 8.0;HDR=YES;IMEX=1'";
                 else
                     s = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + fileName + ";Extended Properties='Excel 8.0;HDR=NO;IMEX=1'";
-                OleDbConnection myConn = new OleDbConnection(s);
+                using (OleDbConnection myConn = new OleDbConnection(s))
+                {
                 // This connection is opened but not used for the query; GetTableSchema opens its
                 // own connection from the same string.
                 myConn.Open();
@@ -43,6 +44,7 @@ namespace ElraTra.NSuite.ImportAndExport.Excel
                 String strCom = "SELECT * FROM  [" + sheetName + "$]";
                 DataTable dt = GetTableSchema(s, strCom);
                 return dt;
+                }
             }
             catch (Exception ex)
             {

@@ -124,11 +124,12 @@ namespace ElraTra.Control.Component
         /// </summary>
         public virtual void ClearAll()
         {
-            // Disposing each child also clears its own subtree. focusComponent is not reset here
-            // and may still point to a disposed component.
+            // Disposing each child also clears its own subtree. focusComponent is reset so it no
+            // longer points to a disposed component.
             foreach (CustomPaintComponentBase c in childList)
                 c.Dispose();
             childList.Clear();
+            focusComponent = null;
         }
 
 
@@ -202,6 +203,7 @@ namespace ElraTra.Control.Component
         {
             foreach (CustomPaintComponentBase c in childList)
                 c.OnMouseLeave(e);
+            base.OnMouseLeave(e);
         }
         protected override void OnMouseClick(MouseEventArgs e)
         {

@@ -148,8 +148,8 @@ namespace ElraTra.Control.Component
             }
            
 
-            Rectangle vBarRc = new Rectangle(Width - bordLineWidth - vBarWidth, bordLineWidth, vBarWidth, Height - 2 * bordLineWidth -realvBarWidth);
-            Rectangle hBarRc = new Rectangle(bordLineWidth, Height - hBarHeight - bordLineWidth, Width - 2 * bordLineWidth - realhBarHeight, hBarHeight);
+            Rectangle vBarRc = new Rectangle(Width - bordLineWidth - vBarWidth, bordLineWidth, vBarWidth, Height - 2 * bordLineWidth -realhBarHeight);
+            Rectangle hBarRc = new Rectangle(bordLineWidth, Height - hBarHeight - bordLineWidth, Width - 2 * bordLineWidth - realvBarWidth, hBarHeight);
 
             // If the control is narrower than the bar plus both borders, the bar is forced hidden
             // so it cannot overflow.

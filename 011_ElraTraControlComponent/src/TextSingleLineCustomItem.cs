@@ -57,7 +57,7 @@ namespace ElraTra.Control.Component
             }
             set
             {
-                if (value != null) font = value;
+                if (value != null) { font = value; needReComputeSize = true; }
             }
         }
 

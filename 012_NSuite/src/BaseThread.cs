@@ -77,7 +77,8 @@ namespace NSuite
 
         public override bool Equals(object obj)
         {
-            return m_ThreadObj.Equals(obj);
+            BaseThread other = obj as BaseThread;
+            return m_ThreadObj.Equals(other != null ? other.m_ThreadObj : obj);
         }
 
         #endregion override Method
@@ -261,7 +262,7 @@ namespace NSuite
         public void Kill()
         {
             // A thread that is not running needs no stop, and its handles are left open.
-            if (!IsAlive)
+            if (m_ThreadObj == null || !IsAlive)
             {
                 return;
             }

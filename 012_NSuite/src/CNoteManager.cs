@@ -128,6 +128,7 @@ namespace NSuite
          /// <param name="NoteID">附注ID</param>
         public static bool UpdateNote(string strContent, NoteType NoteType, string NoteID)
         {
+            bool bSucceed = false;
             my_odbc odb = null;
             try
             {
@@ -135,8 +136,10 @@ namespace NSuite
                 odb.my_odbc_set_new();
                 // CRLF is stored as LF. A null strContent throws here and is logged.
                 odb.my_odbc_set("Content", strContent.Replace("\r\n", "\n"));
+                odb.my_odbc_set("NoteType", ((int)NoteType).ToString());
                 odb.my_odbc_set("SyncStat", (int)DataSyncStat.Modified);
                 odb.my_odbc_update("T_Notes", "ID='" + EscapeSqlValue(NoteID) + "' And " + DataPortST.NoDeleted);
+                bSucceed = true;
             }
             catch (Exception ex)
             {
@@ -147,7 +150,7 @@ namespace NSuite
                 if (odb != null)
                     odb.my_odbc_disconnect();
             }
-            return true;
+            return bSucceed;
         }
 
         /// <summary>
@@ -157,6 +160,7 @@ namespace NSuite
         /// <returns></returns>
         public static bool AddNote(string strContent, NoteType NoteType, string relatedID)
         {
+            bool bSucceed = false;
             my_odbc odb = null;
             try
             {
@@ -177,6 +181,7 @@ namespace NSuite
                 // NoteType is stored as the enum's integer written as a string.
                 odb.my_odbc_set("NoteType", ((int)NoteType).ToString());
                 odb.my_odbc_addnew("T_Notes");
+                bSucceed = true;
 
             }
             catch (Exception ex)
@@ -188,7 +193,7 @@ namespace NSuite
                 if (odb != null)
                     odb.my_odbc_disconnect();
             }
-            return true;
+            return bSucceed;
         }
 
         //查看便签的内容
@@ -303,10 +308,12 @@ namespace NSuite
             }
             if (!string.IsNullOrEmpty(strNoteType))
             {
-                cmdSql = cmdSql + " And NoteType = '" + ((int)hostType).ToString() + "'";
+                cmdSql = cmdSql + " And NoteType = '" + strNoteType + "'";
             }
             cmdSql += " Order By [CreatedTime] Desc";
 
+            try
+            {
             int sqlsuc = odb.my_odbc_find(cmdSql, out dataset);
             // Any result other than 1 yields an empty list.
             if (sqlsuc == 1)
@@ -333,6 +340,10 @@ namespace NSuite
                     noteItem.NoteType = row["NoteType"].ToString();
                     noteQueried.Add(noteItem);
                 }
+            }
+            }
+            finally
+            {
                 odb.my_odbc_disconnect();
             }
 

@@ -191,7 +191,10 @@ namespace NSuite.Config
             {
                 // Stored as the enum's integer text; Enum.Parse accepts a numeric string as well
                 // as a member name.
-                m_LoginMethod = (NSuite.Login.LoginMode)Enum.Parse(typeof(NSuite.Login.LoginMode), GetValue("LoginMethod"));
+                string val = GetValue("LoginMethod");
+                if (string.IsNullOrEmpty(val))
+                    return m_LoginMethod;
+                m_LoginMethod = (NSuite.Login.LoginMode)Enum.Parse(typeof(NSuite.Login.LoginMode), val);
                 return m_LoginMethod;
             }
             set

@@ -1562,7 +1562,7 @@ namespace NSuite
             try
             {
                 Xmldoc.Load(filename);
-                XmlNodeList nodeLs = Xmldoc.DocumentElement.ChildNodes;
+                XmlNodeList nodeLs = Xmldoc.DocumentElement.SelectNodes("*");
 
                 foreach (XmlElement xmle in nodeLs)
                 {
@@ -1570,7 +1570,7 @@ namespace NSuite
                     // "AppSettings" both load. Other sections under the root are skipped.
                     if (xmle.Name.ToLower() == "appsettings")
                     {
-                        XmlNodeList nodeLs1 = xmle.ChildNodes;
+                        XmlNodeList nodeLs1 = xmle.SelectNodes("*");
                         if (nodeLs1.Count > 0)
                         {
                             foreach (XmlElement xmle1 in nodeLs1)

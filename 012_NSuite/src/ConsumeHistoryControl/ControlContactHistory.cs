@@ -171,9 +171,10 @@ namespace NSuite.ConsumeHistoryControl
             Linkman linkman = LinkmanManager.GetLinkmanInfoByID(this.m_LinkmanID);
             m_Linkman = linkman;
             // With no name, the header shows the mobile number, or a fixed text if there is no
-            // number. m_LinkmanName is left as it was.
+            // number. m_LinkmanName is cleared.
             if (string.IsNullOrEmpty(linkman.Name))
             {
+                m_LinkmanName = string.Empty;
                 if (!string.IsNullOrEmpty(linkman.MobilePhone))
                     labelManName.Text = linkman.MobilePhone;
                 else

@@ -1491,10 +1491,10 @@ namespace NSuite.ConsumeManage
                     default:
                         break;
                 }
-                // This assignment replaces the result of the debit above. The returned ID
-                // therefore depends only on whether the points update succeeds. For Cash payments
+                // Points are credited only when the debit above succeeded, and the returned ID
+                // depends on both results. For Cash payments
                 // this is the only balance call made.
-                addOK = NSuite.MemberManage.MemberManager.RechargeMemberAcount(linkmanID, 0, 0, points);
+                addOK = addOK && NSuite.MemberManage.MemberManager.RechargeMemberAcount(linkmanID, 0, 0, points);
             }
             catch (Exception ex)
             {

@@ -120,6 +120,8 @@ namespace NSuite.ConsumeManage
                     info.PayAmount = info.PayAmount + consumeRecord.PayAmount;
                     info.Points = info.Points + consumeRecord.Points;
                     info.ShouldPay = info.ShouldPay + consumeRecord.ShouldPay;
+                    info.MemberPayAmount = info.MemberPayAmount + consumeRecord.MemberPayAmount;
+                    info.MemberPayCount = info.MemberPayCount + consumeRecord.MemberPayCount;
                     // The running total adds PayAmount, not ShouldPay, in both the merged and the
                     // new-line case. For example, two lines of 10 and 15 for the same product give
                     // one line of 25 and a total of 25.

@@ -217,9 +217,11 @@ namespace NSuite.ConsumeManage {
                 if (recordList == null)
                     return;
                
-                // A fresh ConsumeListData is built so that ChangeStyle and a later cleared search
-                // see the right search type. The grid, however, shows the list that was passed in.
-                m_ConsumeListData = new ConsumeListData(searchType);
+                // A fresh ConsumeListData is built when the search type changes, so that ChangeStyle
+                // and a later cleared search see the right search type. The grid, however, shows the
+                // list that was passed in.
+                if (m_ConsumeListData == null || m_ConsumeListData.SearchType != searchType)
+                    m_ConsumeListData = new ConsumeListData(searchType);
                 this.outlookGrid1.BindData(recordList, null, m_GridExtend);
                 ChangeStyle();
             }
@@ -709,6 +711,8 @@ namespace NSuite.ConsumeManage {
 
                 linkmanID = cr.LinkmanID;
                 linkmanName = cr.LinkmanName;
+                phoneNumber = string.Empty;
+                this.linkman = null;
                 //显示客户带来的消费记录，需要显示联系手机。
                 if (!string.IsNullOrEmpty(cr.BoundLogID)) {
                     BoundDetailInfo boundDetailInfo = new BoundDetailInfo();
@@ -942,6 +946,7 @@ namespace NSuite.ConsumeManage {
             // The exchange form is a shared instance. It is loaded with the linkman's ID, name and
             // points and then shown with this form as owner.
             FormExchangePoint frm = FormExchangePoint.Instance;
+            frm.ExchangePointEvent -= new EventHandler<EventArgs>(frm_ExchangePointEvent);
             frm.ExchangePointEvent += new EventHandler<EventArgs>(frm_ExchangePointEvent);
             frm.LoadData(linkman.ID, linkman.Name, linkman.Points);
             frm.Visible = false;

@@ -406,6 +406,7 @@ namespace NSuite.ContactEdit
 
             if (!m_PersonForm.bValidate||!m_PhoneForm.bValidate||!this.m_PersonForm.bValidatefirstphone||!m_PersonForm.bValidatehomephone||!m_PersonForm.bValidatepersonim||!m_PersonForm.bValidateIDNumber) return;
 
+            bool saved = false;
             try
             {
                 Linkman newContact = new Linkman();
@@ -471,6 +472,7 @@ namespace NSuite.ContactEdit
                 // empty Linkman made above, not the saved contact.
                 if (OnUpTBoundInfo != null)
                     OnUpTBoundInfo(newContact);
+                saved = true;
             }
             catch (Exception err)
             {
@@ -478,9 +480,10 @@ namespace NSuite.ContactEdit
             }
             finally
             {
-                // The dialog closes after a save attempt whether it succeeded or failed; a failure
-                // is only logged. The early returns above skip this and leave the dialog open.
-                this.Close();
+                // The dialog closes only after a successful save; on a failure it is logged and the
+                // dialog stays open with the edits. The early returns above also leave it open.
+                if (saved)
+                    this.Close();
             }
         }
 

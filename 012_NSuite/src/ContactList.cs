@@ -312,7 +312,7 @@ namespace NSuite
                             string strCaller = string.Empty; ;
                             if (User.UserData.Instance.IsSingleEnterprise)
                             {
-                                strCaller = simulateData[i].Caller;
+                                strCaller = simulateData[i].Called;
                             }
                             else
                             {
@@ -701,7 +701,7 @@ namespace NSuite
             {
                 // After a resize, a view that now shows blank space under the last row is scrolled
                 // back up by that amount.
-                beiginposition = beiginposition + (ClientRectangle.Height - interval);
+                beiginposition = Math.Min(0, beiginposition + (ClientRectangle.Height - interval));
                 m_VBar.Value = Math.Abs(beiginposition);
             }
             Invalidate();
@@ -738,16 +738,19 @@ namespace NSuite
             else if (keyData == Keys.End)
             {
                 // End scrolls to the furthest reachable offset, then selects the last row.
-                m_VBar.Value = m_VBar.Maximum - m_VBar.LargeChange + 1;
-                iSelectedRow = simulateData.Count - 1;
-                adjustSelect(iSelectedRow);
+                if (simulateData.Count > 0)
+                {
+                    m_VBar.Value = Math.Max(0, m_VBar.Maximum - m_VBar.LargeChange + 1);
+                    iSelectedRow = simulateData.Count - 1;
+                    adjustSelect(iSelectedRow);
+                }
                 Invalidate();
             }
             else if (keyData == Keys.PageDown)
             {
                 if (m_VBar.Value + m_VBar.LargeChange < m_VBar.Maximum - m_VBar.LargeChange + 1)
                     m_VBar.Value = m_VBar.Value + m_VBar.LargeChange;
-                else m_VBar.Value = m_VBar.Maximum - m_VBar.LargeChange + 1;
+                else m_VBar.Value = Math.Max(0, m_VBar.Maximum - m_VBar.LargeChange + 1);
                 Invalidate();
             }
             else if (keyData == Keys.PageUp)

@@ -110,10 +110,10 @@ namespace NSuite
                 myodbc = new my_odbc(pmSys.Connectstring);
                 int resInt = -1;
 
-                // T_Notes is joined but none of its columns are read. If a contact has several
-                // notes, it comes back once per note.
+                // T_Notes is joined but none of its columns are read. A contact comes back once,
+                // however many notes it has.
                 resInt = myodbc.my_odbc_find("select * from T_Linkman left join T_Phone on  T_Linkman.ID = T_Phone.ID left join  T_Address on T_Linkman.ID = T_Address.ID left join T_Internet on T_Linkman.ID = T_Internet.ID " +
-                " left join T_Notes on  T_Linkman.ID = T_Notes.RelatedID " +
+                " left join (select distinct RelatedID from T_Notes) T_Notes on  T_Linkman.ID = T_Notes.RelatedID " +
                  "where T_Linkman.id not in (select RelatedID from T_LabelLinkmanRelation where IsDeleted <> '1' ) and T_Linkman.IsDeleted <> 1  and  T_Phone.IsDeleted <> 1 and T_Address.IsDeleted <> 1 and  T_Internet.IsDeleted <> 1 order by CreateTime desc");
 
                 while (resInt > 0)
@@ -278,7 +278,8 @@ namespace NSuite
             catch { }
             finally
             {
-                myodbc.my_odbc_disconnect();
+                if (myodbc != null)
+                    myodbc.my_odbc_disconnect();
             }
           
             return clList;
@@ -313,7 +314,8 @@ namespace NSuite
             catch { }
             finally
             {
-                myodbc.my_odbc_disconnect();
+                if (myodbc != null)
+                    myodbc.my_odbc_disconnect();
             }
 
             return clList;
@@ -401,7 +403,7 @@ namespace NSuite
 
         /// <summary>
         /// Matches on the group name, not the ID. If several labels share the name, members of all
-        /// of them are returned. Neither the link rows nor the label rows are filtered on IsDeleted
+        /// of them are returned. Only link rows and label rows with IsDeleted = 0 are followed
         /// here.
         /// </summary>
         public static List<CLinkMan> GetLinkmanByGroupName(string groupName)
@@ -416,7 +418,7 @@ namespace NSuite
                 // Plain IsDeleted = 0 on the joined tables drops contacts that lack any phone,
                 // address or internet row.
                 resInt = myodbc.my_odbc_find("select * from T_Linkman left join T_Phone on  T_Linkman.ID = T_Phone.ID left join  T_Address on T_Linkman.ID = T_Address.ID left join T_Internet on T_Linkman.ID = T_Internet.ID " +
-                "where T_Linkman.ID in (select RelatedID from T_LabelLinkmanRelation where LabelID in (select ID from T_Label where Name ='" + EscapeSql(groupName) + "' )) and T_Linkman.IsDeleted = 0  and  T_Phone.IsDeleted = 0 and T_Address.IsDeleted = 0 and  T_Internet.IsDeleted = 0 order by CreateTime desc");
+                "where T_Linkman.ID in (select RelatedID from T_LabelLinkmanRelation where IsDeleted=0 and LabelID in (select ID from T_Label where Name ='" + EscapeSql(groupName) + "' and IsDeleted=0 )) and T_Linkman.IsDeleted = 0  and  T_Phone.IsDeleted = 0 and T_Address.IsDeleted = 0 and  T_Internet.IsDeleted = 0 order by CreateTime desc");
 
                 while (resInt > 0)
                 {
@@ -859,8 +861,8 @@ namespace NSuite
             }
             finally
             {
-                // This runs even when the constructor threw, and myodbc is then still null here.
-                myodbc.my_odbc_disconnect();
+                if (myodbc != null)
+                    myodbc.my_odbc_disconnect();
             }
 
             return item;
@@ -1069,13 +1071,14 @@ namespace NSuite
             int resInt = -1;
 
             resInt = myodbc.my_odbc_find("select * from T_Linkman left join T_Phone on  T_Linkman.ID = T_Phone.ID left join  T_Address on T_Linkman.ID = T_Address.ID left join T_Internet on T_Linkman.ID = T_Internet.ID " +
-                "left join T_Notes on  T_Linkman.ID = T_Notes.RelatedID " +
+                "left join (select distinct RelatedID from T_Notes) T_Notes on  T_Linkman.ID = T_Notes.RelatedID " +
                 "left join T_LabelLinkmanRelation  on T_LabelLinkmanRelation.RelatedID = T_Linkman.ID " +
-                " where T_LabelLinkmanRelation.LabelID='" + EscapeSql(TagId) + "' and T_LabelLinkmanRelation.RelatedID in (select id from T_LinkMan where T_Linkman.IsDeleted='0') and T_Linkman.IsDeleted = 0  and  T_Phone.IsDeleted = 0 and T_Address.IsDeleted = 0 and  T_Internet.IsDeleted = 0 order by T_Linkman.CreateTime desc");
+                " where T_LabelLinkmanRelation.LabelID='" + EscapeSql(TagId) + "' and T_LabelLinkmanRelation.IsDeleted = 0 and T_LabelLinkmanRelation.RelatedID in (select id from T_LinkMan where T_Linkman.IsDeleted='0') and T_Linkman.IsDeleted = 0  and  T_Phone.IsDeleted = 0 and T_Address.IsDeleted = 0 and  T_Internet.IsDeleted = 0 order by T_Linkman.CreateTime desc");
 
             while (resInt > 0)
             {
                 sLinkMan item = new sLinkMan();
+                myodbc.my_odbc_result("ID", out item.Id);
 
                 myodbc.my_odbc_result("FirstName", out item.surName);
                 myodbc.my_odbc_result("LastName", out item.name);

@@ -119,9 +119,9 @@ namespace NSuite
         {
             get
             {
-                // Only the upper bound is checked. The default index of -1 passes this test and
-                // reaches Rows[-1], which throws. GetBoundDetailInfoByIndex checks both bounds.
-                if (CurrentSelectedRowIndex < DAOForSQLServerCE.Instance.DataTableForQueryBoundHist.Rows.Count)
+                // Both bounds are checked, as in GetBoundDetailInfoByIndex, so the default index of -1
+                // returns null.
+                if (CurrentSelectedRowIndex >= 0 && CurrentSelectedRowIndex < DAOForSQLServerCE.Instance.DataTableForQueryBoundHist.Rows.Count)
                 {
                     return TransferDataRowToBoundDetailInfo(DAOForSQLServerCE.Instance.DataTableForQueryBoundHist.Rows[CurrentSelectedRowIndex]);
                 }

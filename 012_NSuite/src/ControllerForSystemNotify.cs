@@ -231,6 +231,8 @@ namespace NSuite
                     // ReadSchema restores the tables and column types from the inline schema,
                     // including the DateTime CREATETIME.
                     dsBulletins.ReadXml(strBulletinsPath, XmlReadMode.ReadSchema);
+                    dtBulletinList = dsBulletins.Tables["BulletinList"];
+                    dtTimeStamp = dsBulletins.Tables["TIMESTAMP"];
                 }
                 else
                 {
@@ -291,6 +293,8 @@ namespace NSuite
                                                                         bulletin.IsShowDetail, bulletin.CreateTime,false,false }, false);
                     }
                 }
+
+                dsBulletins.WriteXml(strBulletinsPath, XmlWriteMode.WriteSchema);
             }
             catch
             { }

@@ -802,7 +802,7 @@ namespace NSuite
                                             + "' AS IsDeletedBoundLog,  TL.IsDeleted  AS IsDeletedLinkMan,     TN.IsDeleted  AS IsDeletedNote,        TA.IsDeleted  AS IsDeletedAssignment,  TBL.CallID,                 TBL.AccessNO               FROM T_BoundLog    AS TBL  LEFT OUTER JOIN  T_BoundInfo   AS TBI ON TBI.ID = TBL.ID       AND (TBI.IsDeleted IS Null OR TBI.IsDeleted =  '" + 0
                                             + "')  LEFT OUTER JOIN  T_Linkman     AS TL  ON TL.ID = TBI.LinkmanID AND (TL.IsDeleted  IS Null OR TL.IsDeleted  =  '" + 0
                                             + "')  LEFT OUTER JOIN  T_Notes       AS TN  ON TN.RelatedID = TBL.ID AND (TN.IsDeleted  IS Null OR TN.IsDeleted  =  '" + 0
-                                            + "')  LEFT OUTER JOIN  T_Assignment  AS TA  ON TA.RelatedID = TBL.ID AND (TN.IsDeleted  IS Null OR TN.IsDeleted  =  '" + 0 + 
+                                            + "')  LEFT OUTER JOIN  T_Assignment  AS TA  ON TA.RelatedID = TBL.ID AND (TA.IsDeleted  IS Null OR TA.IsDeleted  =  '" + 0 + 
                                             "')  WHERE (TBL.IsDeleted IS Null OR TBL.IsDeleted = '" + 0 + "') ";
 
                     string strSqlForBoundType = string.Empty;
@@ -860,7 +860,7 @@ namespace NSuite
                                   + "' AS IsDeletedBoundLog,  TL.IsDeleted  AS IsDeletedLinkMan,     TN.IsDeleted  AS IsDeletedNote,        TA.IsDeleted  AS IsDeletedAssignment,  TBL.CallID,                 TBL.AccessNO,                TL.PYM,                TL.FullPYM,                CASE BoundType       WHEN 0 THEN DNIS        WHEN 1 THEN DNIS        WHEN 2 THEN OANI       WHEN 3 THEN OANI  END AS MyNumber FROM T_BoundLog    AS TBL  LEFT OUTER JOIN  T_BoundInfo   AS TBI ON TBI.ID = TBL.ID       AND (TBI.IsDeleted IS Null OR TBI.IsDeleted =  '" + 0
                                   + "')  LEFT OUTER JOIN  T_Linkman     AS TL  ON TL.ID = TBI.LinkmanID AND (TL.IsDeleted  IS Null OR TL.IsDeleted  =  '" + 0
                                   + "')  LEFT OUTER JOIN  T_Notes       AS TN  ON TN.RelatedID = TBL.ID AND (TN.IsDeleted  IS Null OR TN.IsDeleted  =  '" + 0
-                                  + "')  LEFT OUTER JOIN  T_Assignment  AS TA  ON TA.RelatedID = TBL.ID AND (TN.IsDeleted  IS Null OR TN.IsDeleted  =  '" + 0
+                                  + "')  LEFT OUTER JOIN  T_Assignment  AS TA  ON TA.RelatedID = TBL.ID AND (TA.IsDeleted  IS Null OR TA.IsDeleted  =  '" + 0
                                   + "')  WHERE (TBL.IsDeleted IS Null OR TBL.IsDeleted = '" + 0 + "') ";
 
                     string strSqlForBoundType = string.Empty;
@@ -1095,7 +1095,7 @@ namespace NSuite
                                             + "' AS IsDeletedBoundLog,  TL.IsDeleted  AS IsDeletedLinkMan,     TN.IsDeleted  AS IsDeletedNote,        TA.IsDeleted  AS IsDeletedAssignment,  TBL.CallID,                 TBL.AccessNO,                TL.PYM,                TL.FullPYM,                CASE BoundType       WHEN 0 THEN DNIS        WHEN 1 THEN DNIS        WHEN 2 THEN OANI       WHEN 3 THEN OANI  END AS MyNumber FROM T_BoundLog    AS TBL  LEFT OUTER JOIN  T_BoundInfo   AS TBI ON TBI.ID = TBL.ID       AND (TBI.IsDeleted IS Null OR TBI.IsDeleted =  '" + 0
                                             + "')  LEFT OUTER JOIN  T_Linkman     AS TL  ON TL.ID = TBI.LinkmanID AND (TL.IsDeleted  IS Null OR TL.IsDeleted  =  '" + 0
                                             + "')  LEFT OUTER JOIN  T_Notes       AS TN  ON TN.RelatedID = TBL.ID AND (TN.IsDeleted  IS Null OR TN.IsDeleted  =  '" + 0
-                                            + "')  LEFT OUTER JOIN  T_Assignment  AS TA  ON TA.RelatedID = TBL.ID AND (TN.IsDeleted  IS Null OR TN.IsDeleted  =  '" + 0
+                                            + "')  LEFT OUTER JOIN  T_Assignment  AS TA  ON TA.RelatedID = TBL.ID AND (TA.IsDeleted  IS Null OR TA.IsDeleted  =  '" + 0
                                             + "')  WHERE TBL.ID = '" + EscapeSqlValue(boundID) + "' AND (TBL.IsDeleted IS Null OR TBL.IsDeleted = '" + 0 + "') ";
 
                     strQuery += " ORDER BY TBL.StartTime";
@@ -1483,24 +1483,25 @@ namespace NSuite
                     strQuery = "UPDATE T_LINKMAN                          SET LASTNAME       ='@#LASTNAME#@',       UNIT           ='@#UNIT#@',           DEPARTMENT     ='@#DEPARTMENT#@',     PRINCIPALSHIP  ='@#PRINCIPALSHIP#@',  GENDER         ='@#GENDER#@',         ALIAS          ='@#ALIAS#@',          BIRTHDAY       ='@#BIRTHDAY#@',       LASTMODIFYTIME ='@#LASTMODIFYTIME#@', PYM            ='@#PYM#@',            FULLPYM        ='@#FULLPYM#@',        SYNCSTAT       =@#SYNCSTAT#@ ";
                     strQuery += "WHERE ID = '@#ID#@' AND ISDELETED = @#ISDELETED#@";
 
-                    strQuery.Replace("@#LASTNAME#@", lastName);
-                    strQuery.Replace("@#UNIT#@", unit);
-                    strQuery.Replace("@#DEPARTMENT#@", department);
-                    strQuery.Replace("@#PRINCIPALSHIP#@", principalship);
-                    strQuery.Replace("@#GENDER#@", gender);
-                    strQuery.Replace("@#ALIAS#@", alias);
-                    strQuery.Replace("@#BIRTHDAY#@", birthday.ToString("yyyy-MM-dd HH:mm:ss"));
-                    strQuery.Replace("@#LASTMODIFYTIME#@", lastModifyTime.ToString("yyyy-MM-dd HH:mm:ss"));
-                    strQuery.Replace("@#PYM#@", Functions.atoPYM(lastName));
-                    strQuery.Replace("@#FULLPYM#@", Functions.Convert(lastName));
-                    strQuery.Replace("@#SYNCSTAT#@", "0");
-                    strQuery.Replace("@#ID#@", contactID);
-                    strQuery.Replace("@#ISDELETED#@", ((int)EnumIsDeleted.NotDeleted).ToString());
+                    strQuery = strQuery.Replace("@#LASTNAME#@", EscapeSqlValue(lastName));
+                    strQuery = strQuery.Replace("@#UNIT#@", EscapeSqlValue(unit));
+                    strQuery = strQuery.Replace("@#DEPARTMENT#@", EscapeSqlValue(department));
+                    strQuery = strQuery.Replace("@#PRINCIPALSHIP#@", EscapeSqlValue(principalship));
+                    strQuery = strQuery.Replace("@#GENDER#@", EscapeSqlValue(gender));
+                    strQuery = strQuery.Replace("@#ALIAS#@", EscapeSqlValue(alias));
+                    strQuery = strQuery.Replace("@#BIRTHDAY#@", birthday.ToString("yyyy-MM-dd HH:mm:ss"));
+                    strQuery = strQuery.Replace("@#LASTMODIFYTIME#@", lastModifyTime.ToString("yyyy-MM-dd HH:mm:ss"));
+                    strQuery = strQuery.Replace("@#PYM#@", Functions.atoPYM(lastName));
+                    strQuery = strQuery.Replace("@#FULLPYM#@", Functions.Convert(lastName));
+                    strQuery = strQuery.Replace("@#SYNCSTAT#@", "0");
+                    strQuery = strQuery.Replace("@#ID#@", EscapeSqlValue(contactID));
+                    strQuery = strQuery.Replace("@#ISDELETED#@", ((int)EnumIsDeleted.NotDeleted).ToString());
 
                     m_Command.CommandText = strQuery;
                     m_Command.CommandTimeout = m_Timeout;
 
                     iResult = m_Command.ExecuteNonQuery();
+                    boolSuccess = true;
                 }
                 catch
                 { }
@@ -1602,29 +1603,30 @@ namespace NSuite
                 iResult = 0;
                 try
                 {
-                    strQuery = "UPDATE T_PHONE         SET PHONE0  ='@#PHONE0#@', PHONE1  ='@#PHONE1#@', PHONE2  ='@#PHONE2#@', PHONE3  ='@#PHONE3#@', PHONE4  ='@#PHONE4#@', PHONE5  ='@#PHONE5#@', PHONE6  ='@#PHONE6#@', PHONE7  ='@#PHONE7#@', PHONE8  ='@#PHONE8#@', PHONE9  ='@#PHONE9#@', PHONE10 ='@#PHONE10#@', PHONE11 ='@#PHONE11#@' SYNCSTAT =@#SYNCSTAT#@ ";
+                    strQuery = "UPDATE T_PHONE         SET PHONE0  ='@#PHONE0#@', PHONE1  ='@#PHONE1#@', PHONE2  ='@#PHONE2#@', PHONE3  ='@#PHONE3#@', PHONE4  ='@#PHONE4#@', PHONE5  ='@#PHONE5#@', PHONE6  ='@#PHONE6#@', PHONE7  ='@#PHONE7#@', PHONE8  ='@#PHONE8#@', PHONE9  ='@#PHONE9#@', PHONE10 ='@#PHONE10#@', PHONE11 ='@#PHONE11#@', SYNCSTAT =@#SYNCSTAT#@ ";
                     strQuery += "WHERE ID = '@#ID#@' AND ISDELETED = @#ISDELETED#@";
 
-                    strQuery.Replace("@#PHONE0#@", phone0);
-                    strQuery.Replace("@#PHONE1#@", phone1);
-                    strQuery.Replace("@#PHONE2#@", phone2);
-                    strQuery.Replace("@#PHONE3#@", phone3);
-                    strQuery.Replace("@#PHONE4#@", phone4);
-                    strQuery.Replace("@#PHONE5#@", phone5);
-                    strQuery.Replace("@#PHONE6#@", phone6);
-                    strQuery.Replace("@#PHONE7#@", phone7);
-                    strQuery.Replace("@#PHONE8#@", phone8);
-                    strQuery.Replace("@#PHONE9#@", phone9);
-                    strQuery.Replace("@#PHONE10#@", phone10);
-                    strQuery.Replace("@#PHONE11#@", phone11);
-                    strQuery.Replace("@#SYNCSTAT#@", "0");
-                    strQuery.Replace("@#ID#@", contactID);
-                    strQuery.Replace("@#ISDELETED#@", ((int)EnumIsDeleted.NotDeleted).ToString());
+                    strQuery = strQuery.Replace("@#PHONE0#@", EscapeSqlValue(phone0));
+                    strQuery = strQuery.Replace("@#PHONE1#@", EscapeSqlValue(phone1));
+                    strQuery = strQuery.Replace("@#PHONE2#@", EscapeSqlValue(phone2));
+                    strQuery = strQuery.Replace("@#PHONE3#@", EscapeSqlValue(phone3));
+                    strQuery = strQuery.Replace("@#PHONE4#@", EscapeSqlValue(phone4));
+                    strQuery = strQuery.Replace("@#PHONE5#@", EscapeSqlValue(phone5));
+                    strQuery = strQuery.Replace("@#PHONE6#@", EscapeSqlValue(phone6));
+                    strQuery = strQuery.Replace("@#PHONE7#@", EscapeSqlValue(phone7));
+                    strQuery = strQuery.Replace("@#PHONE8#@", EscapeSqlValue(phone8));
+                    strQuery = strQuery.Replace("@#PHONE9#@", EscapeSqlValue(phone9));
+                    strQuery = strQuery.Replace("@#PHONE10#@", EscapeSqlValue(phone10));
+                    strQuery = strQuery.Replace("@#PHONE11#@", EscapeSqlValue(phone11));
+                    strQuery = strQuery.Replace("@#SYNCSTAT#@", "0");
+                    strQuery = strQuery.Replace("@#ID#@", EscapeSqlValue(contactID));
+                    strQuery = strQuery.Replace("@#ISDELETED#@", ((int)EnumIsDeleted.NotDeleted).ToString());
 
                     m_Command.CommandText = strQuery;
                     m_Command.CommandTimeout = m_Timeout;
 
                     iResult = m_Command.ExecuteNonQuery();
+                    boolSuccess = true;
                 }
                 catch
                 { }
@@ -1734,25 +1736,26 @@ namespace NSuite
                 {
                     strQuery = "INSERT INTO T_PHONE (ID, PHONE0, PHONE1, PHONE2, PHONE3, PHONE4, PHONE5, PHONE6, PHONE7, PHONE8, PHONE9, PHONE10, PHONE11) VALUES('@#ID#@', '@#PHONE0#@', '@#PHONE1#@', '@#PHONE2#@', '@#PHONE3#@', '@#PHONE4#@', '@#PHONE5#@', '@#PHONE6#@', '@#PHONE7#@', '@#PHONE8#@', '@#PHONE9#@', '@#PHONE10#@', '@#PHONE11#@')";
                     
-                    strQuery.Replace("@#ID#@", contactID);
-                    strQuery.Replace("@#PHONE0#@", phone0);
-                    strQuery.Replace("@#PHONE1#@", phone1);
-                    strQuery.Replace("@#PHONE2#@", phone2);
-                    strQuery.Replace("@#PHONE3#@", phone3);
-                    strQuery.Replace("@#PHONE4#@", phone4);
-                    strQuery.Replace("@#PHONE5#@", phone5);
-                    strQuery.Replace("@#PHONE6#@", phone6);
-                    strQuery.Replace("@#PHONE7#@", phone7);
-                    strQuery.Replace("@#PHONE8#@", phone8);
-                    strQuery.Replace("@#PHONE9#@", phone9);
-                    strQuery.Replace("@#PHONE10#@", phone10);
-                    strQuery.Replace("@#PHONE11#@", phone11);
+                    strQuery = strQuery.Replace("@#ID#@", EscapeSqlValue(contactID));
+                    strQuery = strQuery.Replace("@#PHONE0#@", EscapeSqlValue(phone0));
+                    strQuery = strQuery.Replace("@#PHONE1#@", EscapeSqlValue(phone1));
+                    strQuery = strQuery.Replace("@#PHONE2#@", EscapeSqlValue(phone2));
+                    strQuery = strQuery.Replace("@#PHONE3#@", EscapeSqlValue(phone3));
+                    strQuery = strQuery.Replace("@#PHONE4#@", EscapeSqlValue(phone4));
+                    strQuery = strQuery.Replace("@#PHONE5#@", EscapeSqlValue(phone5));
+                    strQuery = strQuery.Replace("@#PHONE6#@", EscapeSqlValue(phone6));
+                    strQuery = strQuery.Replace("@#PHONE7#@", EscapeSqlValue(phone7));
+                    strQuery = strQuery.Replace("@#PHONE8#@", EscapeSqlValue(phone8));
+                    strQuery = strQuery.Replace("@#PHONE9#@", EscapeSqlValue(phone9));
+                    strQuery = strQuery.Replace("@#PHONE10#@", EscapeSqlValue(phone10));
+                    strQuery = strQuery.Replace("@#PHONE11#@", EscapeSqlValue(phone11));
 
 
                     m_Command.CommandText = strQuery;
                     m_Command.CommandTimeout = m_Timeout;
 
                     iResult = m_Command.ExecuteNonQuery();
+                    boolSuccess = true;
                 }
                 catch
                 { }
@@ -1839,18 +1842,19 @@ namespace NSuite
                     strQuery = "UPDATE T_ADDRESS           SET ADDRESS0  ='@#ADDRESS0#@', ADDRESS1  ='@#ADDRESS1#@', ADDRESS2  ='@#ADDRESS2#@', ADDRESS3  ='@#ADDRESS3#@', SYNCSTAT  =@#SYNCSTAT#@ ";
                     strQuery += "WHERE ID = '@#ID#@' AND ISDELETED = @#ISDELETED#@";
 
-                    strQuery.Replace("@#ADDRESS0#@", address0);
-                    strQuery.Replace("@#ADDRESS1#@", address1);
-                    strQuery.Replace("@#ADDRESS2#@", address2);
-                    strQuery.Replace("@#ADDRESS3#@", address3);
-                    strQuery.Replace("@#SYNCSTAT#@", "0");
-                    strQuery.Replace("@#ID#@", contactID);
-                    strQuery.Replace("@#ISDELETED#@", ((int)EnumIsDeleted.NotDeleted).ToString());
+                    strQuery = strQuery.Replace("@#ADDRESS0#@", EscapeSqlValue(address0));
+                    strQuery = strQuery.Replace("@#ADDRESS1#@", EscapeSqlValue(address1));
+                    strQuery = strQuery.Replace("@#ADDRESS2#@", EscapeSqlValue(address2));
+                    strQuery = strQuery.Replace("@#ADDRESS3#@", EscapeSqlValue(address3));
+                    strQuery = strQuery.Replace("@#SYNCSTAT#@", "0");
+                    strQuery = strQuery.Replace("@#ID#@", EscapeSqlValue(contactID));
+                    strQuery = strQuery.Replace("@#ISDELETED#@", ((int)EnumIsDeleted.NotDeleted).ToString());
 
                     m_Command.CommandText = strQuery;
                     m_Command.CommandTimeout = m_Timeout;
 
                     iResult = m_Command.ExecuteNonQuery();
+                    boolSuccess = true;
                 }
                 catch
                 { }
@@ -1869,18 +1873,19 @@ namespace NSuite
                 iResult = 0;
                 try
                 {
-                    strQuery = "INSERT INTO T_ADDRESS('ID', 'ADDRESS0', 'ADDRESS1', 'ADDRESS2', 'ADDRESS3') VALUES('@#ID#@', '@#ADDRESS0#@', '@#ADDRESS1#@', '@#ADDRESS2#@', '@#ADDRESS3#@')";
+                    strQuery = "INSERT INTO T_ADDRESS(ID, ADDRESS0, ADDRESS1, ADDRESS2, ADDRESS3) VALUES('@#ID#@', '@#ADDRESS0#@', '@#ADDRESS1#@', '@#ADDRESS2#@', '@#ADDRESS3#@')";
                    
-                    strQuery.Replace("@#ID#@", contactID);
-                    strQuery.Replace("@#ADDRESS0#@", address0);
-                    strQuery.Replace("@#ADDRESS1#@", address1);
-                    strQuery.Replace("@#ADDRESS2#@", address2);
-                    strQuery.Replace("@#ADDRESS3#@", address3);
+                    strQuery = strQuery.Replace("@#ID#@", EscapeSqlValue(contactID));
+                    strQuery = strQuery.Replace("@#ADDRESS0#@", EscapeSqlValue(address0));
+                    strQuery = strQuery.Replace("@#ADDRESS1#@", EscapeSqlValue(address1));
+                    strQuery = strQuery.Replace("@#ADDRESS2#@", EscapeSqlValue(address2));
+                    strQuery = strQuery.Replace("@#ADDRESS3#@", EscapeSqlValue(address3));
 
                     m_Command.CommandText = strQuery;
                     m_Command.CommandTimeout = m_Timeout;
 
                     iResult = m_Command.ExecuteNonQuery();
+                    boolSuccess = true;
                 }
                 catch
                 { }
@@ -1900,25 +1905,26 @@ namespace NSuite
                 iResult = 0;
                 try
                 {
-                    strQuery = "UPDATE T_PHONE         SET EMAIL0  ='@#EMAIL0#@', EMAIL1  ='@#EMAIL1#@', EMAIL2  ='@#EMAIL2#@', EMAILALIAS0  ='@#EMAILALIAS0#@', EMAILALIAS1  ='@#EMAILALIAS1#@', EMAILALIAS2  ='@#EMAILALIAS2#@', WWW  ='@#WWW#@', IM  ='@#IM#@', SYNCSTAT =@#SYNCSTAT#@ ";
+                    strQuery = "UPDATE T_INTERNET      SET EMAIL1  ='@#EMAIL0#@', EMAIL2  ='@#EMAIL1#@', EMAIL3  ='@#EMAIL2#@', EMAIL1ALIAS  ='@#EMAILALIAS0#@', EMAIL2ALIAS  ='@#EMAILALIAS1#@', EMAIL3ALIAS  ='@#EMAILALIAS2#@', WWW  ='@#WWW#@', IM  ='@#IM#@', SYNCSTAT =@#SYNCSTAT#@ ";
                     strQuery += "WHERE ID = '@#ID#@' AND ISDELETED = @#ISDELETED#@";
 
-                    strQuery.Replace("@#EMAIL0#@", eMail0);
-                    strQuery.Replace("@#EMAIL1#@", eMail1);
-                    strQuery.Replace("@#EMAIL2#@", eMail2);
-                    strQuery.Replace("@#EMAILALIAS0#@", eMailAlias0);
-                    strQuery.Replace("@#EMAILALIAS1#@", eMailAlias1);
-                    strQuery.Replace("@#EMAILALIAS2#@", eMailAlias2);
-                    strQuery.Replace("@#WWW#@", www);
-                    strQuery.Replace("@#IM#@", im);
-                    strQuery.Replace("@#SYNCSTAT#@", "0");
-                    strQuery.Replace("@#ID#@", contactID);
-                    strQuery.Replace("@#ISDELETED#@", ((int)EnumIsDeleted.NotDeleted).ToString());
+                    strQuery = strQuery.Replace("@#EMAIL0#@", EscapeSqlValue(eMail0));
+                    strQuery = strQuery.Replace("@#EMAIL1#@", EscapeSqlValue(eMail1));
+                    strQuery = strQuery.Replace("@#EMAIL2#@", EscapeSqlValue(eMail2));
+                    strQuery = strQuery.Replace("@#EMAILALIAS0#@", EscapeSqlValue(eMailAlias0));
+                    strQuery = strQuery.Replace("@#EMAILALIAS1#@", EscapeSqlValue(eMailAlias1));
+                    strQuery = strQuery.Replace("@#EMAILALIAS2#@", EscapeSqlValue(eMailAlias2));
+                    strQuery = strQuery.Replace("@#WWW#@", EscapeSqlValue(www));
+                    strQuery = strQuery.Replace("@#IM#@", EscapeSqlValue(im));
+                    strQuery = strQuery.Replace("@#SYNCSTAT#@", "0");
+                    strQuery = strQuery.Replace("@#ID#@", EscapeSqlValue(contactID));
+                    strQuery = strQuery.Replace("@#ISDELETED#@", ((int)EnumIsDeleted.NotDeleted).ToString());
 
                     m_Command.CommandText = strQuery;
                     m_Command.CommandTimeout = m_Timeout;
 
                     iResult = m_Command.ExecuteNonQuery();
+                    boolSuccess = true;
                 }
                 catch
                 { }
@@ -1937,22 +1943,23 @@ namespace NSuite
                 iResult = 0;
                 try
                 {
-                    strQuery = "INSERT INTO T_PHONE(EMAIL0, EMAIL1, EMAIL2, EMAILALIAS0, EMAILALIAS1, EMAILALIAS2, WWW, IM) VALUES('@#EMAIL0#@', '@#EMAIL1#@', '@#EMAIL2#@', '@#EMAILALIAS0#@', '@#EMAILALIAS1#@', '@#EMAILALIAS2#@', '@#WWW#@', '@#IM#@')";
+                    strQuery = "INSERT INTO T_INTERNET(ID, EMAIL1, EMAIL2, EMAIL3, EMAIL1ALIAS, EMAIL2ALIAS, EMAIL3ALIAS, WWW, IM) VALUES('@#ID#@', '@#EMAIL0#@', '@#EMAIL1#@', '@#EMAIL2#@', '@#EMAILALIAS0#@', '@#EMAILALIAS1#@', '@#EMAILALIAS2#@', '@#WWW#@', '@#IM#@')";
                     
-                    strQuery.Replace("@#ID#@", contactID);
-                    strQuery.Replace("@#EMAIL0#@", eMail0);
-                    strQuery.Replace("@#EMAIL1#@", eMail1);
-                    strQuery.Replace("@#EMAIL2#@", eMail2);
-                    strQuery.Replace("@#EMAILALIAS0#@", eMailAlias0);
-                    strQuery.Replace("@#EMAILALIAS1#@", eMailAlias1);
-                    strQuery.Replace("@#EMAILALIAS2#@", eMailAlias2);
-                    strQuery.Replace("@#WWW#@", www);
-                    strQuery.Replace("@#IM#@", im);
+                    strQuery = strQuery.Replace("@#ID#@", EscapeSqlValue(contactID));
+                    strQuery = strQuery.Replace("@#EMAIL0#@", EscapeSqlValue(eMail0));
+                    strQuery = strQuery.Replace("@#EMAIL1#@", EscapeSqlValue(eMail1));
+                    strQuery = strQuery.Replace("@#EMAIL2#@", EscapeSqlValue(eMail2));
+                    strQuery = strQuery.Replace("@#EMAILALIAS0#@", EscapeSqlValue(eMailAlias0));
+                    strQuery = strQuery.Replace("@#EMAILALIAS1#@", EscapeSqlValue(eMailAlias1));
+                    strQuery = strQuery.Replace("@#EMAILALIAS2#@", EscapeSqlValue(eMailAlias2));
+                    strQuery = strQuery.Replace("@#WWW#@", EscapeSqlValue(www));
+                    strQuery = strQuery.Replace("@#IM#@", EscapeSqlValue(im));
 
                     m_Command.CommandText = strQuery;
                     m_Command.CommandTimeout = m_Timeout;
 
                     iResult = m_Command.ExecuteNonQuery();
+                    boolSuccess = true;
                 }
                 catch
                 { }
@@ -2853,7 +2860,7 @@ namespace NSuite
                     string sqlCmds = "";
                     string sqlSel = "";
                     string strSql = "";
-                    sqlCmds = "update " + tableName + " set SyncStat = '" + (int)EnumSyncState.SYNCING + "' where SyncStat = '" + (int)EnumSyncState.UNSYNCED + "' or SyncStat = null";
+                    sqlCmds = "update " + tableName + " set SyncStat = '" + (int)EnumSyncState.SYNCING + "' where SyncStat = '" + (int)EnumSyncState.UNSYNCED + "' or SyncStat is null";
                     m_Command = new SqlCeCommand();
                     m_Command.Connection = m_Connection;
                     m_Command.CommandText = sqlCmds;
@@ -2971,7 +2978,7 @@ namespace NSuite
                     }
                     else if (tableName.Equals("t_histboundinfo"))
                     {
-                        sqlSel = "SELECT   ID, LinkmanID, OwnerID,Description, IsRead, IsDeleted, Version FROM T_BoundInfo"
+                        sqlSel = "SELECT   ID, LinkmanID, OwnerID,Description, IsRead, IsDeleted, Version FROM T_HistBoundInfo"
                                                  + " where SyncStat = '" + (int)EnumSyncState.SYNCING + "'";
                     }
                     else if (tableName.Equals("t_histboundlog"))
@@ -3536,7 +3543,7 @@ namespace NSuite
                     //--------------------
                     // 状态为联接服务器中
                     //--------------------
-                    strSql = "Update T_SmsOutbox set SmsStatus ='" + (int)EnumSmsStatus.ConnectingServer + "', MsgID='" + EscapeSqlValue(msgID) + "',SyncStat='" + (int)EnumSyncState.UNSYNCED + "' where ID='" + EscapeSqlValue(ID) + "'";
+                    strSql = "Update T_SmsOutbox set Status ='" + (int)EnumSmsStatus.ConnectingServer + "', MsgID='" + EscapeSqlValue(msgID) + "',SyncStat='" + (int)EnumSyncState.UNSYNCED + "' where ID='" + EscapeSqlValue(ID) + "'";
 
                     m_Command = new SqlCeCommand();
                     m_Command.Connection = m_Connection;
@@ -3707,6 +3714,7 @@ namespace NSuite
                     m_Command.ExecuteNonQuery();
                 }
                 sqlCmdTransaction.Commit(CommitMode.Immediate);
+                m_Command.Transaction = null;
                 isSuccess = true;
             }
             catch (Exception)

@@ -240,6 +240,10 @@ namespace NSuite
             {
                 CommonLogger.Logger.ERROR("DBQuery", "QueryCountByReadType", ex.ToString(), null);
             }
+            finally
+            {
+                if (m != null) m.my_odbc_disconnect();
+            }
             return bRet;
         }
 
@@ -283,6 +287,10 @@ namespace NSuite
             catch (Exception ex)
             {
                 CommonLogger.Logger.ERROR("DBQuery", "QueryCountByStatus", ex.ToString(), null);
+            }
+            finally
+            {
+                if (m != null) m.my_odbc_disconnect();
             }
             return bRet;
         }

@@ -104,7 +104,7 @@ namespace NSuite.DataCombine
 
             }
             Logger.INFO("数据归并请求失败");
-            return isSuccess;
+            return false;
         }
 
         /// <summary>
@@ -177,7 +177,7 @@ namespace NSuite.DataCombine
 
             }
             Logger.INFO("归并解锁请求失败");
-            return isSuccess;
+            return false;
         }
 
         public static void ResetAllDataVersion()

@@ -174,8 +174,8 @@ namespace NSuite.DataSync
             maxInterval = ConfigManager.Instance.MaxDataSynInterval;           
 
 
-            // The thread is created here but runs only after Start. A thread that has already
-            // ended cannot be started again.
+            // The thread is created here but runs only after Start, which starts a new one each
+            // time.
             ThreadStart ts = new ThreadStart(DoDataSync);
             taskThread = new Thread(ts);
 
@@ -190,6 +190,7 @@ namespace NSuite.DataSync
             {
                 //启动同步任务
                 Logger.INFO("DataSyncService", "Start", "===启动数据同步===", string.Empty);
+                taskThread = new Thread(new ThreadStart(DoDataSync));
                 taskThread.Start();
             }
         }
@@ -383,7 +384,8 @@ namespace NSuite.DataSync
                     {
                         // GetNeedCommitData marks pending rows and reports through isAllDone
                         // whether more than one batch of 200 remains, and the loop keeps
-                        // committing batches until it does. If a call throws, the method leaves
+                        // committing batches until it does, or until a batch fails or meets
+                        // conflicts. If a call throws, the method leaves
                         // and the remaining marked rows wait for the next round.
                         DataTable dataTable = GetNeedCommitData(tableName, out isAllDone);
 
@@ -417,6 +419,10 @@ namespace NSuite.DataSync
                                 //1、将数据设置为已经提交
                                 //2、将服务器端的最新数据更新本地数据
                                 ResolveCommitData(dataTable, remoteDT, remoteRet.ToString());
+                                if (remoteCount > 0)
+                                {
+                                    isAllDone = true;
+                                }
 
                                 // The stopwatch is not reset between batches, so the elapsed time
                                 // in the log grows across all the batches of one table.
@@ -427,6 +433,7 @@ namespace NSuite.DataSync
                             else
                             {
                                 Logger.INFO("DataSyncService", "CommitTable", "===提交数据出错===", "表名：" + tableName + "，原因：" + remoteResult);
+                                return false;
                             }
                         }
                         System.Threading.Thread.Sleep(100);
@@ -1390,7 +1397,7 @@ namespace NSuite.DataSync
             // "being committed"; the later select and ResolveCommitData act only on state 1.
             stringBuilder.Append("update ");
             stringBuilder.Append(tableName);
-            stringBuilder.Append(" set SyncStat = '1' where SyncStat = '0' or SyncStat = null");
+            stringBuilder.Append(" set SyncStat = '1' where SyncStat = '0' or SyncStat is null");
             tableCmd = stringBuilder.ToString();
 
             SqlCeCommand cmd = new SqlCeCommand();
@@ -1504,7 +1511,7 @@ namespace NSuite.DataSync
             }
             else if (tableName.Equals("t_histboundinfo"))
             {
-                sqlCmd = "ID, LinkmanID, OwnerID,Description, IsRead, IsDeleted, Version FROM T_BoundInfo where SyncStat = '1'";
+                sqlCmd = "ID, LinkmanID, OwnerID,Description, IsRead, IsDeleted, Version FROM T_HistBoundInfo where SyncStat = '1'";
             }
             else if (tableName.Equals("t_histboundlog"))
             {

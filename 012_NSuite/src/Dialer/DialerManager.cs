@@ -269,9 +269,8 @@ namespace NSuite.Dialer
                   "inner join T_Phone on T_Linkman.ID = T_Phone.ID " + sql1;
 
                 int result = myodbc.my_odbc_find(strSql);
-                // This is an if, not a while, so at most the first matching row is returned even
-                // when more contacts match; the later nextrows result is never read.
-                if (result > 0)
+                // Each matching row is read in turn until nextrows returns zero or below.
+                while (result > 0)
                 {
                         DialerInfo dInfo = new DialerInfo();
                         string ID, LastName, Phone0, Phone1, Phone2, Phone3, Phone4, Phone5, Phone6, Phone7, Phone8, Phone9;

@@ -92,8 +92,11 @@ namespace NSuite
                 IniShowFieldList();//初始化界面显示字段列表
                 IniRealFieldList();//初始化数据库字段列表
             }
-            catch 
+            catch (Exception ex)
             {
+                CommonLogger.Logger.ERROR("FormForQuickAddContact", "FormForQuickAddContact_Load".PadRight(30), "窗体加载操作逻辑" + "------异常:" + ex.Message);
+                MessageBox.Show("初始化联系人信息失败.");
+                DialogResult = DialogResult.Cancel;
             }
         }
 

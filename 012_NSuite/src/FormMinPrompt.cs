@@ -28,8 +28,8 @@ namespace NSuite
             //初始化默认外观颜色
             IniColorTable(BuiltInColorTable.Instance);
 
-            // Closing is intercepted so the single static instance is never disposed; Start can
-            // show it again later.
+            // A user's close is intercepted so the single static instance is not disposed; Start
+            // can show it again later. An application exit or Windows shutdown is let through.
             this.FormClosing += new FormClosingEventHandler(FormMinPrompt_FormClosing);
         }
 
@@ -46,9 +46,9 @@ namespace NSuite
                 // The close button is treated like "show next time": the setting is saved as true
                 // and both timers stop.
                 ButtonExShow_Click(this, EventArgs.Empty);
-                // Cancelling keeps the form alive; letting it close would leave m_Instance
-                // pointing at a disposed form.
-                e.Cancel = true;
+                // Cancelling a user's close keeps the form alive; letting it close would leave
+                // m_Instance pointing at a disposed form. Other reasons must not block the exit.
+                e.Cancel = e.CloseReason == CloseReason.UserClosing;
             }
             catch
             { }

@@ -79,9 +79,10 @@ namespace NSuite
         public void FormPhonesSelect_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Any close not caused by a successful double-click clears the chosen phone;
-            // m_IsMouseDoubleClick stays true once set.
+            // m_IsMouseDoubleClick is reset on every close.
             if (!m_IsMouseDoubleClick)
                 UserData.Instance.SpecifyPhoneWapper = null;
+            m_IsMouseDoubleClick = false;
             // User and owner closes are turned into Hide so the shared instance survives for
             // reuse; other reasons really close it. A modal one closes as it is (a closed dialog
             // stays usable), since Mono leaves the other windows disabled when it is hidden.

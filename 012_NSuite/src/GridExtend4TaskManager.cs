@@ -59,6 +59,7 @@ namespace NSuite
             // Columns are cleared before the data checks, so a null or empty source leaves the
             // grid with no columns.
             m_OutlookGrid.Columns.Clear();
+            ImageColList.Clear();
             if (m_OutlookGrid.dataSource == null)
                 return;
             //装载集合加入判断，如果数据为空，则不运行
@@ -204,6 +205,7 @@ namespace NSuite
                 {
                     //此行存储数据行
                     outlookGridRow = (OutlookStyleControls.OutlookGridRow)this.m_OutlookGrid.RowTemplate.Clone();
+                    indexInRow = -1;
                     foreach (object dsRow1CollectionItem in dsRow1)
                     {
                         dsRowObjItem = dsRow1CollectionItem;
@@ -287,6 +289,7 @@ namespace NSuite
                  // outlookGridRowForGroup always points to the current group's header here,
                  // because every new group reassigns it above.
                  groupRows[outlookGridRowForGroup].Add(outlookGridRow);
+                 indexInRow = -1;
                 
                  foreach (object dsRow1CollectionItem in dsRow1)
                  {
@@ -370,6 +373,7 @@ namespace NSuite
                     foreach (OutlookStyleControls.DataSourceRow dsRow1 in dsRows)
                     {
                         outlookGridRow = (OutlookStyleControls.OutlookGridRow)this.m_OutlookGrid.RowTemplate.Clone();
+                        indexInRow = -1;
                         foreach (object dsRow1CollectionItem in dsRow1)
                         {
 

@@ -471,7 +471,7 @@ namespace NSuite.Http
 
                 if ((ProxyConfiguration.Instance.IsProxyEnabled) && UtilityHelper.IsValidIP(ipstr) && UtilityHelper.IsValidPort(portstr))
                 {
-                    bRet = HttpHelper.SendHttpRequest_POST(ModifyPwdFromServerUrl, _NameValueCollection, FiveTimout, HttpHelper.CreateProxy("http://" + ipstr + ":" + portstr, ln, oldPwd), ref strResponse);
+                    bRet = HttpHelper.SendHttpRequest_POST(ModifyPwdFromServerUrl, _NameValueCollection, FiveTimout, HttpHelper.CreateProxy("http://" + ipstr + ":" + portstr, ProxyConfiguration.Instance.ProxyUser, ProxyConfiguration.Instance.ProxyPassword), ref strResponse);
                 }
                 else
                 {

@@ -53,17 +53,18 @@ namespace NSuite
                 HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create(new Uri(strRequest));
                 webRequest.Method = method;
                 webRequest.Timeout = timeout;
-                // A new container is used on every call, so no cookie from earlier calls is sent;
-                // it only collects what this response sets.
+                // A new container is used on every call; it is seeded with the stored session
+                // cookie and collects what this response sets.
                 webRequest.CookieContainer = new CookieContainer();
+                webRequest.CookieContainer.SetCookies(new Uri(strRequest), m_DicCookie.ContainsKey(SESSIONID) ? m_DicCookie[SESSIONID] : string.Empty);
                 HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse();
                 stream = webResponse.GetResponseStream();
                 // Response bodies are read as GB2312 on the GET paths, while the POST paths read
                 // them with the system default encoding.
                 sr = new StreamReader(stream, System.Text.Encoding.GetEncoding("GB2312"));
                 strResult = sr.ReadToEnd();
-                // Any GET through this overload replaces the stored session cookie, with an empty
-                // string if the server set none.
+                // Any GET through this overload replaces the stored session cookie with the sent
+                // session plus any cookies this response sets.
                 m_DicCookie[SESSIONID] = webRequest.CookieContainer.GetCookieHeader(new Uri(strRequest));
                 
                 bSuccess = true;

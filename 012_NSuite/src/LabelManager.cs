@@ -83,7 +83,7 @@ namespace NSuite
             }
             finally
             {
-                odbc.my_odbc_disconnect();
+                if (odbc != null) odbc.my_odbc_disconnect();
             }
 
             return category;
@@ -119,7 +119,7 @@ namespace NSuite
             }
             finally
             {
-                odbc.my_odbc_disconnect();
+                if (odbc != null) odbc.my_odbc_disconnect();
             }
             return category;
         }
@@ -157,7 +157,7 @@ namespace NSuite
             }
             finally
             {
-                odbc.my_odbc_disconnect();
+                if (odbc != null) odbc.my_odbc_disconnect();
             }
 
             return ret;
@@ -260,7 +260,7 @@ namespace NSuite
             }
             finally
             {
-                odbc.my_odbc_disconnect();
+                if (odbc != null) odbc.my_odbc_disconnect();
             }
 
             return label;
@@ -340,7 +340,7 @@ namespace NSuite
             }
             finally
             {
-                odbc.my_odbc_disconnect();
+                if (odbc != null) odbc.my_odbc_disconnect();
             }
             return ret;
         }
@@ -409,7 +409,7 @@ namespace NSuite
             }
             finally
             {
-                odbc.my_odbc_disconnect();
+                if (odbc != null) odbc.my_odbc_disconnect();
             }
             return ret;
         }
@@ -442,7 +442,7 @@ namespace NSuite
             }
             finally
             {
-                odbc.my_odbc_disconnect();
+                if (odbc != null) odbc.my_odbc_disconnect();
             }
             return ret;
         }

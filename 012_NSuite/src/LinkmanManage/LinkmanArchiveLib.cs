@@ -306,14 +306,14 @@ namespace NSuite.LinkmanManage
             {
                 Linkman tmp = (Linkman)obj;
                 // Every compared property except ID, Birthday and Gender maps null to
-                // string.Empty, so a null and an empty field count as equal; ID is returned raw,
-                // so a Linkman with a null ID makes this call throw.
-                if (tmp.ID.Equals(this.ID) && tmp.Name.Equals(this.Name) && tmp.Alias.Equals(this.Alias) &&
+                // string.Empty, so a null and an empty field count as equal; ID is returned raw
+                // and compared with string.Equals, so a null ID compares without throwing.
+                if (string.Equals(tmp.ID, this.ID) && tmp.Name.Equals(this.Name) && tmp.Alias.Equals(this.Alias) &&
                     tmp.Birthday.Equals(this.Birthday) && tmp.Gender.Equals(this.Gender) && tmp.Company.Equals(this.Company) &&
                     tmp.Department.Equals(this.Department) && tmp.Duty.Equals(this.Duty) && tmp.MemberID.Equals(this.MemberID) &&
                     tmp.MemberLevelID.Equals(this.MemberLevelID) && tmp.MobilePhone.Equals(this.MobilePhone) && tmp.TelePhone.Equals(this.TelePhone) &&
                     tmp.OtherPhone.Equals(this.OtherPhone) && tmp.BusinessFax.Equals(this.BusinessFax) && tmp.OtherFax.Equals(this.OtherFax) &&
-                    tmp.CompanyAddress.Equals(this.CompanyAddress) && tmp.HomeAddress.Equals(this.HomeAddress) &&
+                    string.Equals(tmp.CompanyAddress, this.CompanyAddress) && string.Equals(tmp.HomeAddress, this.HomeAddress) &&
                     tmp.CompanyEmail.Equals(this.CompanyEmail) && tmp.PersionalEmail.Equals(this.PersionalEmail) &&
                     tmp.PersonalSite.Equals(this.PersonalSite) && tmp.IM.Equals(this.IM) && tmp.Note.Equals(this.Note))
                     return true;
@@ -347,6 +347,8 @@ namespace NSuite.LinkmanManage
                 MobilePhone = this.MobilePhone,
                 TelePhone = this.TelePhone,
                 OtherPhone = this.OtherPhone,
+                BusinessFax = this.BusinessFax,
+                OtherFax = this.OtherFax,
                 CompanyAddress = this.CompanyAddress,
                 HomeAddress = this.HomeAddress,
                 CompanyEmail = this.CompanyEmail,

@@ -483,6 +483,7 @@ namespace NSuite.LinkmanManage
             catch (Exception ex)
             {
                 CommonLogger.Logger.ERROR("EditContactManager", "UpdataContact".PadRight(30), ex.ToString(), "ID=" + linkmanID);
+                linkman = null;
             }
             finally
             {
@@ -571,7 +572,8 @@ namespace NSuite.LinkmanManage
             }
             finally
             {
-                database.my_odbc_disconnect();
+                if (database != null)
+                    database.my_odbc_disconnect();
             }
             return result;
         }
@@ -1636,7 +1638,8 @@ namespace NSuite.LinkmanManage
             }
             finally
             {
-                database.my_odbc_disconnect();
+                if (database != null)
+                    database.my_odbc_disconnect();
             }
             return linkGroupList;
         }

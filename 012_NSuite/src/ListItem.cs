@@ -54,7 +54,7 @@ namespace NSuite
         {
             // Two items are equal when their Values match, whatever their Text, so a lookup by
             // value finds the entry even if its display text differs.
-            if (GetType().Equals(obj.GetType()))
+            if (obj != null && GetType().Equals(obj.GetType()))
             {
                 ListItem li = (ListItem)obj;
 

@@ -1541,10 +1541,11 @@ namespace NSuite
                     // 如果不相同的话则重新计算Row的位置
                     if (iRow != FirstRow)
                     {
-                        // The rebuilt views are appended to the ViewList from the first pass and
-                        // btop carries on from its total, so when iRow differs from FirstRow the
-                        // list holds both passes. FirstRow is not set to iRow here, while
-                        // DrawNodes takes row FirstRow + i for ViewList[i].
+                        // The views are rebuilt from iRow into a fresh ViewList and FirstRow is
+                        // set to iRow, since DrawNodes takes row FirstRow + i for ViewList[i].
+                        ViewList = new List<IView>();
+                        itotalHeight = 0;
+                        FirstRow = iRow;
                         for (int i = iRow; i < Model.NodeIndex.Count; i++)
                         {
                             iReCreateCount = i;
@@ -1700,8 +1701,11 @@ namespace NSuite
                 // 如果不相同的话则重新计算Row的位置
                 if (iRow != FirstRow)
                 {
-                    // As in the scroll case, these views are appended to the existing list and
-                    // FirstRow is not updated.
+                    // As in the scroll case, the views are rebuilt from iRow into a fresh list
+                    // and FirstRow is set to iRow.
+                    ViewList = new List<IView>();
+                    itotalHeight = 0;
+                    FirstRow = iRow;
                     for (int i = iRow; i < Model.NodeIndex.Count; i++)
                     {
                         btop = itotalHeight;

@@ -51,18 +51,18 @@ namespace NSuite.Login
             if (jsObj == null) return false;
             JSONObject limitObj = (JSONObject)jsObj["limit"];
             JSONObject aMonthObj = (JSONObject)limitObj["aMonth"];
-            string numberStr = aMonthObj["number"].ToString();
+            string numberStr = System.Convert.ToString(aMonthObj["number"]);
             // A number that cannot be parsed becomes 0, because TryParse writes 0 to the field
             // when it fails.
             int.TryParse(numberStr, out monthLimit);
-            monthLimitMessage = aMonthObj["message"].ToString();
+            monthLimitMessage = System.Convert.ToString(aMonthObj["message"]);
 
             JSONObject remindObj = (JSONObject)jsObj["remind"];
-            numberStr = remindObj["number"].ToString();
+            numberStr = System.Convert.ToString(remindObj["number"]);
             int.TryParse(numberStr, out remindNumber);
-            numberStr = remindObj["rule"].ToString();
+            numberStr = System.Convert.ToString(remindObj["rule"]);
             int.TryParse(numberStr, out remindRule);
-            remindMessage = remindObj["message"].ToString();
+            remindMessage = System.Convert.ToString(remindObj["message"]);
             return true;
         }
     }

@@ -556,9 +556,10 @@ namespace NSuite.Login
             }
             catch (Exception ex)
             {
-                // If login throws after the button was disabled, nothing enables it again here.
-                // This catch only logs the stack trace.
+                // If login throws after the button was disabled, it is enabled again here.
+                // This catch logs the stack trace as well.
                 CommonLogger.Logger.INFO("FormLogin", "登录".PadRight(30), "------登录过程出错", ex.StackTrace);
+                this.SafeEnableControl(this.ButtonExLogin, this.linkLabelUDBLogin);
             }
         }
 

@@ -381,6 +381,12 @@ namespace NSuite.Login
 					ReportStatus(returnMsg);
 					return false;
 				}
+				if (!"00".Equals(authResult.ReturnCode))
+				{
+					returnMsg = "用户身份认证失败";
+					ReportStatus(returnMsg);
+					return false;
+				}
 			}
 			returnMsg = string.Empty;
 			#endregion
@@ -594,6 +600,12 @@ namespace NSuite.Login
 						return false;
 					}
 				}
+				else
+				{
+					returnMsg = "获取企业配置失败";
+					ReportStatus(returnMsg);
+					return false;
+				}
 				#endregion
 				#region 【参数QUERY_ENT_INFO】
 				returnMsg = string.Empty;
@@ -611,6 +623,12 @@ namespace NSuite.Login
 						returnMsg = "解析业务配置信息出错";
 						return false;
 					}
+				}
+				else
+				{
+					returnMsg = "获取企业信息失败";
+					ReportStatus(returnMsg);
+					return false;
 				}
 				#endregion
 				return true;

@@ -186,7 +186,8 @@ namespace NSuite.Login
             // The main form becomes MainForm before the login forms close, so closing them does
             // not exit the application.
             MainForm = NSuiteFormEx.GetInstance();
-            CloseLoginForm();
+            if (udbLoginForm != null) udbLoginForm.SafeClose();
+            if (loginForm != null) loginForm.SafeClose();
             ShowMainForm();
             smsTemplateService.Start();
         }

@@ -99,9 +99,9 @@ namespace NSuite.Login
             int.TryParse(smsAm, out smsFreeAmount);
 
             String smsSL = jso["smsSendLimit"].ToString();
-            // Convert.ToInt32 throws on text that is not a number, even though TryParse later
-            // reads the same text again.
-            smsSendLimit = Convert.ToInt32(smsSL);
+            // TryParse gives 0 for text that is not a number; a later TryParse reads the same
+            // text again.
+            int.TryParse(smsSL, out smsSendLimit);
 
             if (jso.ContainsKey("smsFreeAmountMessage"))
             {

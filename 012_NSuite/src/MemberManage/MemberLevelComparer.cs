@@ -36,9 +36,9 @@ namespace NSuite.MemberManage
             {
                 return CompareNumbers(row1.Amount, row2.Amount);
             }
-            else if (propertyName.Equals("Points".ToUpper()))
+            else if (propertyName.Equals("Point".ToUpper()) || propertyName.Equals("Points".ToUpper()))
             {
-                // The property name is POINTS here, while the grid column is named Point.
+                // The grid column is named Point; POINTS is accepted as well.
                 return CompareNumbers(row1.Point, row2.Point);
             }
             else if (propertyName.Equals("description".ToUpper()))

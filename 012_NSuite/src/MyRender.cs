@@ -127,9 +127,9 @@ namespace NSuite
 
         protected override void OnRenderToolStripBackground(ToolStripRenderEventArgs e)
         {
-            // The clip region is set only the first time, from the size at that moment. A later
-            // resize keeps the old cut corners.
-            if (e.ToolStrip.Region == null)
+            // The clip region is set the first time and rebuilt whenever the strip's size no
+            // longer matches it.
+            if (e.ToolStrip.Region == null || e.ToolStrip.Region.GetBounds(e.Graphics).Size != new SizeF(e.ToolStrip.ClientRectangle.Width - 1, e.ToolStrip.ClientRectangle.Height))
             {
                 GraphicsPath path = new GraphicsPath();
                 Point p1 = new Point(0, 0), p2 = new Point(e.ToolStrip.ClientRectangle.Width - 1, 0),

@@ -253,7 +253,7 @@ namespace NSuite
             {
                 // The notice sits 20 pixels in from the form's right edge, with its bottom on the
                 // status panel's top.
-                int left = this.Right - 20 - m_ViewForSystemNotify.Width;
+                int left = this.ClientSize.Width - 20 - m_ViewForSystemNotify.Width;
                 int top = PanelWithFillStyleForStatus.Top - m_ViewForSystemNotify.Height;
 
                 m_ViewForSystemNotify.Visible = true;

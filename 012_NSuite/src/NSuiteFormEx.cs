@@ -596,6 +596,8 @@ namespace NSuite
             }
             catch (Exception ex)
             {
+                CommonLogger.Logger.ERROR(ex.ToString());
+                MessageBox.Show(this, "程序初始化失败：" + ex.Message, ConstContent.MAINTITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

@@ -642,6 +642,8 @@ namespace NSuite
 
             foreach (AdvTree.Controls.Tree.Node node in navigationTreeModel.Nodes)
             {
+                if (node is AdvTree.Controls.Tree.NodeSplit) continue;
+
                 AdvTree.Controls.Tree.ContactGroupTreeNode On = (AdvTree.Controls.Tree.ContactGroupTreeNode)node;
                 if (On.Gid == gid)
                 {

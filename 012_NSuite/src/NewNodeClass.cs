@@ -574,7 +574,9 @@ namespace NSuite
         private void UpdateNodeIndex(DayGroup daygroup,bool IsDayGroupExpend,bool IsPersonGroupExpend,bool isNewRule)
         {
             if (daygroup == null || daygroup.ChildsCount == 0) return;
-            // Runs before the group is in the row list.
+            // Runs before the groups are in the row list, so the parent is detached while the flags are set.
+            IRootGroup parent = daygroup.Parent;
+            daygroup.Parent = null;
             daygroup.IsExpand = IsDayGroupExpend;
             m_NodeIndex.Add(daygroup);
             if (daygroup.IsExpand && daygroup.ChildsCount > 0)
@@ -618,6 +620,7 @@ namespace NSuite
 
                 }
             }
+            daygroup.Parent = parent;
         }
 
         public bool LoadCommunicationItem(CommunicationItem communicationItem)
@@ -759,7 +762,8 @@ namespace NSuite
 
             // Drops every item row of the person. Under the new rule, a single-item person has no
             // item rows to drop.
-            NodeIndex.RemoveRange(pg.Index + 1, pg.ChildsCount);
+            if (!(ListModel.Default.IsNewRule && pg.ChildsCount == 1))
+                NodeIndex.RemoveRange(pg.Index + 1, pg.ChildsCount);
 
             result = true;
 
@@ -834,8 +838,9 @@ namespace NSuite
             if (pg.IsExpand) return result;
 
             // Inserts all of the person's items after its row. The new-rule single-item case is
-            // not skipped here.
-            NodeIndex.InsertRange(pg.Index + 1, pg.Childs);
+            // skipped here, matching AllChildsCount.
+            if (!(ListModel.Default.IsNewRule && pg.ChildsCount == 1))
+                NodeIndex.InsertRange(pg.Index + 1, pg.Childs);
 
             result = true;
 

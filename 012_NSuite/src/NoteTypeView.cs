@@ -339,19 +339,26 @@ namespace NSuite
                 {
                     // An expanded node shows the collapse image and a collapsed node the expand
                     // image. Without a node the getter returns null.
-                    if (m_Node.IsExpand)
+                    bool isExpand = m_Node.IsExpand;
+                    if (isExpand != m_ImageStateIsExpand)
                     {
-                        m_ImageState = NSuite.Properties.Resources.TreeOrList_Collapse;
-                    }
-                    else
-                    {
-                        m_ImageState = NSuite.Properties.Resources.TreeOrList_Expand;
+                        m_ImageState.Dispose();
+                        if (isExpand)
+                        {
+                            m_ImageState = NSuite.Properties.Resources.TreeOrList_Collapse;
+                        }
+                        else
+                        {
+                            m_ImageState = NSuite.Properties.Resources.TreeOrList_Expand;
+                        }
+                        m_ImageStateIsExpand = isExpand;
                     }
                     return m_ImageState;
                 }
             }
         }
         private Image m_ImageState = NSuite.Properties.Resources.TreeOrList_Collapse;
+        private bool m_ImageStateIsExpand = true;
         /// <summary>
         /// 高亮线起始点
         /// </summary>
@@ -532,6 +539,7 @@ namespace NSuite
             try
             {
 
+                m_BrushBackGroup.Dispose();
                 m_BrushBackGroup = new SolidBrush(ColorBackGroup);
                 gr.FillRectangle(m_BrushBackGroup, m_RectangleBound);
                 DrawContent(gr, true, true);
@@ -552,6 +560,7 @@ namespace NSuite
             try
             {
 
+                m_BrushBackGroup.Dispose();
                 m_BrushBackGroup = new SolidBrush(ColorHover);
 
                 gr.FillRectangle(m_BrushBackGroup, m_RectangleBound);
@@ -611,6 +620,7 @@ namespace NSuite
         {
             try
             {
+                m_BrushBackGroup.Dispose();
                 m_BrushBackGroup = new SolidBrush(ColorBackGroup);
                 gr.FillRectangle(m_BrushBackGroup, m_RectangleBound);
                 DrawContent(gr, true, false);
@@ -672,8 +682,14 @@ namespace NSuite
             System.Drawing.Drawing2D.LinearGradientBrush lgbRct =
                 new System.Drawing.Drawing2D.LinearGradientBrush(rInBound, colorContentBagin, colorContentEnd, fAngle, true);
             gr.FillPath(lgbRct, gpRect);
-            gr.DrawPath(new Pen(colorBorderOutside, 1f), GetGraphicsPathFromRectangle(rWHole, arcdia));
-            gr.DrawPath(new Pen(colorBorderInside, 1f), GetGraphicsPathFromRectangle(rOutBound, arcdia - 3));
+            using (Pen penOut = new Pen(colorBorderOutside, 1f))
+            using (Pen penIn = new Pen(colorBorderInside, 1f))
+            using (System.Drawing.Drawing2D.GraphicsPath gpOut = GetGraphicsPathFromRectangle(rWHole, arcdia))
+            using (System.Drawing.Drawing2D.GraphicsPath gpIn = GetGraphicsPathFromRectangle(rOutBound, arcdia - 3))
+            {
+                gr.DrawPath(penOut, gpOut);
+                gr.DrawPath(penIn, gpIn);
+            }
             lgbRct.Dispose();
             gpRect.Dispose();
 

@@ -35,6 +35,7 @@ namespace NSuite.PointExchange
 
             this.m_GridExtend = new GridExtend4ContactManager();
             this.m_GridExtend.BindGrid = outlookGridPointExchange;
+            this.FormClosed += delegate { FormExchangePoint.Instance.ExchangePointEvent -= new EventHandler<EventArgs>(frm_ExchangePointEvent); };
             // The text is set only after the TextChanged handler is hooked up. When m_LinkmanList
             // is still null, SearchList returns null for the empty filter.
             WMTextBoxFilter.Text = "";  
@@ -225,8 +226,9 @@ namespace NSuite.PointExchange
 
 
             FormExchangePoint frm = FormExchangePoint.Instance;
-            // The handler is added on every menu click to the shared Instance, so each redemption
-            // raises it once per earlier subscription and reloads the list that many times.
+            // The handler is removed before it is added to the shared Instance, so each redemption
+            // raises it only once and reloads the list once.
+            frm.ExchangePointEvent -= new EventHandler<EventArgs>(frm_ExchangePointEvent);
             frm.ExchangePointEvent += new EventHandler<EventArgs>(frm_ExchangePointEvent);
             frm.LoadData(linkmanInfo.ID, linkmanInfo.Name, linkmanInfo.Points);
 

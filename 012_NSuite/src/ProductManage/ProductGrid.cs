@@ -170,7 +170,7 @@ namespace NSuite.ProductManage
         {
             Product pro1 = (Product)x;
             Product pro2 = (Product)y;
-            // Credits has no case here, so sorting by credits falls back to sorting by ID.
+            // Credits is compared as a number, like Price.
             if (propertyName.Equals("Name".ToUpper()))
             {
                 return CompareStrings(pro1.Name, pro2.Name);
@@ -178,6 +178,10 @@ namespace NSuite.ProductManage
             else if (propertyName.Equals("Price".ToUpper()))
             {
                 return CompareNumbers(pro1.Price, pro2.Price);
+            }
+            else if (propertyName.Equals("Credits".ToUpper()))
+            {
+                return CompareNumbers(pro1.Credits, pro2.Credits);
             }
             else if(propertyName.Equals("description".ToUpper()))
             {

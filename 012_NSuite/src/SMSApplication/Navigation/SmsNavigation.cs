@@ -241,7 +241,7 @@ namespace SMSApplication.Navigation
 				{
 
 				    // Rows tagged "split" are separators, and selecting one reports nothing.
-				    if( m_Tree.SelectedNode.Tag.ToString().Equals("split"))
+				    if( m_Tree.SelectedNode.Tag is Node && "split".Equals(((Node)m_Tree.SelectedNode.Tag).Tag))
                     {
                    
                         return;

@@ -1207,7 +1207,7 @@ namespace SMSApplication.SmsManager
             //检查点击列是否"上次排序列"相同，执行反转.
             if (colIndex == this.prevColIndex)
                 direction = (prevSortDirection == ListSortDirection.Descending) ? ListSortDirection.Ascending : ListSortDirection.Descending;
-            else if (!(prevColIndex == -1))
+            else if (!(prevColIndex == -1) && prevColIndex < this.outlookGrid1.Columns.Count)
             {
                 // The glyph on the previously sorted column is cleared, so only one header shows a
                 // sort arrow at a time.

@@ -78,10 +78,10 @@ namespace NSuite.Sms
             //最早时间为现在往前推1年
             var earlistTime = DateTime.Now.AddDays(1).AddYears(-1);
 
-            // An endTime later than the one-year cutoff is replaced by the cutoff.
-            if (endTime.CompareTo(earlistTime) > 0)
+            // A startTime earlier than the one-year cutoff is replaced by the cutoff.
+            if (startTime.CompareTo(earlistTime) < 0)
             {
-                endTime = earlistTime;
+                startTime = earlistTime;
             }
             //先转成字符格式再进行比较,datatime型比较会错
             sql.Append("select TS.ID, TS.OrderID, TS.PhoneNumber as BoundNumber, TS.LinkmanID, TL.lastName as LinkmanName, TL.pym, TL.fullpym, TS.BoundTime as SendTime, TS.Content, TS.Count,  case when DATEDIFF(mi,getdate(),CAST(TS.description  AS DATETIME)) < 0 and TS.Status = '4' then 1 else TS.status end as Status, TS.Priority as SmsClass, TS.OwnerID, case  when TL.lastName is null or TL.lastName = '' then TS.PhoneNumber else TL.lastName+'('+TS.PhoneNumber+')' end  as Receiver, TS.Description from T_SmsOutbox as TS left outer join T_Linkman as TL on TS.LinkmanID = TL.ID ");
@@ -91,9 +91,9 @@ namespace NSuite.Sms
             sql.Append(1);
             sql.Append("' AND TS.Status <>'");
             sql.Append(0);
-            // Both dates are lower bounds on BoundTime, so the later of the two decides which rows
-            // remain.
-            sql.Append("' AND TS.BoundTime >= CONVERT(datetime, '").Append(endTime.ToString("yyyyMMdd")).Append("', 112) ");
+            // startTime is the lower bound on BoundTime, and the whole day of endTime is the last
+            // day included.
+            sql.Append("' AND TS.BoundTime < CONVERT(datetime, '").Append(endTime.AddDays(1).ToString("yyyyMMdd")).Append("', 112) ");
             sql.Append(" AND TS.BoundTime >= CONVERT(datetime, '").Append(startTime.ToString("yyyyMMdd")).Append("', 112) ");
             if (!string.IsNullOrEmpty(linkmanName))
             {
@@ -175,11 +175,11 @@ namespace NSuite.Sms
             StringBuilder sql = new StringBuilder();
             // 暂定被查询的最终时间是一年前,如果起始时间大于此一年前，应该过滤，因为只能查询近一年以内的记录
             var earlistTime = DateTime.Now.AddDays(1).AddYears(-1);
-            // An endTime later than the one-year cutoff is replaced by the cutoff, as in
+            // A startTime earlier than the one-year cutoff is replaced by the cutoff, as in
             // QuerySmsOutBox.
-            if (endTime.CompareTo(earlistTime) > 0)
+            if (startTime.CompareTo(earlistTime) < 0)
             {
-                endTime = earlistTime;
+                startTime = earlistTime;
             }
             //先转成字符格式再进行比较,datatime型比较会错
             sql.Append("select TS.ID, TS.OrderID, TS.PhoneNumber as BoundNumber, TS.LinkmanID, TL.lastName as LinkmanName, TL.pym, TL.fullpym, TS.BoundTime as SendTime, TS.Content, TS.Count,  case when DATEDIFF(mi,getdate(),CAST(TS.description  AS DATETIME)) < 0 and TS.Status = '4' then 1 else TS.status end as Status, TS.Priority as SmsClass, TS.OwnerID, case  when TL.lastName is null or TL.lastName = '' then TS.PhoneNumber else TL.lastName+'('+TS.PhoneNumber+')' end  as Receiver, TS.Description from T_SmsOutbox as TS left outer join T_Linkman as TL on TS.LinkmanID = TL.ID ");
@@ -190,8 +190,8 @@ namespace NSuite.Sms
             sql.Append("' AND TS.Status <>'");
             sql.Append(0);
             sql.Append("' AND TS.Priority='").Append((int)smsClass).Append("'");
-            // Both dates are lower bounds on BoundTime, so the later one limits the result.
-            sql.Append(" AND TS.BoundTime >= CONVERT(datetime, '").Append(endTime.ToString("yyyyMMdd")).Append("', 112) ");
+            // startTime is the lower bound; the whole day of endTime is the last day included.
+            sql.Append(" AND TS.BoundTime < CONVERT(datetime, '").Append(endTime.AddDays(1).ToString("yyyyMMdd")).Append("', 112) ");
             sql.Append(" AND TS.BoundTime >= CONVERT(datetime, '").Append(startTime.ToString("yyyyMMdd")).Append("', 112) ");
             if (!string.IsNullOrEmpty(linkmanName))
             {
@@ -313,13 +313,18 @@ namespace NSuite.Sms
                     // The result of the local update is ignored.
                     CancelScheduledSMSDB(uuid);
                 }
+                else
+                {
+                    return false;
+                }
             }
             catch (Exception ex)
             {
                 CommonLogger.Logger.ERROR(ex.StackTrace);
+                return false;
             }
-            // Returns true on every path, including service errors and a null result. The return
-            // value does not show whether the cancel took effect.
+            // Returns true only when the service returned a result; service errors and a null
+            // result return false.
             return true;
         }
 

@@ -167,13 +167,15 @@ namespace NSuite.Sms.SendSms
 
         /// <summary>
         /// Runs synchronously: it hides the form, raises Preparing, fills each SendObj, raises
-        /// Sending, then raises the final status. If the manager call throws, isSending stays true
-        /// and every later open is refused.
+        /// Sending, then raises the final status. If the manager call throws, isSending is still
+        /// cleared so later opens are allowed.
         /// </summary>
         public bool SendSms(string content, List<SendObj> sendObjList, SmsClass smsClass, string sendTimeStr,ref string errorMsg)
         {
             bool result = false;
             isSending = true;
+            try
+            {
             int sendCount = sendObjList.Count;
             getSendSmsForm().Hide();
             OnSmsSendStatus(SmsSendStatus.Preparing, sendCount, 0);
@@ -237,7 +239,11 @@ namespace NSuite.Sms.SendSms
                 status = SmsSendStatus.Failed;
             }
             OnSmsSendStatus(status, sendCount, successCount);
-            isSending = false;
+            }
+            finally
+            {
+                isSending = false;
+            }
             return result;
         }
 

@@ -813,8 +813,8 @@ namespace NSuite.Sms.SendSms
         }
 
         /// <summary>
-        /// Runs no validateInput of its own. buttonExSendLater_Click validates before it shows the
-        /// picker that supplies this time. An empty time string does nothing.
+        /// Validates again at send time, since the picker is not modal and the input may have
+        /// changed while it was open. An empty time string does nothing.
         /// </summary>
         public void SendSmsAtTime(string sendTimeStr)
         {
@@ -824,7 +824,7 @@ namespace NSuite.Sms.SendSms
             this.buttonExSendLater.Enabled = false;
             ClearReminder();
             SaveSmsSignature();
-            this.SendSms(sendTimeStr);
+            if (validateInput()) this.SendSms(sendTimeStr);
             this.ButtonExSend.Enabled = true;
             this.buttonExSendLater.Enabled = true;
         }
@@ -906,6 +906,8 @@ namespace NSuite.Sms.SendSms
                 MessageBox.Show(tempMsg);
                 return false;
             }
+            // Reloads the sent counts so the quota checks include earlier sends from this form.
+            GetSmsCount();
             // Re-parses the recipients at validation time so the counts and lists match what
             // SendSms will use.
             GetPhoneNumbers(phoneNumberTextBox.Text);

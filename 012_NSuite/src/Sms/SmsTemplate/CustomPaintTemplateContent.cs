@@ -61,8 +61,8 @@ namespace NSuite.Sms.SmsTemplate
                             format.LineAlignment = StringAlignment.Center;
                             format.Trimming = StringTrimming.EllipsisCharacter;
                             graphics.TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
-                            // Only the height is clamped. The width comes from MeasureString, so a
-                            // short text gives a narrow size.
+                            // Only the height is measured and clamped. The width stays as it was
+                            // set.
                             this.size = this.ComputeHeight(graphics, format);
                         }
                     }
@@ -233,6 +233,7 @@ namespace NSuite.Sms.SmsTemplate
             // The wrap width is the current width minus 6 pixels of margin on each side. A width
             // of 100 wraps at 88.
             SizeF ef = g.MeasureString(this.textContent, this.contentFont, (int) (this.size.Width - 12f), sf);
+            ef.Width = this.size.Width;
             // Adds both vertical margins back. Text 40 high gives 52, and anything under 18
             // becomes the 30 minimum.
             ef.Height += 12f;

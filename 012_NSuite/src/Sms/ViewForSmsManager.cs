@@ -895,6 +895,7 @@ namespace NSuite.Sms
                         // scheduled.
                         if (csSmsOutbox.status == SMSApplication.SmsManager.SmsStatus.Scheduler)
                             SMSApplication.SmsManager.SmsManager.CancelScheduledSMS(csSmsOutbox.msgId);
+                        viewModelForSmsManage.ShowSmsOutboxInOneYear();
                         RefreshView();
                     }
                 }

@@ -260,13 +260,14 @@ namespace NSuite.SmsTemplateManage
         }
 
         /// <summary>
-        /// Runs whenever SelectedIndex changes, including when it is set in code. SelectedItem is
-        /// assumed to be non-null here, so clearing the items must not trigger this handler with
-        /// nothing selected.
+        /// Runs whenever SelectedIndex changes, including when it is set in code. When clearing the
+        /// items leaves nothing selected, the handler returns without changing the grid.
         /// </summary>
         private void listBoxCategorys_SelectedIndexChanged(object sender, EventArgs e)
         {
             ListBoxExItem item = (ListBoxExItem)this.listBoxCategorys.SelectedItem;
+            if (item == null)
+                return;
             UserCategory category = item.Tag as UserCategory;
             // Recorded so the selection can be put back later through SetListSelected.
             lastIndex = this.listBoxCategorys.SelectedIndex;

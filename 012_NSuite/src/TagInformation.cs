@@ -208,15 +208,15 @@ namespace NSuite
             if (ckb.Checked)
             {
                 ckb.BackColor = Color.FromArgb(255, 176, 203, 239);
-                // Add does not check for duplicates, and Remove below drops only the first match
-                // by reference, so the list stays right only while each button is toggled through
+                // Add does not check for duplicates, and the removal below drops every entry with
+                // the same ID, so the list stays right only while each button is toggled through
                 // this handler.
                 m_SelectTag.Add(tag);
             }
             else
             {
                 ckb.BackColor = Color.FromArgb(255, 231, 240, 249);
-                m_SelectTag.Remove(tag);
+                m_SelectTag.RemoveAll(delegate(TagItem t) { return t.ID == tag.ID; });
             }
             // Any toggle marks the panel as changed, even one that is undone afterwards.
             m_bTagChanged = true;

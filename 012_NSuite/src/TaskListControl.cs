@@ -220,8 +220,9 @@ namespace NSuite
                 callTaskDetailForm.Visible = false;
                 // Owned by this control's form so it stays on top of it.
                 callTaskDetailForm.Show(this);
-                // The handler is added each time the view opens, so a reused view can raise
-                // several reloads for a single change.
+                // The handler is removed before being added again, so a reused view raises one
+                // reload for a single change.
+                callTaskDetailForm.TaskItemDetailChangedEventHandler -= new TaskItemDetailChanged(m_RelationFormViewEx_TaskItemDetailChangedEventHandler);
                 callTaskDetailForm.TaskItemDetailChangedEventHandler += new TaskItemDetailChanged(m_RelationFormViewEx_TaskItemDetailChangedEventHandler);                       
             }
             else 

@@ -599,6 +599,7 @@ namespace NSuite
                         m_RelationFormViewEx.Visible = false;
 
                         m_RelationFormViewEx.Show(this);
+                        m_RelationFormViewEx.TaskItemDetailChangedEventHandler -= new TaskItemDetailChanged(rfv_TaskItemDetailChangedEventHandler);
                         m_RelationFormViewEx.TaskItemDetailChangedEventHandler += new TaskItemDetailChanged(rfv_TaskItemDetailChangedEventHandler);
                     }
                     else
@@ -819,12 +820,12 @@ namespace NSuite
         #region 标识调整
         private void outlookGrid1_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (e.RowIndex < 0 && e.ColumnIndex >= 0)
+            if (e.RowIndex < 0)
             {
                 return;
             }
-            // Row -1 with column -1 (the top-left corner) is not caught by the check above. It
-            // would reach this cast with a negative index.
+            // Row -1, including the top-left corner, is caught by the check above, so this cast
+            // never sees a negative index.
             OutlookGridRow row = (OutlookGridRow)this.outlookGrid1.Rows[e.RowIndex];
             if (row.IsGroupRow) return; // 分组
 
@@ -972,6 +973,7 @@ namespace NSuite
                     m_RelationFormViewEx.Visible = false;
 
                     m_RelationFormViewEx.Show(this);
+                    m_RelationFormViewEx.TaskItemDetailChangedEventHandler -= new TaskItemDetailChanged(rfv_TaskItemDetailChangedEventHandler);
                     m_RelationFormViewEx.TaskItemDetailChangedEventHandler += new TaskItemDetailChanged(rfv_TaskItemDetailChangedEventHandler);
                 }
                 else

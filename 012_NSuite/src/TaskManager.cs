@@ -13,8 +13,7 @@ namespace NSuite
     {
 
         /// <summary>
-        /// This is the date display format. TMFORMAT below adds hours and minutes and is also the
-        /// format PauseTask writes into DelayTime.
+        /// This is the date display format. TMFORMAT below adds hours and minutes.
         /// </summary>
         public const string DTFORMAT = "yyyy年MM月dd日";
 
@@ -184,7 +183,8 @@ namespace NSuite
             }
             finally
             {
-                db.my_odbc_disconnect();
+                if (db != null)
+                    db.my_odbc_disconnect();
             }
             return assignList;
         }
@@ -231,7 +231,8 @@ namespace NSuite
             }
             finally
             {
-                db.my_odbc_disconnect();
+                if (db != null)
+                    db.my_odbc_disconnect();
             }
             return assignList;
         }
@@ -307,7 +308,8 @@ namespace NSuite
             }
             finally
             {
-                db.my_odbc_disconnect();
+                if (db != null)
+                    db.my_odbc_disconnect();
             }
             return assignList;
         }
@@ -344,7 +346,8 @@ namespace NSuite
             }
             finally
             {
-                db.my_odbc_disconnect();
+                if (db != null)
+                    db.my_odbc_disconnect();
             }
 
             return ass;
@@ -391,7 +394,8 @@ namespace NSuite
             }
             finally
             {
-                db.my_odbc_disconnect();
+                if (db != null)
+                    db.my_odbc_disconnect();
             }
 
             return ass;
@@ -608,7 +612,8 @@ namespace NSuite
             }
             finally
             {
-                db.my_odbc_disconnect();
+                if (db != null)
+                    db.my_odbc_disconnect();
                 // The returned object is rebuilt from the normalised struct only on success. On
                 // failure the caller gets the CAssignment built from the input as passed.
                 if (isSuccess)
@@ -753,7 +758,8 @@ namespace NSuite
             }
             finally
             {
-                db.my_odbc_disconnect();
+                if (db != null)
+                    db.my_odbc_disconnect();
                 if (isSuccess)
                 {
                     oAssignment = new CAssignment(assignment);
@@ -892,7 +898,8 @@ namespace NSuite
             }
             finally
             {
-                db.my_odbc_disconnect();
+                if (db != null)
+                    db.my_odbc_disconnect();
                 if (isSuccess)
                 {
                     oAssignment = new CAssignment(assignment);
@@ -1378,7 +1385,8 @@ namespace NSuite
             }
             finally
             {
-                db.my_odbc_disconnect();
+                if (db != null)
+                    db.my_odbc_disconnect();
                 if (isSuccess)
                 {
                     AlertManager.ClearAlert(strId);
@@ -1485,9 +1493,10 @@ namespace NSuite
                 my_odbc db = null;
                 db = new my_odbc(pmSys.Connectstring);
                 String sql = "";
-                // The pause time is saved in TMFORMAT before the in-memory alert is paused, so the
-                // paused time is still there when the task is read back.
-                sql = "update T_Assignment set DelayTime ='" + delayTime.ToString(TMFORMAT) + "',SyncStat='0' where ID ='" + SqlValue(id) + "'";
+                // The pause time is saved in the same format as the other DelayTime writes before
+                // the in-memory alert is paused, so the paused time is still there when the task
+                // is read back.
+                sql = "update T_Assignment set DelayTime ='" + delayTime.ToString("yyyy-MM-dd HH:mm") + "',SyncStat='0' where ID ='" + SqlValue(id) + "'";
                 db.my_odbc_do(sql);
                 db.my_odbc_disconnect();
                 AlertManager.pauseAlert(id, delayTime);

@@ -105,6 +105,7 @@ namespace NSuite.UDB
         /// <param name="DVAPExceptionID"></param>
         /// <param name="DVAPExceptionMessage"></param>
         public DVAPException(int DVAPExceptionID, string DVAPExceptionMessage)
+            : base(DVAPExceptionMessage)
         {
             try
             {
@@ -121,6 +122,7 @@ namespace NSuite.UDB
         /// <param name="DVAPExceptionMessage"></param>
         /// <param name="isLogToDB"></param>
         public DVAPException(int DVAPExceptionID, string DVAPExceptionMessage, Boolean isLogToDB)
+            : base(DVAPExceptionMessage)
         {
             try
             {
@@ -139,16 +141,18 @@ namespace NSuite.UDB
         }
 
         /// <summary>
-        /// The two own fields are written under fixed keys. Renaming a key breaks reading back
-        /// objects serialized with the old name.
+        /// The base exception state and the own fields are written under fixed keys. Renaming a
+        /// key breaks reading back objects serialized with the old name.
         /// </summary>
         void ISerializable.GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
         {
+            base.GetObjectData(info, context);
             info.AddValue("exceptionID", this.exceptionID);
             info.AddValue("exceptionMessage", this.exceptionMessage);
+            info.AddValue("isExceptionLogToDB", this.isExceptionLogToDB);
 
             // Serializable fields of this runtime type and its base classes are added by field
-            // name after the two fixed keys.
+            // name after the fixed keys.
             Type t = this.GetType();
             System.Reflection.MemberInfo[] members = 
                 System.Runtime.Serialization.FormatterServices.GetSerializableMembers(t, context);
@@ -169,12 +173,14 @@ namespace NSuite.UDB
         }
 
         /// <summary>
-        /// Deserialization constructor. It reads only the two keys written above.
+        /// Deserialization constructor. It reads the base state and the own keys written above.
         /// </summary>
         protected DVAPException(SerializationInfo info, StreamingContext context) 
+            : base(info, context)
         {
             this.exceptionID = info.GetInt32("exceptionID");
             this.exceptionMessage = info.GetString("exceptionMessage");
+            this.isExceptionLogToDB = info.GetBoolean("isExceptionLogToDB");
         }
 
         public int ExceptionID 

@@ -271,8 +271,6 @@ namespace NSuite.User
         {
             smsOnAdmin = sysConfigResult.SmsOnAdmin;
             outboundOnAdmin = sysConfigResult.OutboundOnAdmin;
-            if (IsAdmin && isSmsEnabled) isSmsEnabled = smsOnAdmin;
-            if (IsAdmin && isOutboundEnabled) isOutboundEnabled = outboundOnAdmin || isOutboundShowRemind;
 
             // telProdEnabled decides everywhere below whether the tel product or the enterprise
             // product is authoritative. It must be set before the flag calculations and before the
@@ -322,6 +320,8 @@ namespace NSuite.User
                 this.SmsFreeAmountMessage = entProd.SmsFreeAmountMessage;
                 prodId = entProd.ProdId;
             }
+            if (IsAdmin && isSmsEnabled) isSmsEnabled = smsOnAdmin;
+            if (IsAdmin && isOutboundEnabled) isOutboundEnabled = outboundOnAdmin || isOutboundShowRemind;
 
             // Both helpers use the same precedence as the SMS flag: the tel product's function
             // list wins when telProdEnabled is true.
@@ -1008,7 +1008,7 @@ namespace NSuite.User
                return false;
            else if (string.IsNullOrEmpty(needValidateSmsFuncs))
                return true;
-           else if (needValidateSmsFuncs.IndexOf(funcName) > 0)
+           else if (needValidateSmsFuncs.IndexOf(funcName) >= 0)
                return true;
            else
                return false;

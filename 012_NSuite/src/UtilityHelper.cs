@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Globalization;
 using System.IO;
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
@@ -31,10 +32,10 @@ namespace NSuite
         public static bool IsValidPort(string strPort)
         {
             /* 验证端口. */
-            Regex regex = new Regex(@"^[0-9]*$");
-            // The pattern allows zero digits, so an empty string passes, and no upper limit of
-            // 65535 is applied.
-            return regex.IsMatch(strPort);
+            Regex regex = new Regex(@"^[0-9]+$");
+            // At least one digit is required, and the value may not exceed 65535.
+            int port;
+            return regex.IsMatch(strPort) && int.TryParse(strPort, out port) && port <= 65535;
         }
 
         /// <summary>
@@ -262,11 +263,11 @@ namespace NSuite
                 return bReturn;//省份验证 
             }
 
-            // Characters 6-11 hold yyMMdd, which becomes yy-MM-dd; DateTime.TryParse chooses the
-            // century.
-            string birth = strIDNumber.Substring(6, 6).Insert(4, "-").Insert(2, "-");
+            // Characters 6-11 hold yyMMdd, which becomes 19yy-MM-dd; 15-digit IDs are for births
+            // in the 1900s.
+            string birth = "19" + strIDNumber.Substring(6, 6).Insert(4, "-").Insert(2, "-");
             DateTime time = new DateTime();
-            if (DateTime.TryParse(birth, out time) == false)
+            if (DateTime.TryParseExact(birth, "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out time) == false)
             {
                 return bReturn;//生日验证    
             }

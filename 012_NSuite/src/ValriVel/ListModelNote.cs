@@ -1484,6 +1484,9 @@ namespace ValriVel
 				// 判断新调整的FirstRow值与旧的FirstRow值相等，则无须调整
 				if (iRow != this.FirstRow)
 				{	
+					this.FirstRow = iRow;
+					ViewList = new List<IViewNote>();
+					heightBound = 0;
 					for (int i = iRow; i < Model.NodeIndex.Count; i ++)
 					{	
 						real = i;	
@@ -1621,6 +1624,9 @@ namespace ValriVel
 				// 判断新调整的FirstRow值与旧的FirstRow值相等，则无须调整
 				if (iRow != this.FirstRow)
 				{	
+					this.FirstRow = iRow;
+					ViewList = new List<IViewNote>();
+					heightBound = 0;
 					for (int i = iRow; i < Model.NodeIndex.Count; i ++)
 					{	
 						real = i;	

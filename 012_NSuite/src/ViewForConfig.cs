@@ -1813,10 +1813,17 @@ namespace NSuite
         }
         public void OpenManagementSMSConfig()
         {
-            // This entry point does not load the business SMS data; only the button click does
-            // that, once, under m_LoadForSetupManagementSMS.
+            // This entry point loads the business SMS data the same way the button click does,
+            // once, under m_LoadForSetupManagementSMS.
             CurrentButton = PictureButtonForSetupManagementSMS;
             PanelForStep4.BringToFront();
+            if (!m_LoadForSetupManagementSMS)
+            {
+                m_LoadForSetupManagementSMS = true;
+                controlForSetupManagementSMS1.LoadData();
+                if (controlForSetupManagementSMS1.CountForPhoneNumber == 0)
+                    controlForSetupManagementSMS1.ManagementSMSEnabled = true;
+            }
             if (controlForSetupManagementSMS1.ManagementSMSEnabled)
                 PictureBoxStateForStep4.Image =
                     global::NSuite.Properties.Resources.KD_InformAera_Btn_ON_Normal;
@@ -2033,13 +2040,14 @@ namespace NSuite
 
 
                     // Closing always goes ahead. Any exception raised while saving is swallowed by
-                    // the empty catch below, so the close is not blocked.
+                    // the catch below, so the close is not blocked.
                     Clear();
                     e.Cancel = false;
                 }
             }
             catch
             {
+                Clear();
             }
         }
         #endregion

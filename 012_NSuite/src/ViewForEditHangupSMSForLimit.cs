@@ -440,13 +440,12 @@ namespace NSuite
                     {
                         this.ButtonExForConfirm.Enabled = this.PanelWithFillStyleForFill.Enabled = true;
                         // Split drops empty entries, so an empty BindingTel gives an empty array
-                        // and telList[0] throws; the catch below swallows that and leaves the
-                        // remaining controls unset.
+                        // and no number is appended to the label.
                         string[] telList = m_HangUpSmsPeriod.BindingTel.Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries);
                         // Only the first bound number is shown; with several, "..." is appended,
                         // e.g. "a;b" shows "电话号码a...".
                         if (telList.GetLength(0) == 1) this.LabelText.Text += telList[0];
-                        else this.LabelText.Text += telList[0]+"...";
+                        else if (telList.GetLength(0) > 1) this.LabelText.Text += telList[0]+"...";
 
                         //RadioButtonForLimit
                         if (m_HangUpSmsPeriod.MonthlyLimit == "-1")
@@ -494,7 +493,11 @@ namespace NSuite
                         }
                     }
                 }
-                catch { }
+                catch
+                {
+                    this.ButtonExForConfirm.Enabled = this.PanelWithFillStyleForFill.Enabled = false;
+                    Alert("当前策略异常,不能进行操作");
+                }
             }
         }
 

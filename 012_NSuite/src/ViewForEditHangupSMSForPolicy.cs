@@ -282,6 +282,8 @@ namespace NSuite
         private void ViewForEditHangupSMSPeriod_Load(object sender, EventArgs e)
         {
             LoadData();
+            if (null != m_HangUpSmsConfig)
+                HangUpSmsConfig = m_HangUpSmsConfig;
         }
 
         public void LoadData()

@@ -43,9 +43,10 @@ namespace NSuite
             }
             finally
             {
-                // If the constructor throws, odbc is still null here and this call throws
-                // NullReferenceException from the finally block.
-                odbc.my_odbc_disconnect();
+                // If the constructor throws, odbc is still null here and the disconnect is
+                // skipped.
+                if (odbc != null)
+                    odbc.my_odbc_disconnect();
             }
             return lstVoc;
         }
@@ -97,7 +98,8 @@ namespace NSuite
             }
             finally
             {
-                odbc.my_odbc_disconnect();
+                if (odbc != null)
+                    odbc.my_odbc_disconnect();
             }
             return isSuccess;
         }

@@ -1471,8 +1471,12 @@ namespace NSuite
             SizeF strInfSize = new SizeF();
             // MeasureString with a width limit wraps the text, so the returned height covers every
             // line.
-            strInfSize = this.CreateGraphics().MeasureString(text, fnt_min, width, sf);
-            // Disposes the format passed in, which OnPaint passes as its shared sf field.
+            sf = new StringFormat(sf);
+            using (Graphics g = this.CreateGraphics())
+            {
+                strInfSize = g.MeasureString(text, fnt_min, width, sf);
+            }
+            // Disposes the copy made above, so the format OnPaint passes in stays usable.
             sf.Dispose();
             height = (int)Math.Ceiling((double)strInfSize.Height);
             return height;

@@ -286,6 +286,7 @@ namespace NSuite
             }
             finally
             {
+                sqlCmd.Transaction = null;
                 dbConn.Close();
             }
             
@@ -487,7 +488,7 @@ namespace NSuite
                 dbConn.Open();
 
                 object scalar = sqlCmd.ExecuteScalar();
-                if (!int.TryParse(scalar.ToString(), out s_value))
+                if (scalar == null || !int.TryParse(scalar.ToString(), out s_value))
                 {
                     s_value = 0;
                 }
@@ -789,11 +790,19 @@ namespace NSuite
             if (SqlPrams != null)
             {
                 foreach (SqlParameter para in SqlPrams)
-                    sqlCmd.Parameters.Add((object)para);
+                    sqlCmd.Parameters.Add(new SqlCeParameter(para.ParameterName, para.Value));
             }
     
-            dbConn.Open();
-            myReader = sqlCmd.ExecuteReader(CommandBehavior.CloseConnection);
+            try
+            {
+                dbConn.Open();
+                myReader = sqlCmd.ExecuteReader(CommandBehavior.CloseConnection);
+            }
+            finally
+            {
+                sqlCmd.CommandType = CommandType.Text;
+                sqlCmd.Parameters.Clear();
+            }
             if (myReader.Read())
             {
                 return (1);
@@ -813,7 +822,7 @@ namespace NSuite
             int retValue = -1;
 
 
-            DataTable dt = new DataTable();
+            DataTable dt = dtRet ?? new DataTable();
             dtRet = dt;
 
             try
@@ -871,7 +880,7 @@ namespace NSuite
                 dbConn.Close();
             }
 
-            sqlCmd.CommandText = "SELECT count(*) FROM SYSOBJECTS WHERE TYPE = 'U' AND NAME = '" + (strTables == null ? "" : strTables.Replace("'", "''")) + "'";
+            sqlCmd.CommandText = "SELECT count(*) FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_TYPE = 'TABLE' AND TABLE_NAME = '" + (strTables == null ? "" : strTables.Replace("'", "''")) + "'";
             sqlCmd.CommandTimeout = SqlCommand_timeout;
             dbConn.Open();
             int nt = (int)sqlCmd.ExecuteScalar();
@@ -927,6 +936,7 @@ namespace NSuite
             }
             finally
             {
+                sqlCmd.CommandType = CommandType.Text;
                 dbConn.Close();
             }
             return (int)sqlCmd.Parameters["ReturnValue"].Value;

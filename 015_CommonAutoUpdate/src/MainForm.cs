@@ -879,9 +879,9 @@ namespace CommonAutoUpdate
         }
         
         /// <summary>
-        /// IntegrityFault and unknown results abort the update and may launch the installed
-        /// product. Per-package IntegritySuccess moves the overall bar to 50. The overall Success
-        /// result only logs.
+        /// IntegrityFault, Exception and unknown results abort the update and may launch the
+        /// installed product. Per-package IntegritySuccess moves the overall bar to 50. The overall
+        /// Success result only logs.
         /// </summary>
         void m_UpdateClient_IntegrityChecked(object sender, FileOperationEventArgs e)
         {
@@ -912,6 +912,7 @@ namespace CommonAutoUpdate
                         break;
                     case UpdateStepResult.Exception:
                         log = string.Format("{0}{0}校验 【 {1} 】 的'升级包文件'期间出现异常.", Environment.NewLine, GlobalConfiguration.Instance.ProductName);
+                        bSafe = true;
                         break;
                     default:
                         log = string.Format("{0}{0}校验 【 {1} 】 的'升级包文件'期间出现未知情况.", Environment.NewLine, GlobalConfiguration.Instance.ProductName);

@@ -236,14 +236,31 @@ namespace CommonAutoUpdate
             }
             else
             {
-                // Directory.Move fails if the target exists, so the old target is deleted first.
-                // If the move then fails, the old target is already gone, and the source no longer
-                // exists after a successful move.
+                // Directory.Move fails if the target exists, so the old target is first renamed aside
+                // and deleted only after the move succeeds; if the move fails it is put back. The
+                // source no longer exists after a successful move.
+                string oldTarget = null;
                 if (Directory.Exists(targetDir))
                 {
-                    Directory.Delete(targetDir, true);
+                    oldTarget = Path.GetFullPath(targetDir).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + "." + Guid.NewGuid().ToString("N");
+                    Directory.Move(targetDir, oldTarget);
                 }
-                Directory.Move(sourceDir, targetDir);
+                try
+                {
+                    Directory.Move(sourceDir, targetDir);
+                }
+                catch
+                {
+                    if (oldTarget != null)
+                    {
+                        Directory.Move(oldTarget, targetDir);
+                    }
+                    throw;
+                }
+                if (oldTarget != null)
+                {
+                    Directory.Delete(oldTarget, true);
+                }
                 flag = true;
             }
             return flag;

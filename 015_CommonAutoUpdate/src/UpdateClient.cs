@@ -422,6 +422,10 @@ namespace CommonAutoUpdate
                                 m_IsFinished = true;
                             }
                         }
+                        else
+                        {
+                            m_WebClient.DownloadFileAsync(new Uri(url), tempFileFullName);
+                        }
                     }
                     else
                     {
@@ -544,6 +548,11 @@ namespace CommonAutoUpdate
                                 return result;
                             }
                         }
+                        else
+                        {
+                            OnIntegrityChecked(new FileOperationEventArgs(UpdateStepResult.IntegrityFault, DownLoadFiles, null));
+                            return result;
+                        }
                     }
                 }
                 result = base.CheckIntegrity();
@@ -629,8 +638,13 @@ namespace CommonAutoUpdate
                         CommonLogger.Logger.DEBUG("CommonAutoUpdate", "OnUpdateProcessing".PadRight(40), msg.Replace(Environment.NewLine, ""), string.Empty);
 
                         sw.Start();
-                        Backup(m_ProductBasePath, m_BackupPath);
+                        bool backupresult = Backup(m_ProductBasePath, m_BackupPath);
                         sw.Stop();
+                        if (!backupresult)
+                        {
+                            OnUpdateProcessed(new FileOperationEventArgs(UpdateStepResult.BackupFault, DownLoadFiles, null));
+                            return result;
+                        }
 
                         msg = string.Format("BackupHelper.CopyDirectory({1}, {2}); Backup {0}耗时 {3} (ms)", Environment.NewLine, m_ProductBasePath, m_BackupPath, sw.ElapsedMilliseconds);
                         Console.WriteLine(msg);
@@ -879,14 +893,7 @@ namespace CommonAutoUpdate
             }
             else
             {
-                if (Directory.Exists(targetDir))
-                {
-                    Directory.Delete(targetDir, true);
-                }
-
-                Directory.Move(sourceDir, targetDir);
-
-                result = true;
+                result = BackupHelper.CopyDirectory(sourceDir, targetDir, true);
             }
 
 

@@ -457,13 +457,15 @@ namespace ElraTra.PushClient
                 msg.sequence = GetMsgSequence();
                 msg.setupRequestMessage = message;
 
-                // Sent asynchronously. Errors raised while building or starting the send are
-                // logged here and never reach the caller.
-                SendDataAsync(ProtocolMsgHelper.GetBytesWithNetworkOrderPrefixLenHeader(msg), null);
+                // Sent asynchronously; the callback reports the end of the write. Errors raised
+                // while building or starting the send are logged here and reported through it too.
+                SendDataAsync(ProtocolMsgHelper.GetBytesWithNetworkOrderPrefixLenHeader(msg), callBackResult);
             }
             catch (Exception ex)
             {
                 LogError("StartDial", ex);
+                if (callBackResult != null)
+                    callBackResult(false, ex.Message, ex);
             }
         }
 

@@ -177,8 +177,9 @@ namespace TemplateForm
                     base.WndProc(ref m);
                     break;
 
-                // In design mode, or when Sizeable is false, the method returns before the base
-                // form answers the hit test, so none of the edge codes below are set.
+                // In design mode the method returns before the base form answers the hit test.
+                // When Sizeable is false only the base answer is kept. Either way none of the
+                // edge codes below are set.
                 case WM_NCHITTEST:
 
                     //如果是设计状态,处理
@@ -186,7 +187,10 @@ namespace TemplateForm
                         return;
                     //检测是否可以改变尺寸
                     if (Sizeable == false)
+                    {
+                        base.WndProc(ref m);
                         return;
+                    }
                     // The base answer comes first. Only points it reports as HTCLIENT are
                     // remapped, and not when the size equals the primary working area, which is
                     // treated as maximized and gets no resize edges.

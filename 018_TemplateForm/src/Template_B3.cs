@@ -184,7 +184,11 @@ namespace TemplateForm
 
         private void TopPanel_DoubleClick(object sender, EventArgs e)
         {
-            this.NormalControlButton_Click(sender,e);
+            // A mouse double-click also raises MouseDoubleClick, which performs the toggle.
+            if (!(e is MouseEventArgs))
+            {
+                this.NormalControlButton_Click(sender,e);
+            }
         }
 
         private void TopPanel_MouseDoubleClick(object sender, MouseEventArgs e)

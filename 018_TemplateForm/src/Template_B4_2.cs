@@ -112,7 +112,6 @@ namespace TemplateForm
             this.lblCaption.Size = new System.Drawing.Size(207, 14);
             this.lblCaption.TabIndex = 6;
             this.lblCaption.Text = "Desktop Client";
-            this.lblCaption.DoubleClick += new System.EventHandler(this.lblCaption_DoubleClick);
             this.lblCaption.MouseMove += new System.Windows.Forms.MouseEventHandler(this.lblCaption_MouseMove);
             this.lblCaption.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.lblCaption_MouseDoubleClick);
             this.lblCaption.MouseDown += new System.Windows.Forms.MouseEventHandler(this.lblCaption_MouseDown);

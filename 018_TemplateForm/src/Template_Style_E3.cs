@@ -26,6 +26,11 @@ namespace TemplateForm
         FormWindowState customerWindowState =FormWindowState.Normal;
 
         /// <summary>
+        /// 最小化之前的自定义窗口状态
+        /// </summary>
+        FormWindowState m_PreMinState = FormWindowState.Normal;
+
+        /// <summary>
         /// 窗口正常状态下的大小
         /// </summary>
         System.Drawing.Size m_OrgSize;
@@ -91,8 +96,9 @@ namespace TemplateForm
         /// </summary>
         public new FormWindowState WindowState
         {
-            // Hides Form.WindowState. The base state is only set for Minimized, so code reading
-            // WindowState through a Form reference sees the system state rather than this one.
+            // Hides Form.WindowState. The base state is only set to Minimized or back to Normal, so
+            // code reading WindowState through a Form reference sees the system state rather than
+            // this one.
             get
             {
                 return customerWindowState;
@@ -115,6 +121,7 @@ namespace TemplateForm
 
                     //状态变更
                     customerWindowState = value;
+                    base.WindowState = FormWindowState.Normal;
                     //窗口最大化到整个工作区域
                     Location = new Point(0, 0);
                     //窗口大小设置到工作区域的范围
@@ -126,6 +133,7 @@ namespace TemplateForm
                 else if (value == FormWindowState.Normal)
                 {
                     customerWindowState = value;
+                    base.WindowState = FormWindowState.Normal;
                     // Restores the bounds last saved while the state was Normal.
                     Size = m_OrgSize;
                     Location = m_OrgPoint;
@@ -144,6 +152,10 @@ namespace TemplateForm
                         m_OrgPoint = this.Location;
                     }
 
+                    if (customerWindowState != FormWindowState.Minimized)
+                    {
+                        m_PreMinState = customerWindowState;
+                    }
                     //状态变更
                     customerWindowState = value;
                     //执行Form的最小化操作
@@ -172,7 +184,8 @@ namespace TemplateForm
         {
             // Reads the custom state, not the base form's. The images are switched for the state
             // being entered.
-            if (this.WindowState == FormWindowState.Maximized)
+            if (this.WindowState == FormWindowState.Maximized ||
+                (this.WindowState == FormWindowState.Minimized && m_PreMinState == FormWindowState.Maximized))
             {
                 this.WindowState = FormWindowState.Normal;
                 ReSetupButtonImage(false);

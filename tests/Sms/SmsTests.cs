@@ -262,5 +262,20 @@ namespace Tests.Sms
             Assert.Empty(service.GetUserSmsTemplateByCategoryID(category));
             Assert.Empty(Rows("SELECT ID FROM T_SmsTemplateCategory WHERE IsDeleted = 0 AND ID = '" + category + "'").Rows);
         }
+
+        // the sent list searched by date keeps to the chosen days: an SMS sent today is found up to today, and not in a range that ended
+        // two days ago, in all classes or in its own
+        [Fact]
+        public void OutboxSearchKeepsToTheChosenDays()
+        {
+            Assert.Equal(1, Send("周末到货", string.Empty, "13300000041"));
+            ModelForSmsManager model = new ModelForSmsManager();
+            DateTime monthAgo = DateTime.Today.AddMonths(-1);
+
+            Assert.Single(model.QuerySmsOutBox("", "", "", monthAgo, DateTime.Today).Rows);
+            Assert.Single(model.QuerySmsOutBoxBySmsClass("", "", "", monthAgo, DateTime.Today, SmsClass.Normal).Rows);
+            Assert.Empty(model.QuerySmsOutBox("", "", "", monthAgo, DateTime.Today.AddDays(-2)).Rows);
+            Assert.Empty(model.QuerySmsOutBoxBySmsClass("", "", "", monthAgo, DateTime.Today.AddDays(-2), SmsClass.Normal).Rows);
+        }
     }
 }

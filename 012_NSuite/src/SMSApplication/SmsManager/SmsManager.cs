@@ -454,10 +454,15 @@ namespace SMSApplication.SmsManager
                 {
                     ModelForSmsManager.CancelScheduledSMSDB(uuid);
                 }
+                else
+                {
+                    return false;
+                }
             }
             catch (Exception ex)
             {
                 Logger.ERROR(ex.StackTrace);
+                return false;
             }
 
             return true;

@@ -1200,8 +1200,11 @@ namespace NSuite
                     m_RelationFormViewEx.QueryContent(boundDetailInfo.BoundID);
                     m_RelationFormViewEx.Visible = false;
                     m_RelationFormViewEx.Show(this);
+                    m_RelationFormViewEx.NoteItemDetailChangedEventHandler -= new NoteItemDetailChanged(m_RelationFormViewEx_NoteItemDetailChangedEventHandler);
                     m_RelationFormViewEx.NoteItemDetailChangedEventHandler += new NoteItemDetailChanged(m_RelationFormViewEx_NoteItemDetailChangedEventHandler);
+                    m_RelationFormViewEx.TaskItemDetailChangedEventHandler -= new TaskItemDetailChanged(m_RelationFormViewEx_TaskItemDetailChangedEventHandler);
                     m_RelationFormViewEx.TaskItemDetailChangedEventHandler += new TaskItemDetailChanged(m_RelationFormViewEx_TaskItemDetailChangedEventHandler);
+                    m_RelationFormViewEx.CallBackItemDetailChangedEventHandler -= new RelationFormViewEx.CallBackItemDetailChanged(m_RelationFormViewEx_CallBackItemDetailChangedEventHandler);
                     m_RelationFormViewEx.CallBackItemDetailChangedEventHandler += new RelationFormViewEx.CallBackItemDetailChanged(m_RelationFormViewEx_CallBackItemDetailChangedEventHandler);
                 }
 

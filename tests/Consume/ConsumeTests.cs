@@ -255,5 +255,35 @@ namespace Tests.Consume
             Assert.Equal(expected, sum);
             Assert.Equal(expected, Convert.ToDecimal(total["销售总额"]));
         }
+
+        // job 35: a search in the list of one day, cleared again, keeps to that day's purchases
+        [Fact]
+        public void ClearedSearchKeepsToTheChosenDay()
+        {
+            NewDatabase();
+            // the logged-in user's edition (not the SMS-only one), which the history panel reads
+            typeof(NSuite.User.UserData).GetField("adId", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NSuite.User.UserData.Instance, "3");
+            AddContact("lm1", "张三", 0);
+            DateTime today = DateTime.Today.AddHours(10);
+            ConsumeManager.AddConsumeRecord("lm1", "", "", PayType.Cash, today.AddDays(-1), 28m, 28m, 0, 0, 3, "", "绿茶", 1, 28m);
+            ConsumeManager.AddConsumeRecord("lm1", "", "", PayType.Cash, today, 15m, 15m, 0, 0, 1, "", "蛋糕", 1, 15m);
+
+            using (FormConsumeListEx list = new FormConsumeListEx())
+            {
+                list.Show();
+                list.LoadData(ConsumeListSearchType.All);
+                list.LoadData(today.AddDays(-1));
+                TextBox filter = Get<TextBox>(list, "WMTextBoxFilter");
+                filter.Text = "绿茶";
+                list.GetType().GetMethod("WMTextBoxFilter_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { filter, new KeyEventArgs(Keys.Enter) });
+                filter.Text = "";
+                int shown = 0;
+                foreach (DataGridViewRow row in Get<DataGridView>(list, "outlookGrid1").Rows)
+                    if (!((OutlookStyleControls.OutlookGridRow)row).IsGroupRow)
+                        shown++;
+                Assert.Equal(1, shown);
+            }
+        }
+
     }
 }

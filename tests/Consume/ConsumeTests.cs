@@ -285,5 +285,25 @@ namespace Tests.Consume
             }
         }
 
+        // job 35: the purchase history of a customer without a name is titled by the number, not by the customer shown before
+        [Fact]
+        public void HistoryOfUnnamedCustomerIsNotTitledByTheCustomerBefore()
+        {
+            NewDatabase();
+            // the logged-in user's edition (not the SMS-only one), which the history panel reads
+            typeof(NSuite.User.UserData).GetField("adId", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NSuite.User.UserData.Instance, "3");
+            AddContact("lm1", "张三", 0);
+            AddContact("lm2", "", 0);
+            using (Form window = new Form())
+            {
+                NSuite.ConsumeHistoryControl.ControlContactHistory details = new NSuite.ConsumeHistoryControl.ControlContactHistory(NSuite.ConsumeHistoryControl.ShowType.ConsumeHist);
+                window.Controls.Add(details);
+                window.Show();
+                details.loadData("lm1", "13800000001");
+                details.loadData("lm2", "13900000002");
+                Label title = Get<Label>(Get<NSuite.ConsumeHistoryControl.ControlConsumeHistory>(details, "consumeListControl"), "labelTitle");
+                Assert.StartsWith("13900000002 的消费记录", title.Text);
+            }
+        }
     }
 }

@@ -328,5 +328,22 @@ namespace Tests.NSuiteDialogs
             Assert.True(control.IsModify);
             Assert.Equal(1, Get<ListBox>(control, "ListBoxWords").Items.Count);
         }
+
+        // job 5: a phone picked by double-click at one login is not kept when the phone list is later closed without a pick
+        [Fact]
+        public void PhoneListClosedWithoutPickKeepsNoEarlierPhone()
+        {
+            FormPhonesSelect form = FormPhonesSelect.Instance;
+            form.Refresh(new List<PhoneWapper> { new PhoneWapper("13800000001"), new PhoneWapper("13800000002") });
+            ListBox list = Get<ListBox>(form, "ItemListBox");
+            form.Show();
+            list.SelectedIndex = 1;
+            Call(form, "ItemListBox_MouseDoubleClick", list, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+            Assert.Equal("13800000002", NSuite.User.UserData.Instance.SpecifyPhoneWapper.PhoneNumber);
+
+            form.Show();
+            form.Close();
+            Assert.Null(NSuite.User.UserData.Instance.SpecifyPhoneWapper);
+        }
     }
 }

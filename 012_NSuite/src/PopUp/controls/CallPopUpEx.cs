@@ -2551,8 +2551,9 @@ namespace NSuite.PopUp.controls
 			frm.Show(this);
 
 
-			// Subscribes after Show on every click. If GetInstance returns the same form each
-			// time, the handler is added again on each call.
+			// Subscribes after Show on every click. GetInstance returns the same form each time,
+			// so the handler is removed first and stays subscribed once.
+			frm.AddConsumeEvent -= new EventHandler<EventArgs>(frm_AddConsumeEvent);
 			frm.AddConsumeEvent += new EventHandler<EventArgs>(frm_AddConsumeEvent);
 		}
 

@@ -597,8 +597,7 @@ namespace SMSApplication.SmsManager
         }
 
         /// <summary>
-        /// Inserts one row with SmsType 0 and both delete flags cleared. If the connection can't be
-        /// created, odbc stays null and the finally block throws.
+        /// Inserts one row with SmsType 0 and both delete flags cleared.
         /// </summary>
         private static bool SaveSms(CSmsOutbox sms)
         {
@@ -634,7 +633,8 @@ namespace SMSApplication.SmsManager
             }
             finally
             {
-                odbc.my_odbc_disconnect();
+                if (odbc != null)
+                    odbc.my_odbc_disconnect();
             }
 
             return result;
@@ -699,7 +699,8 @@ namespace SMSApplication.SmsManager
             }
             finally
             {
-                odbc.my_odbc_disconnect();
+                if (odbc != null)
+                    odbc.my_odbc_disconnect();
             }
 
             return smsOutboxList;
@@ -770,7 +771,8 @@ namespace SMSApplication.SmsManager
             }
             finally
             {
-                odbc.my_odbc_disconnect();
+                if (odbc != null)
+                    odbc.my_odbc_disconnect();
             }
 
             return smsOutboxList;
@@ -827,7 +829,8 @@ namespace SMSApplication.SmsManager
             }
             finally
             {
-                odbc.my_odbc_disconnect();
+                if (odbc != null)
+                    odbc.my_odbc_disconnect();
             }
 
             return smsOutbox;
@@ -874,7 +877,8 @@ namespace SMSApplication.SmsManager
             }
             finally
             {
-                odbc.my_odbc_disconnect();
+                if (odbc != null)
+                    odbc.my_odbc_disconnect();
             }
 
             return smsInboxList;
@@ -961,7 +965,8 @@ namespace SMSApplication.SmsManager
             }
             finally
             {
-                odbc.my_odbc_disconnect();
+                if (odbc != null)
+                    odbc.my_odbc_disconnect();
             }
 
             return smsDeletedList;
@@ -991,7 +996,8 @@ namespace SMSApplication.SmsManager
             }
             finally
             {
-                odbc.my_odbc_disconnect();
+                if (odbc != null)
+                    odbc.my_odbc_disconnect();
             }
 
             return result;
@@ -1048,7 +1054,8 @@ namespace SMSApplication.SmsManager
 
             finally
             {
-                odbc.my_odbc_disconnect();
+                if (odbc != null)
+                    odbc.my_odbc_disconnect();
             }
 
             return smsDraftList;
@@ -1080,7 +1087,8 @@ namespace SMSApplication.SmsManager
             }
             finally
             {
-                odbc.my_odbc_disconnect();
+                if (odbc != null)
+                    odbc.my_odbc_disconnect();
             }
 
             return result;
@@ -1111,7 +1119,8 @@ namespace SMSApplication.SmsManager
             }
             finally
             {
-                odbc.my_odbc_disconnect();
+                if (odbc != null)
+                    odbc.my_odbc_disconnect();
             }
 
             return result;

@@ -25,8 +25,9 @@ namespace CommonAutoUpdate
         public static bool IsValidPort(string strPort)
         {
             /* 验证端口. */
-            Regex regex = new Regex(@"^[0-9]*$");
-            return regex.IsMatch(strPort);
+            Regex regex = new Regex(@"^[0-9]+$");
+            int port;
+            return regex.IsMatch(strPort) && int.TryParse(strPort, out port) && port <= 65535;
         }
 
         /// <summary>

@@ -135,6 +135,32 @@ namespace Tests.Consume
             Assert.Contains("绿茶2件，共56元，", sms);
         }
 
+        // job 35: a member pays from the balance: merged lines of one product debit and save their sum at the unit price,
+        // and a purchase above the balance is not reported as paid and earns no points
+        [Fact]
+        public void MemberBalancePurchaseDebitsMergedLinesAndRefusesShortBalance()
+        {
+            NewDatabase();
+            Scalar("INSERT INTO T_Linkman (ID, LastName, MemberID, CashBalance, CountBalance, Points, IsDeleted) VALUES ('lm1', '张三', 'M001', 100, 0, 0, 0)");
+            DataAddConsumeRecord purchase = new DataAddConsumeRecord("lm1", "", "M001");
+            for (int i = 0; i < 2; i++)
+            {
+                ConsumeRecord line = Line("绿茶", 1, 28m, 3);
+                line.PayType = PayType.MemberCashBalance;
+                line.MemberPayAmount = 28;
+                purchase.AddConsumeRecord(line);
+            }
+            Assert.True(purchase.SaveConsumeRecord());
+            Assert.Equal(56, Convert.ToInt32(Scalar("SELECT MemberAmountPay FROM T_ConsumeRecord WHERE Products = '绿茶'")));
+            Assert.Equal(28m, Convert.ToDecimal(Scalar("SELECT TotalAmount FROM T_ConsumeRecord WHERE Products = '绿茶'")));
+            Assert.Equal(44, Convert.ToInt32(Scalar("SELECT CashBalance FROM T_Linkman WHERE ID = 'lm1'")));
+            Assert.Equal(6, Points("lm1"));
+
+            Assert.Equal(string.Empty, ConsumeManager.AddConsumeRecord("lm1", "", "M001", PayType.MemberCashBalance, DateTime.Now, 50m, 0m, 50, 0, 5, "", "蛋糕", 1, 50m));
+            Assert.Equal(44, Convert.ToInt32(Scalar("SELECT CashBalance FROM T_Linkman WHERE ID = 'lm1'")));
+            Assert.Equal(6, Points("lm1"));
+        }
+
         // job 36: the points list holds members with points; an exchange of more than they have takes what they have
         [Fact]
         public void ExchangeTakesAtMostTheMembersPoints()

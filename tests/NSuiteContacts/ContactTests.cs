@@ -172,6 +172,31 @@ namespace Tests.NSuiteContacts
             Assert.Single(LinkmanManager.GetAllLinkman());
         }
 
+        // job 18: the group that the edit window was opened from can be unticked, and the new contact is then saved outside it
+        [Fact]
+        public void EditWindowSavesNewContactOutsideUntickedPresetGroup()
+        {
+            string gid = LabelManager.AddData("客户", "1", "1");
+            EditContactEx form = (EditContactEx)Activator.CreateInstance(typeof(EditContactEx), BindingFlags.Instance | BindingFlags.NonPublic, null,
+                new object[] { Functions.GetUniqueKey(), new List<TagItem> { new PersonTagItem(gid, "客户") } }, null);
+            Call(form, "initData", "");
+            object person = Field<object>(form, "m_PersonForm");
+            Field<TextBox>(person, "TextBoxName").Text = "王五";
+            Field<TextBox>(person, "TextBoxMobilePhone").Text = "13800000001";
+            FlowLayoutPanel buttons = Field<FlowLayoutPanel>(Field<TagInformation>(form, "m_TagForm"), "FillBorderPanel");
+            CheckBox group = null;
+            foreach (Control button in buttons.Controls)
+                if (((TagItem)button.Tag).ID == gid)
+                    group = (CheckBox)button;
+            Assert.True(group.Checked);
+            group.Checked = false;
+            Call(form, "btnSave_Click", form, EventArgs.Empty);
+            form.Dispose();
+
+            Assert.Equal(new[] { "王五" }, Names(LinkmanManager.GetAllLinkman()));
+            Assert.Empty(LinkmanManager.GetLinkmanByLabel(gid));
+        }
+
         // job 19 (and 17): quick-saving a caller's number makes a contact that owns the earlier calls from it; a second number joins an existing contact
         [Fact]
         public void QuickSaveTiesCallerNumberAndItsCallsToContact()

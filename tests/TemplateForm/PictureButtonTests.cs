@@ -74,5 +74,28 @@ namespace Tests.Templates
             button.Enabled = false;
             Assert.Same(m_Leave, button.Image);
         }
+
+        private class TitleBarForm : TemplateForm.Template_B3 { }
+
+        private static Size WorkingAreaSize
+        {
+            get { return Screen.PrimaryScreen.WorkingArea.Size; }
+        }
+
+        [Fact]
+        public void DoubleClickOnTheTitleBarMaximises()
+        {
+            using (TitleBarForm form = new TitleBarForm())
+            {
+                form.Show();
+                Application.DoEvents();
+                // The messages a double-click with the left button sends to the title panel.
+                System.Reflection.MethodInfo wndProc = typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                foreach (int msg in new int[] { 0x201, 0x202, 0x203, 0x202 })
+                    wndProc.Invoke(form.TopPanel, new object[] { Message.Create(form.TopPanel.Handle, msg, (System.IntPtr)(msg == 0x202 ? 0 : 1), (System.IntPtr)((5 << 16) | 100)) });
+                Application.DoEvents();
+                Assert.Equal(WorkingAreaSize, form.Size);
+            }
+        }
     }
 }

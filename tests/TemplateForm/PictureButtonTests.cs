@@ -77,6 +77,8 @@ namespace Tests.Templates
 
         private class TitleBarForm : TemplateForm.Template_B3 { }
 
+        private class StyleE3Form : TemplateForm.Template_Style_E3 { }
+
         private static Size WorkingAreaSize
         {
             get { return Screen.PrimaryScreen.WorkingArea.Size; }
@@ -95,6 +97,24 @@ namespace Tests.Templates
                     wndProc.Invoke(form.TopPanel, new object[] { Message.Create(form.TopPanel.Handle, msg, (System.IntPtr)(msg == 0x202 ? 0 : 1), (System.IntPtr)((5 << 16) | 100)) });
                 Application.DoEvents();
                 Assert.Equal(WorkingAreaSize, form.Size);
+            }
+        }
+
+        [Fact]
+        public void MiddleButtonRestoresAMaximisedWindowBroughtBackFromTheTaskbar()
+        {
+            using (StyleE3Form form = new StyleE3Form())
+            {
+                form.Show();
+                Size normal = form.Size;
+                form.NormalControlButton_Click(form.NormalControlButton, System.EventArgs.Empty);
+                Assert.Equal(WorkingAreaSize, form.Size);
+                form.MinControlButton_Click(form.MinControlButton, System.EventArgs.Empty);
+                // The taskbar restores through the system state.
+                ((Form)form).WindowState = FormWindowState.Normal;
+                form.NormalControlButton_Click(form.NormalControlButton, System.EventArgs.Empty);
+                Assert.Equal(normal, form.Size);
+                Assert.Equal(FormWindowState.Normal, form.WindowState);
             }
         }
     }

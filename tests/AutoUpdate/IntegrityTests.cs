@@ -68,5 +68,12 @@ namespace Tests.AutoUpdate
             Assert.True(ClientFor(new string('0', 32)).CheckIntegrity());
             Assert.Equal(new[] { UpdateStepResult.IntegritySuccess, UpdateStepResult.Success }, m_Results.ToArray());
         }
+
+        [Fact]
+        public void MissingFileIsRefused()
+        {
+            Assert.False(ClientFor("0123456789abcdef0123456789abcdef").CheckIntegrity());
+            Assert.Equal(new[] { UpdateStepResult.IntegrityFault }, m_Results.ToArray());
+        }
     }
 }

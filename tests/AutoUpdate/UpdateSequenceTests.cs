@@ -124,5 +124,23 @@ namespace Tests.AutoUpdate
             Assert.False(NewClient().CheckVersion());
             Assert.Equal(new[] { "VersionChecked:VersionEqual" }, m_Steps);
         }
+
+        [Fact]
+        public void FailedBackupLeavesTheProductUntouched()
+        {
+            // A file stands where the backup folder goes, so no backup can be written.
+            File.WriteAllText(Path.Combine(m_Root, "backup"), "not a folder");
+            UpdateClient client = NewClient();
+
+            Assert.True(client.CheckVersion());
+            Assert.True(client.GetFileList());
+            Assert.True(client.Download());
+            Assert.True(client.CheckIntegrity());
+            Assert.True(client.UnPack());
+            Assert.False(client.ProcessUpdate());
+
+            Assert.Contains("UpdateProcessed:BackupFault", m_Steps);
+            Assert.Equal("demo 1.0.0.0", File.ReadAllText(Path.Combine(m_Root, "product", "Demo.exe")));
+        }
     }
 }

@@ -40,15 +40,15 @@ namespace NSuite.Login
             if (jsObj == null) return false;
 
             tel = jsObj["tel"].ToString();
-            string remindRuleStr = jsObj["remindRule"].ToString();
+            string remindRuleStr = System.Convert.ToString(jsObj["remindRule"]);
             // Each count that cannot be parsed is stored as 0, because TryParse overwrites the
             // field with 0 when it fails.
             int.TryParse(remindRuleStr, out remidRule);
 
-            string remindNumberStr = jsObj["remindNumber"].ToString();
+            string remindNumberStr = System.Convert.ToString(jsObj["remindNumber"]);
             int.TryParse(remindNumberStr, out remindNumber);
 
-            string limitNumberStr = jsObj["limitNumber"].ToString();
+            string limitNumberStr = System.Convert.ToString(jsObj["limitNumber"]);
             int.TryParse(limitNumberStr, out limitNumber);
             return true;
         }

@@ -192,6 +192,22 @@ namespace Tests.Login
             Assert.Equal("示例商贸有限公司", LoginStandIn.Get(LoginStandIn.UserData, "EntName"));
         }
 
+        // job 1: a product or SMS strategy whose counts and texts the server leaves empty still logs in
+        [Fact]
+        public void EmptyProductAndSmsStrategyValuesStillLogIn()
+        {
+            BusinessServer server = LoginStandIn.NewServer();
+            Newtonsoft.Json.Linq.JObject ent = server.Store.FindEnt(EntId);
+            server.Store.Setting(ent, "entProd", true)["smsSendLimit"] = string.Empty;
+            Newtonsoft.Json.Linq.JObject config = server.Store.Setting(ent, "entConfig", true);
+            config["entSmsStrategy"]["remind"]["message"] = Newtonsoft.Json.Linq.JValue.CreateNull();
+            config["telSmsStrategy"]["limitNumber"] = Newtonsoft.Json.Linq.JValue.CreateNull();
+            LoginStandIn.Use(server);
+
+            Assert.Null(LoginStandIn.Login(EntId, "123456"));
+            Assert.Equal(OnlineStatus.Online, LoginService.Instance.OnlineStatus);
+        }
+
         // jobs 7 and 13: the boss phone gets a new password by SMS; it logs in and must be changed
         [Fact]
         public void ForgottenPasswordIsResetBySmsToTheBossPhone()

@@ -298,5 +298,18 @@ namespace Tests.Calls
             Assert.Equal(1, root.YesterdayGroup.ChildsCount);
             Assert.Null(root.TheDayBeforeYesterdayGroup);
         }
+
+        // job 26: a task deleted from a call record no longer shows in the call's detail
+        [Fact]
+        public void DeletedTaskLeavesTheCallDetail()
+        {
+            NewDatabase();
+            AddCall("t1", EnumBoundType.InBoundNoAnswer, "13900000007", "02088880001", DateTime.Now.AddMinutes(-4), null);
+            CAssignment task = TaskManager.AddTaskWithFlag("回电", "回电", TaskFlag.Tomorrow, "t1");
+            Assert.True(TaskManager.DeleteAssignment(task.ID));
+            BoundDetailInfo detail;
+            Assert.True(DAOForSQLServerCE.Instance.QueryBoundDetailInfoByBoundID4QuaroLix("t1", out detail));
+            Assert.Null(detail.TaskID);
+        }
     }
 }

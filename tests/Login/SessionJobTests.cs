@@ -197,5 +197,36 @@ namespace Tests.Login
             }
             return null;
         }
+
+        // job 10: a row whose SyncStat is empty goes up like any unsynced row
+        [Fact]
+        public void RowWithEmptySyncStatGoesUp()
+        {
+            BusinessServer server = LoggedIn();
+            SqlCeConnection a = Computer(server);
+            new SqlCeCommand("insert into T_Notes (ID, Content, NoteType, Status, IsDeleted, Version, SyncStat) values ('n1', '回访王先生', 0, 0, 0, 0, null)", a).ExecuteNonQuery();
+            LoginStandIn.Call(Sync, "CommitAll");
+            Assert.Equal(2, Convert.ToInt32(Note(a, "SyncStat")));
+            Assert.True(Convert.ToInt32(Note(a, "Version")) > 0);
+        }
+
+        // job 10: an upload of more than one batch that the server refuses ends the round, and the
+        // rows go up in the next one
+        [Fact]
+        public void RefusedUploadOfManyRowsEndsTheRoundAndGoesUpNextTime()
+        {
+            BusinessServer server = LoggedIn();
+            SqlCeConnection a = Computer(server);
+            for (int i = 0; i < 201; i++)
+                new SqlCeCommand("insert into T_Notes (ID, Content, NoteType, Status, IsDeleted, Version, SyncStat) values ('m" + i + "', '回访', 0, 0, 0, 0, 0)", a).ExecuteNonQuery();
+            server.Command("kick");
+            System.Threading.Thread round = new System.Threading.Thread(() => LoginStandIn.Call(Sync, "CommitAll")) { IsBackground = true };
+            round.Start();
+            Assert.True(round.Join(60000));
+
+            Assert.Null(LoginStandIn.Login(EntId, "123456"));
+            LoginStandIn.Call(Sync, "CommitAll");
+            Assert.Equal(201, Convert.ToInt32(new SqlCeCommand("select count(*) from T_Notes where SyncStat = 2", a).ExecuteScalar()));
+        }
     }
 }

@@ -349,5 +349,33 @@ namespace Tests.NSuiteContacts
             Call(main, "OpenConsume", DateTime.Today, "全部");
             Assert.Equal("NBButtonConsume", main.NavigateBarLeft.SelectedButton.Name);
         }
+
+        // job 9: the floating window's pending count takes the missed calls not yet seen, not the seen ones
+        [Fact]
+        public void PendingCountTakesMissedCallsNotYetSeen()
+        {
+            foreach (string id in new[] { "seen", "unseen1", "unseen2" })
+            {
+                ContactHistory call = new ContactHistory { id = id, Caller = "13800000002", Called = "02088880001", CallType = EnumBoundType.InBoundNoAnswer, isRead = id == "seen" };
+                call.sTime = call.eTime = call.aTime = DateTime.Now.ToString();
+                Assert.True(BoundManager.AddBoundLogInfo(call));
+            }
+            int missed, sms, tasks;
+            Assert.True(DBQuery.QueryCountNoProcessItems(out missed, out sms, out tasks));
+            Assert.Equal(2, missed);
+        }
+
+        // job 20: 删除只属于该组联系人 leaves a member of another group in this group too
+        [Fact]
+        public void DeletingContactsOnlyInGroupKeepsSharedMemberInIt()
+        {
+            Linkman a = Add("甲", "13800000021", DateTime.MinValue);
+            Linkman b = Add("乙", "13800000022", DateTime.MinValue);
+            string vip = Group("VIP", a, b);
+            Group("其他", b);
+            bool warned = false;
+            Assert.True(DBQuery.DeleteGroupLinkman(vip, LinkmanManager.GetLinkmanByLabel(vip), false, ref warned));
+            Assert.Equal(new[] { "乙" }, Names(LinkmanManager.GetLinkmanByLabel(vip)));
+        }
     }
 }

@@ -181,6 +181,11 @@ namespace Tests.NSuiteDialogs
         public void InfoNotifyShowsCallerAndAnswersTrueWhenOpened()
         {
             FormInfoNotify form = FormInfoNotify.GetInstance();
+            // The main window's call pop-up answers the notice too once another test has built the
+            // main window; it is held aside so that no main window opens here without a login.
+            FieldInfo subscribers = typeof(FormInfoNotify).GetField("ReturnInfoEventHandler", BindingFlags.Instance | BindingFlags.NonPublic);
+            object others = subscribers.GetValue(form);
+            subscribers.SetValue(form, null);
             string answer = null;
             InfoEventHandler handler = delegate(InfoEventArgs e) { answer = e.Info; };
             form.ReturnInfoEventHandler += handler;
@@ -195,6 +200,7 @@ namespace Tests.NSuiteDialogs
             finally
             {
                 form.ReturnInfoEventHandler -= handler;
+                subscribers.SetValue(form, others);
             }
         }
 

@@ -59,5 +59,37 @@ namespace Tests.NSuiteContactViews
             Assert.Equal(1, ((System.Data.DataTable)grid.DataSource).Rows.Count);
             Assert.StartsWith("13800000001 的消费记录", control.Controls["labelTitle"].Text);
         }
+
+        // the call list: closing and reopening a person with one call (new rule) leaves the other rows, and closing the day then drops all of its rows
+        [Fact]
+        public void SingleCallPersonToggleKeepsTheCallRows()
+        {
+            DateTime now = DateTime.Now;
+            RootGroup root = new RootGroup();
+            root.LoadCommunicationItemList(new List<CommunicationItem>
+            {
+                new CommunicationItem("c1", "张三", "p1", "13800000001", now.AddMinutes(-30), now.AddMinutes(-29), EnumBoundType.InBoundAnswer, ""),
+                new CommunicationItem("c2", "李四", "p2", "13800000002", now.AddMinutes(-20), now.AddMinutes(-19), EnumBoundType.InBoundAnswer, ""),
+                new CommunicationItem("c3", "李四", "p2", "13800000002", now.AddMinutes(-10), now.AddMinutes(-9), EnumBoundType.OutBoundAnswer, "")
+            });
+            PersonGroup single = root.TodayGroup.DictionaryPersonGroup["p1"];
+            int rows = root.NodeIndex.Count;
+            single.IsExpand = false;
+            Assert.Equal(rows, root.NodeIndex.Count);
+            Assert.Contains(root.TodayGroup.DictionaryPersonGroup["p2"], root.NodeIndex);
+            single.IsExpand = true;
+            root.TodayGroup.IsExpand = false;
+            Assert.Equal(new INode[] { root.TodayGroup }, root.NodeIndex.ToArray());
+        }
+
+        // the call history list: End on an empty list does nothing
+        [Fact]
+        public void EndKeyOnEmptyCallHistoryDoesNotThrow()
+        {
+            ContactList list = new ContactList();
+            list.IniSimulateDate(new List<ContactHistory>());
+            typeof(Control).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(list, new object[] { Keys.End });
+            Assert.Empty(list.simulateData);
+        }
     }
 }

@@ -17,7 +17,7 @@ using Xunit;
 namespace Tests.Calls
 {
     /// <summary>
-    /// Calls (jobs 25-28): the archived call search, acting on a call record, dialling and
+    /// Calls: the archived call search, acting on a call record, dialling and
     /// incoming calls through the push stand-in, and the rules under them. The tests share the
     /// static pmSys.Connectstring and the PushClient singleton, so the class is in that collection.
     /// </summary>
@@ -105,7 +105,7 @@ namespace Tests.Calls
 
         #endregion
 
-        // job 25: the archived search finds a number as the caller of incoming calls and the
+        // the archived search finds a number as the caller of incoming calls and the
         // callee of outbound ones, and a note's text
         [Fact]
         public void ArchivedSearchFindsCallsByNumberAndNote()
@@ -131,7 +131,7 @@ namespace Tests.Calls
             Assert.Equal("13900000002", info.OppositeNumber);
         }
 
-        // job 26: a call record gets a follow-up task that is then marked done, a call-back, and
+        // a call record gets a follow-up task that is then marked done, a call-back, and
         // its detail shows the note and the task
         [Fact]
         public void CallRecordTaskIsFlaggedAndDoneAndShownInTheDetail()
@@ -162,7 +162,7 @@ namespace Tests.Calls
             Assert.Contains("来自 (13900000002)", detail.TaskTitle);
         }
 
-        // job 26: a call's detail window closed untouched adds no note; a note typed in it is saved
+        // a call's detail window closed untouched adds no note; a note typed in it is saved
         [Fact]
         public void DetailWindowSavesOnlyATypedNote()
         {
@@ -182,7 +182,7 @@ namespace Tests.Calls
             Assert.Equal("明天回电", Scalar("SELECT Content FROM T_Notes WHERE RelatedID = 'd1'"));
         }
 
-        // job 27: a dial goes to the push stand-in as a SetupRequest; its setup, ring, answer and
+        // a dial goes to the push stand-in as a SetupRequest; its setup, ring, answer and
         // release come back as one answered outbound call, logged with the contact dialled
         [Fact]
         public void DialThroughThePushStandInIsLoggedAsAnsweredOutboundCall()
@@ -220,7 +220,7 @@ namespace Tests.Calls
             Assert.True(Convert.ToInt32(Scalar("SELECT TimeSpan FROM T_BoundLog WHERE ID = '" + outboundID + "'")) >= 1);
         }
 
-        // job 28: an incoming call pushed by the stand-in rings with the caller's number, whose
+        // an incoming call pushed by the stand-in rings with the caller's number, whose
         // contact is found by its last digits, and is logged as answered when it is released
         [Fact]
         public void IncomingCallFromThePushStandInRingsAndIsLoggedWhenReleased()

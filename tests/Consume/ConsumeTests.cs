@@ -19,8 +19,8 @@ using Xunit;
 namespace Tests.Consume
 {
     /// <summary>
-    /// Consumption records (job 35), member points (job 36), the product catalogue (job 37) and the
-    /// reports (job 38), through their managers, windows and report classes against a fresh copy of
+    /// Consumption records, member points, the product catalogue and the
+    /// reports, through their managers, windows and report classes against a fresh copy of
     /// the template database. They share the static pmSys.Connectstring, so they are in that
     /// collection.
     /// </summary>
@@ -104,7 +104,7 @@ namespace Tests.Consume
 
         #endregion
 
-        // job 35: lines of one product merge, the saved purchase earns points, a revoke gives them back and leaves the purchase list
+        // lines of one product merge, the saved purchase earns points, a revoke gives them back and leaves the purchase list
         [Fact]
         public void PurchaseIsSavedRevokedAndItsSmsNamesTheAmount()
         {
@@ -135,7 +135,7 @@ namespace Tests.Consume
             Assert.Contains("绿茶2件，共56元，", sms);
         }
 
-        // job 35: a member pays from the balance: merged lines of one product debit and save their sum at the unit price,
+        // a member pays from the balance: merged lines of one product debit and save their sum at the unit price,
         // and a purchase above the balance is not reported as paid and earns no points
         [Fact]
         public void MemberBalancePurchaseDebitsMergedLinesAndRefusesShortBalance()
@@ -161,7 +161,7 @@ namespace Tests.Consume
             Assert.Equal(6, Points("lm1"));
         }
 
-        // job 36: the points list holds members with points; an exchange of more than they have takes what they have
+        // the points list holds members with points; an exchange of more than they have takes what they have
         [Fact]
         public void ExchangeTakesAtMostTheMembersPoints()
         {
@@ -191,7 +191,7 @@ namespace Tests.Consume
             Assert.Empty(PointExchangeManager.GetAllLinkmanHasPoints());
         }
 
-        // job 37: a product is added with a typed points value, edited, and leaves the catalogue when deleted
+        // a product is added with a typed points value, edited, and leaves the catalogue when deleted
         [Fact]
         public void ProductIsAddedEditedAndDeleted()
         {
@@ -216,7 +216,7 @@ namespace Tests.Consume
             Assert.DoesNotContain(ProductManager.GetAllProductList(), p => p.ID == tea.ID);
         }
 
-        // job 38: sales by day and month, product and customer rankings; each total row is the sum of its rows, revoked sales are left out,
+        // sales by day and month, product and customer rankings; each total row is the sum of its rows, revoked sales are left out,
         // averages and discount rates keep their fractions (2 items for 27 with 30 due: 13.5 and 90 %)
         [Fact]
         public void ReportTotalsMatchTheirRowsWithoutRevokedSales()
@@ -282,7 +282,7 @@ namespace Tests.Consume
             Assert.Equal(expected, Convert.ToDecimal(total["销售总额"]));
         }
 
-        // job 35: a search in the list of one day, cleared again, keeps to that day's purchases
+        // a search in the list of one day, cleared again, keeps to that day's purchases
         [Fact]
         public void ClearedSearchKeepsToTheChosenDay()
         {
@@ -311,7 +311,7 @@ namespace Tests.Consume
             }
         }
 
-        // job 35: the purchase history of a customer without a name is titled by the number, not by the customer shown before
+        // the purchase history of a customer without a name is titled by the number, not by the customer shown before
         [Fact]
         public void HistoryOfUnnamedCustomerIsNotTitledByTheCustomerBefore()
         {

@@ -17,7 +17,7 @@ using Xunit;
 namespace Tests.Login
 {
     /// <summary>
-    /// Signing in to NSuite (issue 15, jobs 1-8 and 13) through LoginService and the login window's
+    /// Signing in to NSuite through LoginService and the login window's
     /// helpers, against the business server stand-in on loopback.
     /// </summary>
     [Collection("NSuiteLogin")]
@@ -30,7 +30,7 @@ namespace Tests.Login
             LoginStandIn.Reset();
         }
 
-        // job 1: a login saves the account (Config.dat, sysdata.ns) that "remember" and auto-login read
+        // a login saves the account (Config.dat, sysdata.ns) that "remember" and auto-login read
         [Fact]
         public void LoginKeepsTheAccountForTheNextStart()
         {
@@ -62,7 +62,7 @@ namespace Tests.Login
             Assert.Equal("参数不正确.", LoginStandIn.Login(EntId, string.Empty));
         }
 
-        // job 2: the proxy saved on the login window carries the sign-in (to a name only it reaches)
+        // the proxy saved on the login window carries the sign-in (to a name only it reaches)
         [Fact]
         public void ProxySetOnTheLoginWindowCarriesTheSignIn()
         {
@@ -88,7 +88,7 @@ namespace Tests.Login
             }
         }
 
-        // job 3: "start with Windows" is the Run value PlugIn (Mono keeps the registry in a file)
+        // "start with Windows" is the Run value PlugIn (Mono keeps the registry in a file)
         [Fact]
         public void StartWithWindowsWritesTheRunValue()
         {
@@ -116,7 +116,7 @@ namespace Tests.Login
             }
         }
 
-        // job 4: the carrier sign-on page answers with a token, which logs in
+        // the carrier sign-on page answers with a token, which logs in
         [Fact]
         public void CarrierSignOnLogsInWithThePagesToken()
         {
@@ -148,7 +148,7 @@ namespace Tests.Login
             Assert.True((bool)LoginStandIn.Get(LoginStandIn.UserData, "IsUDBLogin"));
         }
 
-        // job 5: a boss number of two enterprises (auth answers 22) asks which one, and remembers it
+        // a boss number of two enterprises (auth answers 22) asks which one, and remembers it
         [Fact]
         public void BossNumberOfSeveralEnterprisesPicksOne()
         {
@@ -165,7 +165,7 @@ namespace Tests.Login
             Assert.Equal("02088880100", LoginStandIn.SysData("13300000001"));
         }
 
-        // job 5: with several bound phones the chosen one is the number the client works with
+        // with several bound phones the chosen one is the number the client works with
         [Fact]
         public void ChosenBoundPhoneIsKept()
         {
@@ -176,7 +176,7 @@ namespace Tests.Login
             Assert.Equal("02088880002", LoginStandIn.SysData("PhoneNumber"));
         }
 
-        // job 6: with the server stopped the saved account logs in offline, and only with its password
+        // with the server stopped the saved account logs in offline, and only with its password
         [Fact]
         public void StoppedServerLogsInOfflineFromTheSavedAccount()
         {
@@ -192,7 +192,7 @@ namespace Tests.Login
             Assert.Equal("示例商贸有限公司", LoginStandIn.Get(LoginStandIn.UserData, "EntName"));
         }
 
-        // job 1: a product or SMS strategy whose counts and texts the server leaves empty still logs in
+        // a product or SMS strategy whose counts and texts the server leaves empty still logs in
         [Fact]
         public void EmptyProductAndSmsStrategyValuesStillLogIn()
         {
@@ -208,7 +208,7 @@ namespace Tests.Login
             Assert.Equal(OnlineStatus.Online, LoginService.Instance.OnlineStatus);
         }
 
-        // jobs 7 and 13: the boss phone gets a new password by SMS; it logs in and must be changed
+        // the boss phone gets a new password by SMS; it logs in and must be changed
         [Fact]
         public void ForgottenPasswordIsResetBySmsToTheBossPhone()
         {
@@ -224,7 +224,7 @@ namespace Tests.Login
             Assert.True((bool)LoginStandIn.Get(LoginStandIn.UserData, "IsDefaultPwd"));
         }
 
-        // job 8: an old-version account is sent to the migration page, and logs in once migrated
+        // an old-version account is sent to the migration page, and logs in once migrated
         [Fact]
         public void OldAccountLogsInOnceMigrated()
         {
@@ -241,7 +241,7 @@ namespace Tests.Login
             Assert.Null(LoginStandIn.Login("02088880200", "123456"));
         }
 
-        // job 13: a changed password is the one that works next, and no longer counts as the default
+        // a changed password is the one that works next, and no longer counts as the default
         [Fact]
         public void ChangedPasswordIsTheOneThatWorksNext()
         {

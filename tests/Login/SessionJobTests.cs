@@ -13,7 +13,7 @@ using Xunit;
 namespace Tests.Login
 {
     /// <summary>
-    /// What runs behind the main window once logged in (issue 15, jobs 10-12): data sync, heartbeat
+    /// What runs behind the main window once logged in: data sync, heartbeat
     /// and bulletins, through the program's own classes against the business server stand-in.
     /// </summary>
     [Collection("NSuiteLogin")]
@@ -74,7 +74,7 @@ namespace Tests.Login
             edit.ExecuteNonQuery();
         }
 
-        // job 10: a note written on one computer goes up, comes down on another with its version,
+        // a note written on one computer goes up, comes down on another with its version,
         // and the newer server version wins over a stale local edit
         [Fact]
         public void NotesSyncBothWaysAndTheNewerVersionWins()
@@ -111,7 +111,7 @@ namespace Tests.Login
             Assert.Null(Note(a, "ID"));
         }
 
-        // job 11: a session the server no longer knows asks for a re-login, and the third time ends
+        // a session the server no longer knows asks for a re-login, and the third time ends
         // the program
         [Fact]
         public void InvalidSessionAsksToLogInAgainThenForcesTheExit()
@@ -151,7 +151,7 @@ namespace Tests.Login
             }
         }
 
-        // job 12: a bulletin comes once, until read; a newly published one comes next
+        // a bulletin comes once, until read; a newly published one comes next
         [Fact]
         public void BulletinComesUntilReadThenTheNextOne()
         {

@@ -7,7 +7,7 @@ using Xunit;
 namespace Tests.NSuiteCore
 {
     /// <summary>
-    /// Task reminders (job 30) and the SDM auth answer (job 1).
+    /// Task reminders and the SDM auth answer.
     /// </summary>
     public class RemindAndLoginTests
     {

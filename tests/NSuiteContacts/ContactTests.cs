@@ -19,7 +19,7 @@ using Xunit;
 namespace Tests.NSuiteContacts
 {
     /// <summary>
-    /// The main window, home page and contacts (issue 16: jobs 9, 14-22) through NSuite's own
+    /// The main window, home page and contacts through NSuite's own
     /// managers and windows, against a fresh copy of the template database (and the business
     /// server stand-in where the job asks the server). The class shares pmSys.Connectstring with
     /// the other database tests, so it is in their collection.
@@ -116,7 +116,7 @@ namespace Tests.NSuiteContacts
 
         #endregion
 
-        // job 16 (and 22): the fixed groups and a user group list the right contacts, in pinyin order
+        // the fixed groups and a user group list the right contacts, in pinyin order
         [Fact]
         public void GroupsListTheirContactsInPinyinOrder()
         {
@@ -136,7 +136,7 @@ namespace Tests.NSuiteContacts
             Assert.Equal(new[] { "朋友" }, LinkmanManager.GetLinkGroupNodeWithoutGroupMembers().ConvertAll(g => g.groupName));
         }
 
-        // job 18: the edit window adds a contact into the group it was opened from, and refuses an empty name and a malformed number
+        // the edit window adds a contact into the group it was opened from, and refuses an empty name and a malformed number
         [Fact]
         public void EditWindowSavesNewContactIntoItsGroupAndRefusesMistakes()
         {
@@ -172,7 +172,7 @@ namespace Tests.NSuiteContacts
             Assert.Single(LinkmanManager.GetAllLinkman());
         }
 
-        // job 18: the group that the edit window was opened from can be unticked, and the new contact is then saved outside it
+        // the group that the edit window was opened from can be unticked, and the new contact is then saved outside it
         [Fact]
         public void EditWindowSavesNewContactOutsideUntickedPresetGroup()
         {
@@ -197,7 +197,7 @@ namespace Tests.NSuiteContacts
             Assert.Empty(LinkmanManager.GetLinkmanByLabel(gid));
         }
 
-        // job 19 (and 17): quick-saving a caller's number makes a contact that owns the earlier calls from it; a second number joins an existing contact
+        // quick-saving a caller's number makes a contact that owns the earlier calls from it; a second number joins an existing contact
         [Fact]
         public void QuickSaveTiesCallerNumberAndItsCallsToContact()
         {
@@ -239,7 +239,7 @@ namespace Tests.NSuiteContacts
             Assert.Single(LinkmanManager.GetAllLinkman());
         }
 
-        // job 20: removing a group's members keeps the contacts; deleting contacts of a group spares those in another group and those with
+        // removing a group's members keeps the contacts; deleting contacts of a group spares those in another group and those with
         // open purchases; deleting the group keeps its former members
         [Fact]
         public void GroupMembersAreRemovedAndDeletedByTheRules()
@@ -263,7 +263,7 @@ namespace Tests.NSuiteContacts
             Assert.Equal(2, LinkmanManager.GetNoGroupLinkman().Count);
         }
 
-        // job 21: sending to a group opens the send window with every member that has a mobile number
+        // sending to a group opens the send window with every member that has a mobile number
         [Fact]
         public void GroupSmsOpensSendWindowWithMembersNumbers()
         {
@@ -288,7 +288,7 @@ namespace Tests.NSuiteContacts
             }
         }
 
-        // job 14: the month's count comes from the server plus the messages not yet synced, and the "send beyond the bundle" answer is kept
+        // the month's count comes from the server plus the messages not yet synced, and the "send beyond the bundle" answer is kept
         [Fact]
         public void SmsCountAddsUnsyncedMessagesAndKeepsBeyondBundleAnswer()
         {
@@ -310,7 +310,7 @@ namespace Tests.NSuiteContacts
             Assert.True(server >= 0);
         }
 
-        // job 15: the home page counts today's answered, missed and outbound calls
+        // the home page counts today's answered, missed and outbound calls
         [Fact]
         public void HomePageCountsTodaysCallsByKind()
         {
@@ -329,7 +329,7 @@ namespace Tests.NSuiteContacts
             Assert.Equal(new[] { 1, 1, 1, 0 }, new[] { answered, missed, outbound, yesterday });
         }
 
-        // job 9: every module opens by its navigation button, and the consumption list opens on a date (the button it names exists)
+        // every module opens by its navigation button, and the consumption list opens on a date (the button it names exists)
         [Fact]
         public void MainWindowSwitchesModulesAndOpensConsumptionByDate()
         {

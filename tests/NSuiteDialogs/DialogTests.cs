@@ -14,7 +14,7 @@ using Xunit;
 namespace Tests.NSuiteDialogs
 {
     /// <summary>
-    /// The dialogs, settings pages and forms of NSuite (issue 14), driven through their own handlers.
+    /// The dialogs, settings pages and forms of NSuite, driven through their own handlers.
     /// Only paths that stay off the local database are taken: the database is reached through
     /// pmSys, whose ConfigManager reads System.config beside Application.StartupPath (the test
     /// host's folder under dotnet test) and ends the process when it is missing.
@@ -45,7 +45,7 @@ namespace Tests.NSuiteDialogs
 
         #endregion
 
-        // the dialog base: title on top, content in the fill panel, buttons at the bottom; job 8 answers Yes / No
+        // the dialog base: title on top, content in the fill panel, buttons at the bottom; it answers Yes / No
         [Fact]
         public void DialogBaseHostsTitleContentAndButtons()
         {
@@ -59,7 +59,7 @@ namespace Tests.NSuiteDialogs
             }
         }
 
-        // job 5: the saved enterprise numbers are offered, an empty one is refused, the chosen one goes to the login
+        // the saved enterprise numbers are offered, an empty one is refused, the chosen one goes to the login
         [Fact]
         public void SpecifyEntIDRefusesEmptyAndHandsChosenNumberToLogin()
         {
@@ -83,7 +83,7 @@ namespace Tests.NSuiteDialogs
             }
         }
 
-        // job 11: before the limit the user may log in again; at the limit only exiting is offered
+        // before the limit the user may log in again; at the limit only exiting is offered
         [Fact]
         public void ReLoginNotifyOffersReloginOnlyBeforeTheLimit()
         {
@@ -96,7 +96,7 @@ namespace Tests.NSuiteDialogs
             form.Hide();
         }
 
-        // job 18: the pages write edits back into the shared contact and check the numbers before saving
+        // the pages write edits back into the shared contact and check the numbers before saving
         [Fact]
         public void ContactPagesWriteBackAndValidate()
         {
@@ -115,7 +115,7 @@ namespace Tests.NSuiteDialogs
             Assert.Equal("旺铺", linkman.Company);
         }
 
-        // job 18: name required, numbers only digits and separators, ID numbers checked; the title follows the name
+        // name required, numbers only digits and separators, ID numbers checked; the title follows the name
         [Fact]
         public void BasicInformationChecksNameNumbersAndIDNumber()
         {
@@ -137,7 +137,7 @@ namespace Tests.NSuiteDialogs
             Assert.False(basic.bValidate);
         }
 
-        // job 28: the quick-add box hands on trimmed text on Enter and ignores blanks
+        // the quick-add box hands on trimmed text on Enter and ignores blanks
         [Fact]
         public void QuickAddRaisesTrimmedContentOnEnter()
         {
@@ -155,7 +155,7 @@ namespace Tests.NSuiteDialogs
             Assert.Equal("", box.Text);
         }
 
-        // job 28: the phrase panel grows with the words, asks to be moved, and hands on the clicked word
+        // the phrase panel grows with the words, asks to be moved, and hands on the clicked word
         [Fact]
         public void SimpleInputFormSizesToWordsAndHandsOnClickedWord()
         {
@@ -176,7 +176,7 @@ namespace Tests.NSuiteDialogs
             Assert.Equal("需报价", picked);
         }
 
-        // job 28: the incoming-call notice shows the caller (a stranger when nameless) and answers TRUE when opened
+        // the incoming-call notice shows the caller (a stranger when nameless) and answers TRUE when opened
         [Fact]
         public void InfoNotifyShowsCallerAndAnswersTrueWhenOpened()
         {
@@ -204,7 +204,7 @@ namespace Tests.NSuiteDialogs
             }
         }
 
-        // job 30: an existing task can be marked done or deleted; a new one cannot; the reminder follows the task
+        // an existing task can be marked done or deleted; a new one cannot; the reminder follows the task
         [Fact]
         public void TaskFormsShowTheTask()
         {
@@ -236,7 +236,7 @@ namespace Tests.NSuiteDialogs
             }
         }
 
-        // job 34: a category or a template needs text before anything is saved
+        // a category or a template needs text before anything is saved
         [Fact]
         public void TemplateEditorsRefuseEmptyText()
         {
@@ -252,7 +252,7 @@ namespace Tests.NSuiteDialogs
             Assert.Equal("模板内容不能为空", Get<Label>(template, "LabelLength").Text);
         }
 
-        // job 36: no more points can be exchanged than the member has
+        // no more points can be exchanged than the member has
         [Fact]
         public void ExchangePointsIsLimitedToTheMembersPoints()
         {
@@ -264,7 +264,7 @@ namespace Tests.NSuiteDialogs
             Assert.False(Get<Button>(form, "ButtonExForConfirm").Enabled);
         }
 
-        // job 37: a product needs a name and a price before the database is asked
+        // a product needs a name and a price before the database is asked
         [Fact]
         public void ProductNeedsNameAndPrice()
         {
@@ -278,7 +278,7 @@ namespace Tests.NSuiteDialogs
             Assert.Equal("请输入正确的价格", Get<Label>(view, "lblErrorTip").Text);
         }
 
-        // job 39: a blacklist entry must be a number before anything is sent
+        // a blacklist entry must be a number before anything is sent
         [Fact]
         public void HangupBlacklistRefusesNonNumbers()
         {
@@ -289,7 +289,7 @@ namespace Tests.NSuiteDialogs
             Assert.Equal(0, Get<ListBox>(control, "ListBoxBlacklist").Items.Count);
         }
 
-        // job 40: the recipients come from the item, added numbers join it, and values set before loading are no edit
+        // the recipients come from the item, added numbers join it, and values set before loading are no edit
         [Fact]
         public void ManagementSmsKeepsRecipientsInTheItem()
         {
@@ -307,7 +307,7 @@ namespace Tests.NSuiteDialogs
             Assert.Equal("19", item.TriggerClock);
         }
 
-        // job 41: the merge question names the enterprise and answers Yes or No
+        // the merge question names the enterprise and answers Yes or No
         [Fact]
         public void MergeQuestionNamesTheEnterprise()
         {
@@ -318,7 +318,7 @@ namespace Tests.NSuiteDialogs
             }
         }
 
-        // job 42: a note phrase is added once, and each change is reported
+        // a note phrase is added once, and each change is reported
         [Fact]
         public void VocabularyAddsEachPhraseOnce()
         {
@@ -335,7 +335,7 @@ namespace Tests.NSuiteDialogs
             Assert.Equal(1, Get<ListBox>(control, "ListBoxWords").Items.Count);
         }
 
-        // job 5: a phone picked by double-click at one login is not kept when the phone list is later closed without a pick
+        // a phone picked by double-click at one login is not kept when the phone list is later closed without a pick
         [Fact]
         public void PhoneListClosedWithoutPickKeepsNoEarlierPhone()
         {

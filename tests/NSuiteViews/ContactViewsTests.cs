@@ -12,7 +12,7 @@ namespace Tests.NSuiteContactViews
 {
     public class ContactViewsTests
     {
-        // job 16: the card list shows one card per contact; the birthday-range link only for the recent-birthday group ("6")
+        // the card list shows one card per contact; the birthday-range link only for the recent-birthday group ("6")
         [Fact]
         public void CardListShowsOneCardPerContactAndBirthdayLinkOnlyForBirthdayGroup()
         {
@@ -48,7 +48,7 @@ namespace Tests.NSuiteContactViews
             Assert.Equal(ClickType.NoneClick, view.MouseClickDetece(new MouseEventArgs(MouseButtons.Left, 1, 8, 50, 0)));
         }
 
-        // job 17: a contact's consumption records are listed under the contact's name (the number when nameless)
+        // a contact's consumption records are listed under the contact's name (the number when nameless)
         [Fact]
         public void ConsumeHistoryListsRecordsUnderNameOrNumber()
         {

@@ -17,7 +17,7 @@ using Xunit;
 namespace Tests.NSuiteWindows
 {
     /// <summary>
-    /// The main window's embedded views and small controls of NSuite (issue 13): call history,
+    /// The main window's embedded views and small controls of NSuite: call history,
     /// notes, the SMS grid, the painted task list, and the forms' embedded resources. The
     /// database tests share the static pmSys.Connectstring, so the class is in that collection.
     /// </summary>
@@ -159,7 +159,7 @@ namespace Tests.NSuiteWindows
             Assert.NotNull(new System.ComponentModel.ComponentResourceManager(typeof(ViewForAdminNumberVerifyCode)).GetObject("ButtonForVerifyCode.Image"));
         }
 
-        // job 25: the call history shows the chosen kind only, newest first under day groups
+        // the call history shows the chosen kind only, newest first under day groups
         [Fact]
         public void CallHistoryShowsTheChosenKindGroupedByDay()
         {
@@ -216,7 +216,7 @@ namespace Tests.NSuiteWindows
             view.Dispose();
         }
 
-        // job 29: a note edited in the edit window is saved and the notes view reads its notes again
+        // a note edited in the edit window is saved and the notes view reads its notes again
         [Fact]
         public void EditedNoteIsSavedAndTheListReloads()
         {
@@ -283,7 +283,7 @@ namespace Tests.NSuiteWindows
             host.Close();
         }
 
-        // job 32: the SMS folder grid has an image column per button and names its groups as the grid shows them
+        // the SMS folder grid has an image column per button and names its groups as the grid shows them
         [Fact]
         public void SmsGridMakesButtonColumnsAndNamesGroups()
         {
@@ -321,7 +321,7 @@ namespace Tests.NSuiteWindows
             Assert.Equal(new[] { "状态: 发送成功  总数: 2", "状态: 发送失败  总数: 2" }, Groups(grid, out rows).ToArray());
         }
 
-        // job 15: a task row's box toggles and reports the click, its text reports its own click, the list grows with its rows
+        // a task row's box toggles and reports the click, its text reports its own click, the list grows with its rows
         [Fact]
         public void TaskRowBoxAndTextClicks()
         {

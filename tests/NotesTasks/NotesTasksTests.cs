@@ -13,7 +13,7 @@ using Xunit;
 namespace Tests.NotesTasks
 {
     /// <summary>
-    /// Notes (job 29), tasks (job 30) and task reminders, through CNoteManager, TaskManager and the
+    /// Notes, tasks and task reminders, through CNoteManager, TaskManager and the
     /// main window's alert manager, against a fresh copy of the template database. They share the
     /// static pmSys.Connectstring with the other database tests, so they are in that collection.
     /// </summary>
@@ -93,7 +93,7 @@ namespace Tests.NotesTasks
 
         #endregion
 
-        // job 29: plain, contact and call notes are listed by kind; an edit and a delete reach every list
+        // plain, contact and call notes are listed by kind; an edit and a delete reach every list
         [Fact]
         public void NotesAreListedByKindEditedAndDeleted()
         {
@@ -133,7 +133,7 @@ namespace Tests.NotesTasks
             list.Dispose();
         }
 
-        // job 30: to-do, all, expired, today and 7-day lists; a due flag moves a task, a delete hides it
+        // to-do, all, expired, today and 7-day lists; a due flag moves a task, a delete hides it
         [Fact]
         public void TaskListsFollowDueDates()
         {
@@ -158,7 +158,7 @@ namespace Tests.NotesTasks
             Assert.DoesNotContain("e-in3days", Titles(TaskSearchType.All));
         }
 
-        // job 30: a task whose reminder time has come is shown in the reminder window; snoozing hides it until the new time
+        // a task whose reminder time has come is shown in the reminder window; snoozing hides it until the new time
         [Fact]
         public void DueReminderIsShownAndSnoozed()
         {

@@ -10,7 +10,7 @@ using Xunit;
 namespace Tests.Settings
 {
     /// <summary>
-    /// Settings, the setup wizard and help (issue 21, jobs 39-44), through the program's controllers,
+    /// Settings, the setup wizard and help, through the program's controllers,
     /// settings pages and ConfigManager, against the server stand-in on loopback. The class shares
     /// the static pmSys.Connectstring and HttpHelper session with the other database tests.
     /// </summary>
@@ -53,7 +53,7 @@ namespace Tests.Settings
 
         #endregion
 
-        // job 39: a policy, a line's monthly limit and the exception list are kept by the server
+        // a policy, a line's monthly limit and the exception list are kept by the server
         [Fact]
         public void HangupSmsPolicyLimitAndExceptionListAreKeptByTheServer()
         {
@@ -85,7 +85,7 @@ namespace Tests.Settings
             Assert.NotEmpty(ControllerForAccessKey.Instance.ResultForAccessKey.AccessKey);
         }
 
-        // job 39: two policies of one line may not overlap in time unless their call types differ
+        // two policies of one line may not overlap in time unless their call types differ
         [Fact]
         public void PolicyEditorRefusesOverlappingTimesOfTheSameCallType()
         {
@@ -104,7 +104,7 @@ namespace Tests.Settings
             }
         }
 
-        // job 40: business SMS to the boss: recipients, weekly day and hour come back as saved
+        // business SMS to the boss: recipients, weekly day and hour come back as saved
         [Fact]
         public void BusinessSmsSettingsComeBackAsSavedAndBadOnesAreRefused()
         {
@@ -123,7 +123,7 @@ namespace Tests.Settings
             Assert.Equal("2", boss.ResultForUpdateManagementSMS.ReturnCode);
         }
 
-        // job 41: SMS code, boss number, boss password and the merge with the enterprise of the same boss
+        // SMS code, boss number, boss password and the merge with the enterprise of the same boss
         [Fact]
         public void BossNumberNeedsTheServersCodeAndOffersTheMerge()
         {
@@ -150,7 +150,7 @@ namespace Tests.Settings
             Assert.True(boss.MergeDone("02088880001"));
         }
 
-        // job 42: the general page writes User.config / System.config, and the next start reads it back
+        // the general page writes User.config / System.config, and the next start reads it back
         [Fact]
         public void GeneralSettingsSurviveTheNextStart()
         {
@@ -180,7 +180,7 @@ namespace Tests.Settings
             }
         }
 
-        // job 42: note phrases saved on the page are the ones the call pop-up is offered
+        // note phrases saved on the page are the ones the call pop-up is offered
         [Fact]
         public void SavedNotePhrasesAreTheOnesOffered()
         {
@@ -203,7 +203,7 @@ namespace Tests.Settings
             Assert.Contains("已回访", VocabularyManager.GetSimpleStringVocabulary());
         }
 
-        // job 43: User.config asks for the wizard; the wizard walks every step and stops at both ends
+        // User.config asks for the wizard; the wizard walks every step and stops at both ends
         [Fact]
         public void WizardIsAskedForAndWalksEveryStep()
         {
@@ -241,7 +241,7 @@ namespace Tests.Settings
             }
         }
 
-        // job 44: the hotline window offers dialling only when outbound calls are in the package, and never in the Anhui edition
+        // the hotline window offers dialling only when outbound calls are in the package, and never in the Anhui edition
         [Fact]
         public void HotlineDialFollowsTheOutboundEntitlement()
         {

@@ -26,7 +26,7 @@ using Xunit;
 namespace Tests.Sms
 {
     /// <summary>
-    /// The SMS jobs of NSuite (issue 18: send, folders, delivery reports, templates) through the
+    /// The SMS jobs of NSuite (send, folders, delivery reports, templates) through the
     /// program's own classes, against a copy of the template database and the business server
     /// stand-in in this process (Tests.Settings.StandIn), which serves as the application node.
     /// </summary>
@@ -123,7 +123,7 @@ namespace Tests.Sms
 
         #endregion
 
-        // job 31: the controller sends to each recipient through the SOAP sendSMS of the stand-in and files each one as sent
+        // the controller sends to each recipient through the SOAP sendSMS of the stand-in and files each one as sent
         [Fact]
         public void SendingReachesTheServiceAndFilesEachRecipientAsSent()
         {
@@ -195,7 +195,7 @@ namespace Tests.Sms
             SimpleWordFilter.Instance.SetBannedWords(new List<string>());
         }
 
-        // job 32: a draft goes to the trash, comes back, and is gone for good when the trash is emptied; a scheduled SMS is cancelled
+        // a draft goes to the trash, comes back, and is gone for good when the trash is emptied; a scheduled SMS is cancelled
         // at the server through cancelScheduledSMS
         [Fact]
         public void FolderMovesAndCancellingAScheduledSms()
@@ -221,7 +221,7 @@ namespace Tests.Sms
             Assert.Equal("cancelled", (string)Sent((string)row["MsgID"])["state"]);
         }
 
-        // job 33: the report task asks getSmsStatus.do for each sent SMS and files what the server says of it: delivered, or failed for a
+        // the report task asks getSmsStatus.do for each sent SMS and files what the server says of it: delivered, or failed for a
         // number no SMS reaches
         [Fact]
         public void ReportTaskFilesDeliveredAndFailed()
@@ -238,7 +238,7 @@ namespace Tests.Sms
             Assert.Equal("1234", rows.Rows[1]["PhoneNumber"]);
         }
 
-        // job 34: the system templates come from the server once (only newer ones later), grouped by category; personal templates and
+        // the system templates come from the server once (only newer ones later), grouped by category; personal templates and
         // categories are added, edited and deleted locally
         [Fact]
         public void SystemTemplatesDownloadOnceAndPersonalOnesAreKeptLocally()

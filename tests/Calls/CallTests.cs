@@ -299,7 +299,7 @@ namespace Tests.Calls
             Assert.Null(root.TheDayBeforeYesterdayGroup);
         }
 
-        // job 26: a task deleted from a call record no longer shows in the call's detail
+        // a task deleted from a call record no longer shows in the call's detail
         [Fact]
         public void DeletedTaskLeavesTheCallDetail()
         {

@@ -198,7 +198,7 @@ namespace Tests.Login
             return null;
         }
 
-        // job 10: a row whose SyncStat is empty goes up like any unsynced row
+        // a row whose SyncStat is empty goes up like any unsynced row
         [Fact]
         public void RowWithEmptySyncStatGoesUp()
         {
@@ -210,7 +210,7 @@ namespace Tests.Login
             Assert.True(Convert.ToInt32(Note(a, "Version")) > 0);
         }
 
-        // job 10: an upload of more than one batch that the server refuses ends the round, and the
+        // an upload of more than one batch that the server refuses ends the round, and the
         // rows go up in the next one
         [Fact]
         public void RefusedUploadOfManyRowsEndsTheRoundAndGoesUpNextTime()

@@ -350,7 +350,7 @@ namespace Tests.NSuiteContacts
             Assert.Equal("NBButtonConsume", main.NavigateBarLeft.SelectedButton.Name);
         }
 
-        // job 9: the floating window's pending count takes the missed calls not yet seen, not the seen ones
+        // the floating window's pending count takes the missed calls not yet seen, not the seen ones
         [Fact]
         public void PendingCountTakesMissedCallsNotYetSeen()
         {
@@ -365,7 +365,7 @@ namespace Tests.NSuiteContacts
             Assert.Equal(2, missed);
         }
 
-        // job 20: 删除只属于该组联系人 leaves a member of another group in this group too
+        // 删除只属于该组联系人 leaves a member of another group in this group too
         [Fact]
         public void DeletingContactsOnlyInGroupKeepsSharedMemberInIt()
         {

@@ -47,11 +47,6 @@ namespace TemplateForm
         /// <summary>
         /// Double-clicking the caption toggles maximise, the same way the top panel does.
         /// </summary>
-        private void lblCaption_DoubleClick(object sender, System.EventArgs e)
-        {
-            NormalControlButton_Click(sender,e);
-        }
-
         private void lblCaption_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             NormalControlButton_Click(sender,e);

@@ -2115,12 +2115,13 @@ namespace NSuite
             try
             {
                 string strOppositeNumber = oppositeNumber;
-                strQuery = "UPDATE T_BOUNDINFO SET LINKMANID = '#@CONTACTID@#' WHERE ID IN (SELECT TBI.ID FROM T_BOUNDLOG AS TBL, T_BOUNDINFO AS TBI WHERE TBL.ID = TBI.ID " +
+                strQuery = "UPDATE T_BOUNDINFO SET LINKMANID = '#@CONTACTID@#', SYNCSTAT = #@SYNCSTAT@# WHERE ID IN (SELECT TBI.ID FROM T_BOUNDLOG AS TBL, T_BOUNDINFO AS TBI WHERE TBL.ID = TBI.ID " +
                                                " AND ((ANI = '#@OPPOSITENUMBER@#' AND (BOUNDTYPE = '0' OR BOUNDTYPE = '1')) " +
                                                " OR (DNIS = '#@OPPOSITENUMBER@#' AND " +
                                                " (BOUNDTYPE = '2' OR BOUNDTYPE = '3')) )" +
                                                " AND TBL.ISDELETED = 0 AND TBI.ISDELETED = 0 )";
                 strQuery = strQuery.Replace("#@CONTACTID@#", EscapeSqlValue(contactID));
+                strQuery = strQuery.Replace("#@SYNCSTAT@#", ((int)EnumSyncState.UNSYNCED).ToString());          // 未同步
                 strQuery = strQuery.Replace("#@OPPOSITENUMBER@#", EscapeSqlValue(strOppositeNumber));
                 Console.WriteLine("GetBoundInforHadRelation strSQL = {0}", strQuery);
                 isSuccess = true;

@@ -216,6 +216,7 @@ namespace NSuite
                 {
                     odbc.my_odbc_set_new();
                     odbc.my_odbc_set("Name", gname);
+                    odbc.my_odbc_set("SyncStat", 0);
                     odbc.my_odbc_update("T_Label", "ID='" + EscapeSql(Gid) + "'");
                     odbc.my_odbc_disconnect();
                 }

@@ -63,6 +63,15 @@ namespace Tests.NSuiteContacts
             }
         }
 
+        private object Scalar(string sql)
+        {
+            using (SqlCeConnection connection = new SqlCeConnection(m_Connection))
+            {
+                connection.Open();
+                return new SqlCeCommand(sql, connection).ExecuteScalar();
+            }
+        }
+
         /// <summary>
         /// Saves a new contact as the edit window does (an empty ID adds one).
         /// </summary>
@@ -197,11 +206,13 @@ namespace Tests.NSuiteContacts
             Assert.Empty(LinkmanManager.GetLinkmanByLabel(gid));
         }
 
-        // quick-saving a caller's number makes a contact that owns the earlier calls from it; a second number joins an existing contact
+        // quick-saving a caller's number makes a contact that owns the earlier calls from it, and marks those calls for upload;
+        // a second number joins an existing contact
         [Fact]
         public void QuickSaveTiesCallerNumberAndItsCallsToContact()
         {
             AddInboundCall("call1", "02566667777", DateTime.Now.AddHours(-1));
+            Exec("INSERT INTO T_BoundInfo (ID, IsRead, IsDeleted, SyncStat) VALUES ('call1', 0, 0, 2)");
             DataTable phones = new DataTable();
             phones.Columns.Add("号码类别");
             phones.Columns.Add("字段名称");
@@ -217,6 +228,8 @@ namespace Tests.NSuiteContacts
             List<ContactHistory> calls = DBQuery.GetHistoryFromId(id, "02566667777", EnumBoundType.None, true);
             Assert.Equal("call1", Assert.Single(calls).id);
             Assert.Equal("赵六", EditContactManager.GetContactInfo(id).name);
+            Assert.Equal(id, Scalar("SELECT LinkmanID FROM T_BoundInfo WHERE ID = 'call1'"));
+            Assert.Equal(0, Convert.ToInt32(Scalar("SELECT SyncStat FROM T_BoundInfo WHERE ID = 'call1'")));
             // the details' message tab lists the contact's messages without opening another history inside its list
             Exec("INSERT INTO T_SmsOutbox (ID, LinkmanID, PhoneNumber, Content, BoundTime, Status, Count) VALUES ('m1', '" + id + "', '02566667777', '到货了', '"
                 + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "', 1, 1)");
@@ -261,6 +274,22 @@ namespace Tests.NSuiteContacts
             DBQuery.DeleteTag(vip);
             Assert.Equal(new[] { "其他" }, LinkmanManager.GetLinkGroupNodeWithoutGroupMembers().ConvertAll(g => g.groupName));
             Assert.Equal(2, LinkmanManager.GetNoGroupLinkman().Count);
+        }
+
+        // renaming a group from the group menu saves the new name and marks the group for upload
+        [Fact]
+        public void RenamedGroupIsMarkedForUpload()
+        {
+            string gid = Group("VIP");
+            Exec("UPDATE T_Label SET SyncStat = 2 WHERE ID = '" + gid + "'");
+            using (EditGroupMem window = (EditGroupMem)Activator.CreateInstance(typeof(EditGroupMem),
+                BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { gid, "EDIT" }, null))
+            {
+                Field<TextBox>(window, "txtgroup").Text = "贵宾";
+                window.UpdateGroup();
+            }
+            Assert.Equal("贵宾", Scalar("SELECT Name FROM T_Label WHERE ID = '" + gid + "'"));
+            Assert.Equal(0, Convert.ToInt32(Scalar("SELECT SyncStat FROM T_Label WHERE ID = '" + gid + "'")));
         }
 
         // sending to a group opens the send window with every member that has a mobile number

@@ -309,6 +309,12 @@ namespace ElraTra.NSuite.ImportAndExport
                                     }
                                 }                                
                             }
+                            else if (string.Compare(strTargetFieldName, "ID", true) == 0)
+                            {
+                                // The mapped ID column takes the row's key, so a blank cell gets
+                                // the generated key that the other tables use.
+                                strDataItem = strID;
+                            }
                             else
                             {
                                 strDataItem = "" + dataRow[iSourceFieldIndex];

@@ -166,6 +166,29 @@ namespace Tests.Excel
             Assert.Equal("13900000006", Scalar("SELECT Phone4 FROM T_Phone"));
         }
 
+        /// <summary>
+        /// Adds a 编号 column after the four of <see cref="Sheet"/> and maps it to the contact ID.
+        /// </summary>
+        private static DataTable SheetWithID(string id, params object[] row)
+        {
+            DataTable sheet = Sheet(row);
+            sheet.Columns.Add("编号");
+            sheet.Rows[0]["编号"] = id;
+            List<ItemSource> sources;
+            HelperForImport.ConvertDataTableToList(sheet, out sources);
+            MapManager.Instance.AddRelation(sources[4], new ItemTarget(EnumTargetTable.Contact, "ID", "编号"));
+            return sheet;
+        }
+
+        [Fact]
+        public void BlankMappedIDGivesTheContactTheGeneratedKey()
+        {
+            Assert.Equal(EnumResultImport.Sucess, ImportOne(SheetWithID("", "张三", "13800000001", "", "")));
+            string id = Convert.ToString(Scalar("SELECT ID FROM T_Phone"));
+            Assert.NotEqual(string.Empty, id);
+            Assert.Equal(id, Scalar("SELECT ID FROM T_Linkman"));
+        }
+
         [Fact]
         public void NameFromSeveralColumnsIsJoinedAndLabelsAreLinked()
         {

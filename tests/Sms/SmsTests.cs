@@ -263,6 +263,26 @@ namespace Tests.Sms
             Assert.Empty(Rows("SELECT ID FROM T_SmsTemplateCategory WHERE IsDeleted = 0 AND ID = '" + category + "'").Rows);
         }
 
+        // templates fetched while the template file cannot be written are fetched again once it can: the stored version moves on
+        // only with a saved batch
+        [Fact]
+        public void TemplatesNotSavedAreFetchedAgain()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "nsuite-sms-tests-" + Guid.NewGuid().ToString("N"));
+            string templateFolder = Path.Combine(folder, "templates");
+            Directory.CreateDirectory(templateFolder);
+            UserConfig.Instance.Init(folder);
+            SmsTemplateService service = new SmsTemplateService();
+            service.Init(templateFolder);
+            Directory.Delete(templateFolder, true);
+
+            Assert.Equal(2, service.UpdateSmsTemplates().Rows.Count);
+            Assert.Equal("0", UserConfig.Instance.SmsTemplateLastDate);
+            Directory.CreateDirectory(templateFolder);
+            Assert.Equal(2, service.UpdateSmsTemplates().Rows.Count);
+            Assert.True(File.Exists(Path.Combine(templateFolder, "smsTemplate.data")));
+        }
+
         // the sent list searched by date keeps to the chosen days: an SMS sent today is found up to today, and not in a range that ended
         // two days ago, in all classes or in its own
         [Fact]
@@ -276,6 +296,45 @@ namespace Tests.Sms
             Assert.Single(model.QuerySmsOutBoxBySmsClass("", "", "", monthAgo, DateTime.Today, SmsClass.Normal).Rows);
             Assert.Empty(model.QuerySmsOutBox("", "", "", monthAgo, DateTime.Today.AddDays(-2)).Rows);
             Assert.Empty(model.QuerySmsOutBoxBySmsClass("", "", "", monthAgo, DateTime.Today.AddDays(-2), SmsClass.Normal).Rows);
+        }
+
+        // the history view's search drops the bound of a date picker whose checkbox is cleared: with the end date two days ago
+        // unchecked, an SMS sent today is found
+        [Fact]
+        public void HistorySearchIgnoresAnUncheckedDate()
+        {
+            Assert.Equal(1, Send("周末到货", string.Empty, "13300000042"));
+            using (ViewForSmsManager view = new ViewForSmsManager())
+            {
+                DateTimePicker end = (DateTimePicker)typeof(ViewForSmsManager).GetField("DateTimePickerForDateTimeEnd", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+                end.Value = DateTime.Today.AddDays(-2);
+                end.Checked = false;
+                typeof(ViewForSmsManager).GetMethod("ButtonExQuery_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { null, EventArgs.Empty });
+                DataGridView grid = (DataGridView)typeof(ViewForSmsManager).GetField("DataGridViewForSmsHistory", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+                Assert.Single(((DataTable)grid.DataSource).Rows);
+            }
+        }
+
+        // the month's count starts on the first day of the month: an SMS sent on the last day of the month before does not count
+        [Fact]
+        public void MonthCountStartsOnTheFirstDay()
+        {
+            Assert.Equal(2, Send("月底促销", string.Empty, "13300000051", "13300000052"));
+            DateTime first = DateTime.Today.AddDays(1 - DateTime.Today.Day);
+            using (SqlCeConnection connection = new SqlCeConnection(m_Connection))
+            {
+                connection.Open();
+                SqlCeCommand command = new SqlCeCommand("UPDATE T_SmsOutbox SET BoundTime = @time WHERE PhoneNumber = @number", connection);
+                command.Parameters.AddWithValue("@time", first.AddHours(-12));
+                command.Parameters.AddWithValue("@number", "13300000051");
+                command.ExecuteNonQuery();
+                command.Parameters.Clear();
+                command.Parameters.AddWithValue("@time", first);
+                command.Parameters.AddWithValue("@number", "13300000052");
+                command.ExecuteNonQuery();
+            }
+
+            Assert.Equal(1, SmsManager.GetSentMonthCountByDate(DateTime.Today));
         }
     }
 }

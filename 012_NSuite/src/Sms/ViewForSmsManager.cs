@@ -637,12 +637,12 @@ namespace NSuite.Sms
         }
         private void ButtonExQuery_Click(object sender, EventArgs e)
         {            
-            // Both dates are passed even when their picker's checkbox is cleared.
-            // DateTimePicker.Value still returns the last date shown, so unchecking a picker does
-            // not remove that bound from the query.
+            // A picker whose checkbox is cleared passes the widest date it allows, so that bound
+            // is dropped; the query still keeps to the last year.
             if (viewModelForSmsManage.QuerySmsOutbox(this.TextBoxForOppositeNumber.Text.Trim(),
                 this.TextBoxForContact.Text.Trim(), this.TextBoxForContent.Text.Trim(),
-                this.DateTimePickerForDateTimeStart.Value, this.DateTimePickerForDateTimeEnd.Value))
+                this.DateTimePickerForDateTimeStart.Checked ? this.DateTimePickerForDateTimeStart.Value : DateTimePicker.MinimumDateTime,
+                this.DateTimePickerForDateTimeEnd.Checked ? this.DateTimePickerForDateTimeEnd.Value : DateTimePicker.MaximumDateTime))
             {
                 this.DataGridViewForSmsHistory.DataSource = viewModelForSmsManage.CurrentData;
                 this.DataGridViewForSmsHistory.Refresh();

@@ -117,10 +117,10 @@ namespace NSuite.SmsTemplateManage
                         // latestVersion was raised while the reply was parsed, so the stored
                         // version is already the highest sequence in this batch.
                         string lastTimeStamp = latestVersion.ToString();
-                        UserConfig.Instance.SmsTemplateLastDate = lastTimeStamp;
                         DataTable newAllSmsTemplates = MergeSmsTempaltes(newTemplates, publicSmsTemplates);
                         publicSmsTemplates = newAllSmsTemplates;
                         SaveSmsTemplates(newAllSmsTemplates);
+                        UserConfig.Instance.SmsTemplateLastDate = lastTimeStamp;
                     }
                 }
                 catch (Exception e)

@@ -528,12 +528,11 @@ namespace SMSApplication.SmsManager
             try
             {
                 odbc = new my_odbc(pmSys.Connectstring);
-                // Steps back to the last day of the previous month, for example 15 March becomes
-                // 28 or 29 February.
-                DateTime dt1 = dt.AddDays(-dt.Day);
-                // The lower bound is strict, so the range starts after midnight of that last day
-                // and runs up to the end of the given day, covering the month to date.
-                string sql = String.Format("SELECT SUM(Count) FROM T_SmsOutbox where BoundTime > CONVERT(datetime, '{0}', 112) and BoundTime < CONVERT(datetime, '{1}', 112) AND IsDeleted <> '1' and ReturnCode<>-1 and ReturnCode<>1003", dt1.ToString("yyyyMMdd"), dt.AddDays(1).ToString("yyyyMMdd"));
+                // Steps back to the first day of the month, for example 15 March becomes 1 March.
+                DateTime dt1 = dt.AddDays(1 - dt.Day);
+                // The range runs from midnight of that first day up to the end of the given day,
+                // covering the month to date.
+                string sql = String.Format("SELECT SUM(Count) FROM T_SmsOutbox where BoundTime >= CONVERT(datetime, '{0}', 112) and BoundTime < CONVERT(datetime, '{1}', 112) AND IsDeleted <> '1' and ReturnCode<>-1 and ReturnCode<>1003", dt1.ToString("yyyyMMdd"), dt.AddDays(1).ToString("yyyyMMdd"));
                 i = odbc.my_odbc_Scalar(sql);
             }
 
@@ -1107,9 +1106,6 @@ namespace SMSApplication.SmsManager
             {
                 odbc = new my_odbc(pmSys.Connectstring);
                 string sql = "update T_SmsInbox set Status='" + (int)SmsIsRead.UnRead + "',SyncStat='0' where ID='" + EscapeSql(id) + "'";
-                // A second connection replaces the first, and only the second one is closed in the
-                // finally block.
-                odbc = new my_odbc(pmSys.Connectstring);
                 odbc.my_odbc_do(sql);
                 result = true;
             }

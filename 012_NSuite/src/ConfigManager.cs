@@ -1266,6 +1266,7 @@ namespace NSuite
                 ConfigTypeDic.Add(ConfigType.System, Application.StartupPath + "\\System.config");
                 ConfigTypeDic.Add(ConfigType.User, Application.StartupPath + "\\User.config");
                 ConfigTypeDic.Add(ConfigType.Prox, Application.StartupPath + "\\ProxyOption.config");
+                ConfigTypeDic.Add(ConfigType.DataSyn, Application.StartupPath + "\\DataSyn.config");
 
                 // The subscription is made once because the constructor runs once. Every finished
                 // data sync then reloads the stock phrases.
@@ -1300,7 +1301,7 @@ namespace NSuite
             }
             // From here on, user settings are read from and saved to the per-user file, not the
             // stock one.
-            ConfigTypeDic.Add(ConfigType.User, relativePath);
+            ConfigTypeDic[ConfigType.User] = relativePath;
             List_User.Clear();
             // The old table is replaced, so user values from a file loaded earlier do not carry
             // over.
@@ -1399,6 +1400,10 @@ namespace NSuite
                 ExitApplition();
             }
             CommonLogger.Logger.INFO("加载用户配置完成……");
+            //加载数据同步版本号，文件不存在时新建
+            if (!File.Exists(ConfigTypeDic[ConfigType.DataSyn]))
+                CreateXMLFile(ConfigTypeDic[ConfigType.DataSyn]);
+            List_Syn = GetConfigInfo(ConfigTypeDic[ConfigType.DataSyn]);
         }
 
         /// <summary>

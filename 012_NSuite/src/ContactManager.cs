@@ -587,9 +587,9 @@ namespace NSuite
                     " left join T_Address on T_Linkman.ID = T_Address.ID " + findStr;
 
                 int findCnt = myODbc.my_odbc_find(sqlString);
-                // This is an if, not a loop, so at most one row is collected and the return value
-                // is 0 or 1. On an error the lists may still hold that row while 0 is returned.
-                if (findCnt > 0)
+                // Every matching row is collected. On an error the lists may still hold the rows
+                // read so far while 0 is returned.
+                while (findCnt > 0)
                 {
                     string manID, name, address, company;
                     myODbc.my_odbc_result("ID", out manID);
@@ -651,8 +651,7 @@ namespace NSuite
                     " left join T_Address on T_Linkman.ID = T_Address.ID " + findStr;               
 
                 int findCnt = myODbc.my_odbc_find(sqlString);
-                // Only the first match is taken, so the count is never above 1.
-                if (findCnt > 0)
+                while (findCnt > 0)
                 {
                     string manID, name, address, company, department, birthday;
                     myODbc.my_odbc_result("ID", out manID);

@@ -247,8 +247,8 @@ namespace NSuite
         /// </summary>
         internal SizeF ComputeExpandSize(Graphics g)
         {
-            int newHeight = GetTextNeedHeight(g, (int)size.Width, editTextBox.Text);
             editTextBox.Width = (int)(size.Width - textMargin * 2);
+            int newHeight = GetTextNeedHeight(g, (int)size.Width, editTextBox.Text);
             editTextBox.Height = newHeight;
             return new SizeF(size.Width, editTextBox.Height + textMargin * 2);
         }

@@ -165,6 +165,9 @@ namespace NSuite
         /// </summary>
         public void FillGrid(OutlookStyleControls.IOutlookGridGroup groupingStyle, bool isNeedSecondOrder)
         {
+            // Rows are cleared before the data checks, so a null or empty source leaves an empty
+            // grid.
+            m_OutlookGrid.Rows.Clear();
             if (m_OutlookGrid.dataSource == null)
                 return;
             //装载集合加入判断，如果数据为空，则不运行
@@ -183,9 +186,6 @@ namespace NSuite
 
 
             DataGridViewCell cell = null;
-            // Rows are cleared only after the data checks, so a null or empty source leaves the
-            // previous rows on screen.
-            m_OutlookGrid.Rows.Clear();
 
             //OutlookGridRow实例的单元格索引
             int indexInRow = -1;
@@ -341,7 +341,7 @@ namespace NSuite
             }
             else
             {
-                // Unlike the two-argument overload, rows are cleared before the data checks, so an
+                // As in the two-argument overload, rows are cleared before the data checks, so an
                 // empty source leaves an empty grid.
                 m_OutlookGrid.Rows.Clear();
                 if (m_OutlookGrid.dataSource == null)

@@ -428,8 +428,8 @@ namespace NSuite
         private void radioButtonToDay_CheckedChanged(object sender, EventArgs e)
         {
             this.ButtonExExportCurrentReport.Enabled = false;
-            this.dateTimePickerForQueryStart.Value = DateTime.Now;
             this.dateTimePickerForQueryEnd.Value = DateTime.Now;
+            this.dateTimePickerForQueryStart.Value = DateTime.Now;
             dateTimePickerForQueryStart.Enabled = false;
             dateTimePickerForQueryEnd.Enabled = false;
             comboBoxTimeType.Enabled = false;
@@ -448,11 +448,11 @@ namespace NSuite
         private void radioButtonToMonth_CheckedChanged(object sender, EventArgs e)
         {
             this.ButtonExExportCurrentReport.Enabled = false;
+            // The round trip through text keeps only today's date, at midnight.
+            this.dateTimePickerForQueryEnd.Value = DateTime.Parse(DateTime.Now.Date.ToString());
             // Builds midnight on the first of the current month as "year-month-01 00:00:00" text,
             // parsed with the current culture.
             this.dateTimePickerForQueryStart.Value = DateTime.Parse(DateTime.Now.Year.ToString() + "-" + DateTime.Now.Month.ToString() + "-01 00:00:00");
-            // The round trip through text keeps only today's date, at midnight.
-            this.dateTimePickerForQueryEnd.Value = DateTime.Parse(DateTime.Now.Date.ToString());
             dateTimePickerForQueryStart.Enabled = false;
             dateTimePickerForQueryEnd.Enabled = false;
             comboBoxTimeType.Enabled = false;

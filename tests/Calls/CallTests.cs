@@ -46,6 +46,7 @@ namespace Tests.Calls
                     { ConfigType.System, System.IO.Path.Combine(bin, "System.config") },
                     { ConfigType.User, System.IO.Path.Combine(bin, "User.config") },
                     { ConfigType.Prox, System.IO.Path.Combine(bin, "ProxyOption.config") },
+                    { ConfigType.DataSyn, System.IO.Path.Combine(bin, "DataSyn.config") },
                 };
                 ConfigManager config = (ConfigManager)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(ConfigManager));
                 typeof(ConfigManager).GetMethod("GetAllConfig", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(config, null);

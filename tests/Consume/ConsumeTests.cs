@@ -46,6 +46,7 @@ namespace Tests.Consume
                     { ConfigType.System, Path.Combine(bin, "System.config") },
                     { ConfigType.User, Path.Combine(bin, "User.config") },
                     { ConfigType.Prox, Path.Combine(bin, "ProxyOption.config") },
+                    { ConfigType.DataSyn, Path.Combine(bin, "DataSyn.config") },
                 });
                 object config = FormatterServices.GetUninitializedObject(manager);
                 manager.GetMethod("GetAllConfig", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(config, null);

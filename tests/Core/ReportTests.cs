@@ -1,6 +1,9 @@
 using System;
+using System.Reflection;
+using System.Windows.Forms;
 using ElraTra.NSuite.Common.Global;
 using ElraTra.NSuite.Report;
+using NSuite;
 using Xunit;
 
 namespace Tests.Core
@@ -49,6 +52,32 @@ namespace Tests.Core
             Assert.Contains("STARTTIME >= '2026-03-14 00:00:00'", missed);
             string outbound = report.MakeUpQuerySQLForTotal(EnumReportQueryTimeType.MONTH, Start, End, EnumBoundType.OUTBOUND);
             Assert.Contains("BOUNDTYPE = '2' OR BOUNDTYPE =  '3'", outbound);
+        }
+
+        // after a custom period in the past, today's and this month's quick periods start today and on the 1st
+        [Fact]
+        public void QuickPeriodAfterPastCustomPeriodCoversTodayAndThisMonth()
+        {
+            using (ReportForm form = new ReportForm())
+            {
+                Func<string, object> get = name => typeof(ReportForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                DateTimePicker start = (DateTimePicker)get("dateTimePickerForQueryStart");
+                DateTimePicker end = (DateTimePicker)get("dateTimePickerForQueryEnd");
+
+                ((RadioButton)get("radioButtonCustom")).Checked = true;
+                start.Value = new DateTime(2020, 1, 1);
+                end.Value = new DateTime(2020, 1, 10);
+                ((RadioButton)get("radioButtonToDay")).Checked = true;
+                Assert.Equal(DateTime.Today, start.Value.Date);
+                Assert.Equal(DateTime.Today, end.Value.Date);
+
+                ((RadioButton)get("radioButtonCustom")).Checked = true;
+                start.Value = new DateTime(2020, 1, 1);
+                end.Value = new DateTime(2020, 1, 10);
+                ((RadioButton)get("radioButtonToMonth")).Checked = true;
+                Assert.Equal(new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1), start.Value);
+                Assert.Equal(DateTime.Today, end.Value);
+            }
         }
     }
 }

@@ -85,6 +85,7 @@ namespace Tests.Login
                 { ConfigType.System, Path.Combine(Folder, "System.config") },
                 { ConfigType.User, Path.Combine(Folder, "User.config") },
                 { ConfigType.Prox, Path.Combine(Folder, "ProxyOption.config") },
+                { ConfigType.DataSyn, Path.Combine(Folder, "DataSyn.config") },
             };
             ConfigManager config = (ConfigManager)FormatterServices.GetUninitializedObject(typeof(ConfigManager));
             typeof(ConfigManager).GetMethod("GetAllConfig", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(config, null);

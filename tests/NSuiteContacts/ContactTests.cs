@@ -406,5 +406,19 @@ namespace Tests.NSuiteContacts
             Assert.True(DBQuery.DeleteGroupLinkman(vip, LinkmanManager.GetLinkmanByLabel(vip), false, ref warned));
             Assert.Equal(new[] { "乙" }, Names(LinkmanManager.GetLinkmanByLabel(vip)));
         }
+
+        // every contact whose number ends in the digits looked up is found, not only the first
+        [Fact]
+        public void NumberEndingFindsEveryContactWithIt()
+        {
+            Add("甲", "13800001234", DateTime.MinValue);
+            Add("乙", "13900001234", DateTime.MinValue);
+            IList<string> ids, names, addresses, companies, departments, birthdays;
+            Assert.Equal(2, ContactManager.QuerySimpleInfoByEndWithPhone("00001234", out ids, out names, out addresses, out companies, out departments, out birthdays));
+            Assert.Contains("甲", names);
+            Assert.Contains("乙", names);
+            Assert.Equal(2, ContactManager.QuerySimpleInfoByEndWithPhone("00001234", out ids, out names, out addresses, out companies));
+            Assert.Equal(2, names.Count);
+        }
     }
 }

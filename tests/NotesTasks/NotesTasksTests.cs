@@ -39,6 +39,7 @@ namespace Tests.NotesTasks
                     { ConfigType.System, Path.Combine(bin, "System.config") },
                     { ConfigType.User, Path.Combine(bin, "User.config") },
                     { ConfigType.Prox, Path.Combine(bin, "ProxyOption.config") },
+                    { ConfigType.DataSyn, Path.Combine(bin, "DataSyn.config") },
                 });
                 object config = FormatterServices.GetUninitializedObject(manager);
                 manager.GetMethod("GetAllConfig", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(config, null);
@@ -211,6 +212,28 @@ namespace Tests.NotesTasks
             Assert.False(CAlertManager.g_CurrentTaskList.ContainsKey(cleared));
             Assert.False(CAlertManager.g_CurrentTaskList.ContainsKey(done));
             NSuiteFormEx.AlertManager.ClearAlert(snoozed);
+        }
+
+        // an expanded note widened through Size is as high as its text needs at the new width
+        [Fact]
+        public void ExpandedNoteWidenedIsMeasuredAtItsNewWidth()
+        {
+            using (ElraTra.Control.Component.CustomPaintControl host = new ElraTra.Control.Component.CustomPaintControl())
+            using (TextBox box = new TextBox { Multiline = true })
+            {
+                CustomPaintNote note = new CustomPaintNote { TopParentControl = host };
+                note.Text = string.Join(" ", new string('x', 400).ToCharArray());
+                note.EditTextBox = box;
+                note.NoteStatus = CustomPaintNoteStatus.Expand;
+                note.Size = new System.Drawing.SizeF(100, 24);
+                float narrow = note.Size.Height;
+
+                note.Size = new System.Drawing.SizeF(600, 24);
+                float wide = note.Size.Height;
+                note.Size = new System.Drawing.SizeF(600, 24);
+                Assert.True(wide < narrow);
+                Assert.Equal(note.Size.Height, wide);
+            }
         }
     }
 }

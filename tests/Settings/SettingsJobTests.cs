@@ -180,6 +180,25 @@ namespace Tests.Settings
             }
         }
 
+        // a table's sync version is saved, and the next start reads it back
+        [Fact]
+        public void SyncVersionSurvivesTheNextStart()
+        {
+            Dictionary<ConfigType, string> previous = ConfigManager.ConfigTypeDic;
+            try
+            {
+                string folder = StandIn.UseSettingsFiles();
+                ConfigManager.Instance.t_address = 42;
+
+                StandIn.UseSettingsFiles(folder);
+                Assert.Equal(42, ConfigManager.Instance.t_address);
+            }
+            finally
+            {
+                StandIn.RestoreSettingsFiles(previous);
+            }
+        }
+
         // note phrases saved on the page are the ones the call pop-up is offered
         [Fact]
         public void SavedNotePhrasesAreTheOnesOffered()

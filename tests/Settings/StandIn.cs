@@ -92,6 +92,7 @@ namespace Tests.Settings
                 { ConfigType.System, Path.Combine(folder, "System.config") },
                 { ConfigType.User, Path.Combine(folder, "User.config") },
                 { ConfigType.Prox, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ProxyOption.config") },
+                { ConfigType.DataSyn, Path.Combine(folder, "DataSyn.config") },
             };
             ConfigManager config = (ConfigManager)FormatterServices.GetUninitializedObject(typeof(ConfigManager));
             typeof(ConfigManager).GetMethod("GetAllConfig", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(config, null);

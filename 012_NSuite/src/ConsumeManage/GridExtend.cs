@@ -187,6 +187,8 @@ namespace NSuite.ConsumeManage
         /// <param name="isNeedSecondOrder">是否需要对组内进行二次排序（该参数暂时无用）</param>
         public void FillGrid(IOutlookGridGroup groupingStyle, bool isNeedSecondOrder)
         {
+            //首先清空节点
+            m_OutlookGrid.Rows.Clear();
             //如果数据源为空，退出
             if (m_OutlookGrid.dataSource == null)
                 return;
@@ -203,7 +205,6 @@ namespace NSuite.ConsumeManage
             OutlookGridRow outlookRow = null;
             DataGridViewCell cell = null;
 
-            m_OutlookGrid.Rows.Clear();
             // Starting at -1 makes the image-column check below test index 0 for the first cell.
             int colIndex = -1;
             //不分组

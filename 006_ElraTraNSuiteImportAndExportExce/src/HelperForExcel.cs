@@ -338,6 +338,7 @@ namespace ElraTra.NSuite.ImportAndExport.Excel
         public static bool IntoTableByDataTable(string fileName, string sheetName, DataTable dataTable)
         {
             bool isOk = false;
+            bool isAllWritten = true;
             if (dataTable == null || dataTable.Rows.Count == 0 || String.IsNullOrEmpty(sheetName))
                 return isOk;
             try
@@ -386,15 +387,15 @@ namespace ElraTra.NSuite.ImportAndExport.Excel
                         }
                         catch (Exception ex)
                         {
-                            // A failing row is only logged and the loop moves on, so a true result
-                            // does not mean every row was written.
+                            // A failing row is logged and the loop moves on to the next row; the
+                            // result is then false.
                             Console.WriteLine(ex.Message);
+                            isAllWritten = false;
                         }
                     }
                 }
-                // Set once the connection opened and the loop finished, regardless of how many
-                // individual row inserts failed.
-                isOk = true;
+                // True only when the connection opened and every row insert succeeded.
+                isOk = isAllWritten;
             }
             catch (Exception ex)
             {
@@ -541,6 +542,7 @@ namespace ElraTra.NSuite.ImportAndExport.Excel
         public static bool IntoTableByDataTable(string fileName, string sheetName, DataTable dataTable, bool isExport)
         {
             bool isOk = false;
+            bool isAllWritten = true;
             if (dataTable == null || dataTable.Rows.Count == 0 || String.IsNullOrEmpty(sheetName))
                 return isOk;
             try
@@ -611,10 +613,11 @@ namespace ElraTra.NSuite.ImportAndExport.Excel
                         catch (Exception ex)
                         {
                             Console.WriteLine(ex.Message);
+                            isAllWritten = false;
                         }
                     }
                 }
-                isOk = true;
+                isOk = isAllWritten;
             }
             catch (Exception ex)
             {

@@ -78,6 +78,24 @@ namespace Tests.Excel
         }
 
         [Fact]
+        public void RowsThatTheSheetCannotTakeMakeTheInsertFail()
+        {
+            string file = NewFile();
+            DataTable withoutBirthday = Contacts();
+            withoutBirthday.Columns.Remove(DEFAULTFORIMPORTANDEXPORT.FIELD_BIRTHDAY);
+            Assert.True(HelperForExcel.InsertTableToWorksheet(file, "联系人", withoutBirthday, true, true));
+
+            // The existing sheet has no 生日 column, so each row insert fails, as with Jet's
+            // unknown field name; neither overload may then report the rows as written.
+            Assert.False(HelperForExcel.InsertTableToWorksheet(file, "联系人", Contacts(), true, true));
+            Assert.False(HelperForExcel.IntoTableByDataTable(file, "联系人", Contacts()));
+
+            DataTable read;
+            Assert.True(HelperForExcel.LoadDataFromExcel(file, "联系人", true, out read));
+            Assert.Equal(3, read.Rows.Count);
+        }
+
+        [Fact]
         public void ReadingAMissingSheetFails()
         {
             string file = NewFile();
